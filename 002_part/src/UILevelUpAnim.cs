@@ -1,0 +1,57 @@
+using System;
+
+[System.Serializable]
+public class UILevelUpAnim : UIBase
+{
+	public Callback callbackOnEnd;
+	public int lvl;
+	private ViewLvlSpotMod3 viewLvlSpot;
+	public UILevelUpAnim(int pLvl) : base(AnimationFactory.ID_UI_LEVELUPANIM)
+	{
+		Callback animEnd = new Callback(this.onEnd);
+		renderComponent.animView.addEndCallback(animEnd);
+		Callback Temp_3 = new Callback(this.onIdle);
+		renderComponent.animView.addCallbackOnFrame(Temp_3, (int)55);
+		this.lvl = pLvl;
+		JukeBox.playSound(SfxFactory.ID_SFX_REWARD_2);
+		JukeBox.playSound(SfxFactory.ID_SFX_CROWD);
+		this.viewLvlSpot = new ViewLvlSpotMod3(this, this.lvlSpotMc);
+		this.viewLvlSpot.setLvl((int)(this.lvl));
+		this.refresh();
+	}
+	public virtual MovieClip panelStars { get { return (MovieClip)(visual.getChildByName("panelStars")); } }
+	public virtual MovieClip lvlSpotMc { get { return (MovieClip)(visual.getChildByName("lvlSpotMc")); } }
+	public virtual TextField starsTxt { get { return (TextField)(panelStars.getChildByName("starsTxt")); } }
+	private void onIdle()
+	{
+		renderComponent.animView.stop();
+		this.viewLvlSpot.playNextSpotAnim = true;
+	}
+	private void onEnd()
+	{
+		if (this.callbackOnEnd != null)
+		{
+			this.callbackOnEnd.call();
+		}
+
+		this.destroy();
+	}
+	public override void update()
+	{
+		base.update();
+		if (this.viewLvlSpot.hasFinishedAnim())
+		{
+			if (!renderComponent.animView.isPlaying)
+			{
+				renderComponent.animView.play();
+			}
+
+		}
+
+	}
+	public override void refresh()
+	{
+		base.refresh();
+		int Temp_2 = MetaGameProgress.instance.metaHero.metaHeroSkills.getStarsGainedOnLvl((int)(this.lvl));
+	}
+}
