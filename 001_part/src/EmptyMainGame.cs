@@ -15,4 +15,15 @@ public class EmptyMainGame : MovieClip
 	public virtual void update()
 	{
 	}
+
+	public virtual void recurStop(MovieClip m)
+	{
+		m.stop();
+		for (int i = 0; i < m.numChildren; i++)
+		{
+			MovieClip child = m.getChildAt(i) as MovieClip;
+			if (child != null)
+				recurStop(child);
+		}
+	}
 }

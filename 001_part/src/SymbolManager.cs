@@ -220,6 +220,35 @@ public class SymbolManager : MonoBehaviour
 	/* OVERRIDEn */
 	protected virtual EmptyMainGame CreateMain() { return null ; }
 
+	public virtual void Update() {}
+	public virtual void OnApplicationQuit() {}
+	public virtual void OnApplicationPause(bool pause) {}
+
+	public virtual void playIntro() {}
+	public virtual MetaFla GetMetaFlaByName(String name) { return null ; }
+	public virtual int GetMetaFlaIdByName(String name) { return -1 ; }
+
+	public virtual TextAsset GetFontTextAsset(String str) { return null ; }
+	public virtual TextAsset GetFontAsset(String str) { return null ; }
+
+	public virtual Object GetManualPrefab() { return null ; }
+	public virtual void ClearCache() {}
+	public virtual void UnloadAll() {}
+	public virtual void UnloadAllNow() {}
+
+	public virtual MetaCachedGO GetPrefabById(int prefabId, String loadName, DisplayObject s, int packedSpriteFrame, bool isLite, bool isShape) { return null ; }
+	public virtual MetaCachedGO GetPrefabByTextField(TextField s) { return null ; }
+	public virtual MetaCachedGO GetPrefabByShapeObject(ShapeObject s) { return null ; }
+	public virtual int GetPrefabIdFromFontName(String fontName) { return 0 ; }
+	public virtual String GetFontPrefabFromFontName(String fontName) { return null ; }
+
+	public virtual void Preload(UnityScript.Lang.Array flaToPreload) {}
+	public virtual void PreloadSingle(String metaFlaName) {}
+	public virtual void Unload(UnityScript.Lang.Array flaToUnload) {}
+
+	public virtual int numPrefabs { get { return 0 ; } }
+	public virtual DisplayObjectRenderer GetDisplayRenderer() { return null ; }
+
 
 	/* GETTERS/SETTERS */
 	public virtual Stage stage { get { return _stage ; } }

@@ -452,6 +452,15 @@ public class Callback
         }
     }
 
+    public  Callback(System.Delegate fct, object scope = null, UnityScript.Lang.Array @params = null) : this(new DelegateCallable(fct), scope, @params)
+    {
+    }
+
+    public static implicit operator Callback(System.Delegate fct)
+    {
+        return new Callback(fct);
+    }
+
     /// <summary>
     /// Passes the array built at construction. Replacing params through the setter does not change
     /// what is passed here.
@@ -613,20 +622,20 @@ public class KeyManager
             tabState.Push(false);
         }
         _stage = main.stage;
-        _stage.addEventListener(FlashEvent.DEACTIVATE, new HandlerCallable<UnityEngine.Event>(Deactivate));
-        _stage.addEventListener(FocusEvent.FOCUS_OUT, new HandlerCallable<UnityEngine.Event>(Deactivate));
+        _stage.addEventListener(FlashEvent.DEACTIVATE, new HandlerCallable<FlashEvent>(Deactivate));
+        _stage.addEventListener(FocusEvent.FOCUS_OUT, new HandlerCallable<FlashEvent>(Deactivate));
     }
 
     public static void Destroy()
     {
-        _stage.removeEventListener(FlashEvent.DEACTIVATE, new HandlerCallable<UnityEngine.Event>(Deactivate));
-        _stage.removeEventListener(FocusEvent.FOCUS_OUT, new HandlerCallable<UnityEngine.Event>(Deactivate));
+        _stage.removeEventListener(FlashEvent.DEACTIVATE, new HandlerCallable<FlashEvent>(Deactivate));
+        _stage.removeEventListener(FocusEvent.FOCUS_OUT, new HandlerCallable<FlashEvent>(Deactivate));
     }
 
     /// <summary>
     /// Clears every tracked key, so a key released while the game had no focus does not stay down.
     /// </summary>
-    private static void Deactivate(UnityEngine.Event e)
+    private static void Deactivate(FlashEvent e)
     {
         for (int i = 0; i < 256; i++)
         {

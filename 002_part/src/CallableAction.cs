@@ -3,20 +3,25 @@ using Boo.Lang;
 
 /// <summary>
 /// Adapts a plain Action to Boo's ICallable so delegates can be handed to Callback and wait
-/// effects; Call ignores args and always returns null.
+/// effects; Call passes args only to an Action<object[]> and always returns null.
 /// </summary>
-internal sealed class CallableAction : ICallable
+public sealed class CallableAction : ICallable
 {
-	private readonly Action action;
+	private readonly Action<object[]> action;
 
 	public CallableAction(Action action)
+	{
+		this.action = args => action();
+	}
+
+	public CallableAction(Action<object[]> action)
 	{
 		this.action = action;
 	}
 
 	public object Call(object[] args)
 	{
-		action();
+		action(args);
 		return null;
 	}
 }

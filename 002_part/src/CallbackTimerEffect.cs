@@ -55,4 +55,9 @@ public class CallbackTimerEffect : ActorComponent
 	{
 		return addWaitCallbackToActor(actor, new Callback(fct, null, null), wait);
 	}
+
+	public static CallbackTimerEffect addWaitCallFctToActor(Actor actor, Delegate fct, double wait)
+	{
+		return addWaitCallbackToActor(actor, new Callback(fct), wait);
+	}
 }

@@ -48,4 +48,9 @@ public class CallbackWaitEffect : ActorComponent
 	{
 		return addWaitCallbackToActor(actor, new Callback(fct, null, null), wait);
 	}
+
+	public static CallbackWaitEffect addWaitCallFctToActor(Actor actor, Delegate fct, double wait)
+	{
+		return addWaitCallbackToActor(actor, new Callback(fct), wait);
+	}
 }

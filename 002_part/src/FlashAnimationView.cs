@@ -114,7 +114,7 @@ public class FlashAnimationView
 	{
 		addCallbackOnFrameRepeat
 		(
-			new Callback(JukeBox.playSound, JukeBox.playSound, (Array) new int[] { idSfx }),
+			new Callback(JukeBox.playSound, typeof(JukeBox), (Array) new int[] { idSfx }),
 			frame,
 			true
 		);

@@ -62,7 +62,7 @@ public class FlashSfx
 		// nothing.
 		if (_soundChannel != null) {
 			_isPlaying = true;
-			if (!looping) _soundChannel.addEventListener(FlashEvent.SOUND_COMPLETE, onSoundComplete);
+			if (!looping) _soundChannel.addEventListener(FlashEvent.SOUND_COMPLETE, new HandlerCallable<FlashEvent>(onSoundComplete));
 		}
 	}
 
@@ -99,7 +99,7 @@ public class FlashSfx
 		
 		if (_soundChannel != null) {
 			_soundChannel.stop();
-			_soundChannel.removeEventListener(FlashEvent.SOUND_COMPLETE, onSoundComplete);
+			_soundChannel.removeEventListener(FlashEvent.SOUND_COMPLETE, new HandlerCallable<FlashEvent>(onSoundComplete));
 		}
 		
 		_isPlaying = false;

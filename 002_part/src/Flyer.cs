@@ -22,7 +22,7 @@ public class Flyer : Enemy
         while (py > 0)
             py -= 400;
 
-        circleColComponent.callbackOnCollision = new Callback((ICallable) new CompilerGenerated.k(onHit), this, null);
+        circleColComponent.callbackOnCollision = new Callback((ICallable) new ActionCallable(onHit), this, null);
         circleColComponent.circleCol.radius = 1;
 
         renderComponent.animView.scaleX = -1;
@@ -77,7 +77,7 @@ public class Flyer : Enemy
 
         // Calls itself again after splatFreq frames, leaving a trail of blood until the actor is
         // destroyed.
-        CallbackWaitEffect.addWaitCallFctToActor(this, new CompilerGenerated.k(bloodSplat), splatFreq);
+        CallbackWaitEffect.addWaitCallFctToActor(this, new ActionCallable(bloodSplat), splatFreq);
     }
 
     void onHit()

@@ -17,7 +17,7 @@ public class FlyingChest : Enemy
         renderComponent.setAnim(AnimationFactory.ID_FX_CHEST);
 
         hp = 15;
-        collisionComponent.callbackOnCollision = new Callback((ICallable) new CompilerGenerated.k(onHit), this, null);
+        collisionComponent.callbackOnCollision = new Callback((ICallable) new ActionCallable(onHit), this, null);
 
         // The chest spawner is turned off here and only turned back on in die().
         TossGameScene.instanceToss.enemyCreatorLogic.enabled = false;
@@ -72,7 +72,7 @@ public class FlyingChest : Enemy
         }
 
         // The quote and hero collision arrive 180 frames later, so hits can only land after that.
-        CallbackWaitEffect.addWaitCallFctToActor(this, new CompilerGenerated.k(startBattle), 180);
+        CallbackWaitEffect.addWaitCallFctToActor(this, new ActionCallable(startBattle), 180);
 
         cinemtic = new UICinematicBar();
         TossGameScene.instanceToss.ui.viewPowerSmash.setVisible(false);
@@ -258,7 +258,7 @@ public class FlyingChest : Enemy
         exp.physicComponent = PhysicComponent.addToActor(exp);
         exp.physicComponent.vx = (hero.physicComponent.vx - Math.random() * 10);
         // Calls itself every 7 frames and keeps doing so until the chest is destroyed.
-        CallbackWaitEffect.addWaitCallFctToActor(this, new CompilerGenerated.k(createExplosion), 7);
+        CallbackWaitEffect.addWaitCallFctToActor(this, new ActionCallable(createExplosion), 7);
         EffectFadeOut.addToActor(this, 10, 16711680u);
         EffectShake.addToActor(this, 15, 15);
 
@@ -269,7 +269,7 @@ public class FlyingChest : Enemy
 
     void createExplosionSound()
     {
-        CallbackWaitEffect.addWaitCallFctToActor(this, new CompilerGenerated.k(createExplosionSound), 15);
+        CallbackWaitEffect.addWaitCallFctToActor(this, new ActionCallable(createExplosionSound), 15);
         JukeBox.playSound(SfxFactory.ID_SFX_CANON_OUT);
     }
 
@@ -305,7 +305,7 @@ public class FlyingChest : Enemy
             _this.startDieAnim();
         else
         {
-            CallbackWaitEffect.addWaitCallFctToActor(this, new CompilerGenerated.k(onHitRecover), 5);
+            CallbackWaitEffect.addWaitCallFctToActor(this, new ActionCallable(onHitRecover), 5);
             EffectCashCollected.createBatchOfCash(5, AnimationFactory.ID_FX_CASH1, 0, (int) (renderComponent.getXRelativeToScreen()), (int) (renderComponent.getYRelativeToScreen()));
         }
     }

@@ -43,14 +43,14 @@ public class MetaCallbackOnClickUI
 	public virtual void register()
 	{
 		if (isEnabled) return;
-		visual.addEventListener(MouseEvent.MOUSE_DOWN, onClick);
+		visual.addEventListener(MouseEvent.MOUSE_DOWN, new HandlerCallable<MouseEvent>(onClick));
 		isEnabled = true;
 	}
 	
 	public virtual void unregister()
 	{
 		if (!isEnabled) return;
-		visual.removeEventListener(MouseEvent.MOUSE_DOWN, onClick);
+		visual.removeEventListener(MouseEvent.MOUSE_DOWN, new HandlerCallable<MouseEvent>(onClick));
 		isEnabled = false;
 	}
 	

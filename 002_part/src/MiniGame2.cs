@@ -57,13 +57,13 @@ public class MiniGame2 : MiniGameScene
 		// Floors made later are inserted at this index, one below the right-side loop effect, so
 		// they draw behind it.
 		indexChildOfNewBackground = gameEffect.renderComponent.animView.visual.getChildIndex((DisplayObject)gameEffect.renderComponent.animView.anim) - 1;
-		CallbackWaitEffect.addWaitCallFctToActor(camera, new CallableAction(delegate
+		CallbackWaitEffect.addWaitCallFctToActor(camera, new CallableAction(delegate ()
 		{
 			this.startMinigame();
 		}), 60);
 		// The handle is kept so that the first good choice can cancel the tutorial before it
 		// appears.
-		tutoWaitCallback = CallbackWaitEffect.addWaitCallFctToActor(camera, new CallableAction(delegate
+		tutoWaitCallback = CallbackWaitEffect.addWaitCallFctToActor(camera, new CallableAction(delegate ()
 		{
 			this.showTuto();
 		}), 240);
@@ -491,7 +491,7 @@ public class MiniGame2 : MiniGameScene
 	{
 		base.gameOver();
 		killAllMonsters();
-		CallbackWaitEffect.addWaitCallbackToActor(camera, new Callback(new CallableAction(delegate
+		CallbackWaitEffect.addWaitCallbackToActor(camera, new Callback(new CallableAction(delegate ()
 		{
 			this.showGameOverUI();
 		}), this, (UnityScript.Lang.Array)null), 90);

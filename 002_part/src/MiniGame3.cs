@@ -47,7 +47,7 @@ public class MiniGame3 : MiniGameScene
 		_cannon = GameEffect.createLoopFx(CameraFlashContainers.instance.backFxVisual, AnimationFactory.ID_FX_MINIGAME3_FLYER_IDLE, (int)camera.px, PhysicReboundOnY.GROUND_Y - 50);
 		_numSuccess = 0;
 		_hasShownTuto = false;
-		CallbackWaitEffect.addWaitCallFctToActor(CameraFlash.mainCamera, new CallableAction(delegate
+		CallbackWaitEffect.addWaitCallFctToActor(CameraFlash.mainCamera, new CallableAction(delegate ()
 		{
 			this.startMinigame();
 		}), 60);
@@ -232,7 +232,7 @@ public class MiniGame3 : MiniGameScene
 		showGoodFeedback((int)m.px, (int)(_cannon.py + 50f));
 		JukeBox.playSound(SfxFactory.ID_SFX_REWARD);
 		EffectX2Collected effectX2Collected = EffectX2Collected.create(ui, (int)m.renderComponent.getXRelativeToScreen(), (int)m.renderComponent.getYRelativeToScreen());
-		effectX2Collected.endCallback = new Callback(new CallableAction(delegate
+		effectX2Collected.endCallback = new Callback(new CallableAction(delegate ()
 		{
 			this.blinkScore();
 		}), this, (UnityScript.Lang.Array)null);
@@ -247,7 +247,7 @@ public class MiniGame3 : MiniGameScene
 	{
 		showGoodFeedback((int)m.px, (int)(_cannon.py + 50f));
 		_cannon.renderComponent.setAnim(AnimationFactory.ID_FX_MINIGAME3_FLYER_HIT);
-		_cannon.renderComponent.animView.addEndCallback(new Callback(new CallableAction(delegate
+		_cannon.renderComponent.animView.addEndCallback(new Callback(new CallableAction(delegate ()
 		{
 			_cannon.renderComponent.setAnim(AnimationFactory.ID_FX_MINIGAME3_FLYER_IDLE);
 		}), _cannon.renderComponent, (UnityScript.Lang.Array)null));
@@ -306,7 +306,7 @@ public class MiniGame3 : MiniGameScene
 		heroMonster.destroy();
 		_numSuccess++;
 		refreshUI();
-		CallbackWaitEffect.addWaitCallFctToActor(camera, new CallableAction(delegate
+		CallbackWaitEffect.addWaitCallFctToActor(camera, new CallableAction(delegate ()
 		{
 			this.createMonster();
 		}), 30f + Math.random() * 60f);
@@ -373,7 +373,7 @@ public class MiniGame3 : MiniGameScene
 			}
 			else
 			{
-				CallbackWaitEffect.addWaitCallFctToActor(camera, new CallableAction(delegate
+				CallbackWaitEffect.addWaitCallFctToActor(camera, new CallableAction(delegate ()
 				{
 					this.createMonster();
 				}), 30f + Math.random() * 60f);
@@ -385,7 +385,7 @@ public class MiniGame3 : MiniGameScene
 	{
 		base.gameOver();
 		JukeBox.fadeAllMusicToDestroy(60);
-		CallbackWaitEffect.addWaitCallbackToActor(camera, new Callback(new CallableAction(delegate
+		CallbackWaitEffect.addWaitCallbackToActor(camera, new Callback(new CallableAction(delegate ()
 		{
 			this.showGameOverUI();
 		}), this, (UnityScript.Lang.Array)null), 160);

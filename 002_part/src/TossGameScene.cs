@@ -235,8 +235,8 @@ using System;using System.Collections.Generic;using UnityEngine;
 }
 
 /// <summary>
-/// Wraps any delegate as a Boo callable; args must match the delegate's parameters in number and
-/// type, or DynamicInvoke throws.
+/// Wraps any delegate as a Boo callable; args are cut or padded with nulls to the delegate's
+/// parameter count, and must match their types, or DynamicInvoke throws.
 /// </summary>
 internal sealed class DelegateCallable : Boo.Lang.ICallable
 {
@@ -247,6 +247,17 @@ internal sealed class DelegateCallable : Boo.Lang.ICallable
    }
    
    public object  Call ( object[] args  ){
-      return this.fct.DynamicInvoke(args);
+      object[] a = new object[this.fct.Method.GetParameters().Length];
+      if (args != null) System.Array.Copy(args, a, System.Math.Min(args.Length, a.Length));
+      return this.fct.DynamicInvoke(a);
+   }
+
+   public override bool Equals ( object obj  ){
+      DelegateCallable other = obj as DelegateCallable;
+      return other != null && Equals(this.fct, other.fct);
+   }
+
+   public override int GetHashCode (){
+      return this.fct.GetHashCode();
    }
 }

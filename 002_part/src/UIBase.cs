@@ -81,6 +81,11 @@ public class UIBase : Actor
 		return registerClickWithCallback(pVisual, new Callback(fctOnClick, null, null));
 	}
 
+	public virtual MetaCallbackOnClickUI registerClick(DisplayObject pVisual, Delegate fctOnClick)
+	{
+		return registerClickWithCallback(pVisual, new Callback(fctOnClick));
+	}
+
 	/// <summary>
 	/// Every registration is kept, so all of them follow enableAllClicks; the same visual can be
 	/// registered twice.

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using AdManagerEnuns;
 using Boo.Lang;
-using GameDataEditor;
-using MetaArray;
 using UnityScript.Lang;
 
 /// <summary>
@@ -138,8 +135,8 @@ public class UIEndGame : UIOpenClose
 
 		// Score, gold and experience start counting 60, 90 and 120 ticks in, one after the other.
 		wait1 = CallbackWaitEffect.addWaitCallFctToActor(this, new System.Action(this.showScore), 60); 
-		wait2 = CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addGold, this.newGold), 90); 
-		wait3 = CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addXp, this.newXp), 120); 
+		wait2 = CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addGold, this, new int[] { this.newGold }), 90); 
+		wait3 = CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addXp, this, new int[] { this.newXp }), 120); 
 
 		JukeBox.fadeToMusic(SfxFactory.ID_MUSIC_UI_LOOP, 120); 
 
@@ -248,25 +245,25 @@ public class UIEndGame : UIOpenClose
 
 	public virtual void onWorkshop()
 	{
-		UITransitionShort.transitionToCallback(this, new Callback(this.onTransitionToExitScreen, typeof(UIWorkshop))); 
+		UITransitionShort.transitionToCallback(this, new Callback(this.onTransitionToExitScreen, this, new Type[] { typeof(UIWorkshop) })); 
 		SfxFactory.onClickSound();
 	}
 
 	public virtual void onIap()
 	{
-		UITransitionShort.transitionToCallback(this, new Callback(this.onTransitionToExitScreen, typeof(UIMXScreen))); 
+		UITransitionShort.transitionToCallback(this, new Callback(this.onTransitionToExitScreen, this, new Type[] { typeof(UIMXScreen) })); 
 		SfxFactory.onClickSound();
 	}
 
 	private void onLair()
 	{
-		UITransitionShort.transitionToCallback(this, new Callback(this.onTransitionToExitScreen, typeof(UILair))); 
+		UITransitionShort.transitionToCallback(this, new Callback(this.onTransitionToExitScreen, this, new Type[] { typeof(UILair) })); 
 		SfxFactory.onClickSound();
 	}
 
 	private void onCrossRoad()
 	{
-		UITransitionShort.transitionToCallback(this, new Callback(this.onTransitionToExitScreen, typeof(UICrossroad))); 
+		UITransitionShort.transitionToCallback(this, new Callback(this.onTransitionToExitScreen, this, new Type[] { typeof(UICrossroad) })); 
 		SfxFactory.onClickSound();
 	}
 

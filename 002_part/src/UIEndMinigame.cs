@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using control.gameDataEditor.v11;
-using AdManagerEnuns;
 using Boo.Lang;
-using GameDataEditor;
 using UnityScript.Lang;
 
 /// <summary>
@@ -49,21 +46,21 @@ public class UIEndMinigame : UIOpenClose
 		// all the new medals in sequence.
 		if (this.metaMinigameProgress.isMedal1New)
 		{
-			CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.showMedalAnim, (int)1), 90); 
+			CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.showMedalAnim, this, new int[] { 1 }), 90); 
 			this.enableAllClicks(false); 
 		}
 		else
 		{
 			if (this.metaMinigameProgress.isMedal2New)
 			{
-				CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.showMedalAnim, (int)2), 90); 
+				CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.showMedalAnim, this, new int[] { 2 }), 90); 
 				this.enableAllClicks(false); 
 			}
 			else
 			{
 				if (this.metaMinigameProgress.isMedal3New)
 				{
-					CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.showMedalAnim, (int)3), 90); 
+					CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.showMedalAnim, this, new int[] { 3 }), 90); 
 					this.enableAllClicks(false); 
 				}
 			}
@@ -135,7 +132,7 @@ public class UIEndMinigame : UIOpenClose
 			JukeBox.playSound(SfxFactory.ID_SFX_UI_REWARD_SMALL); 
 
 			CallbackWaitEffect.addWaitCallbackToActor(this, new System.Action(this.checkNewMedal), 35); 
-			CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addScoreAnim, this.metaMinigameProgress.modelMinigame.bonusMedal3), 10); 
+			CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addScoreAnim, this, new int[] { this.metaMinigameProgress.modelMinigame.bonusMedal3 }), 10); 
 		}
 		else
 		{
@@ -146,7 +143,7 @@ public class UIEndMinigame : UIOpenClose
 				this.medal2.metaMovieClip.stopOnEnter[this.medal2.totalFrames - 1] = true; 
 				JukeBox.playSound(SfxFactory.ID_SFX_UI_REWARD_SMALL); 
 				CallbackWaitEffect.addWaitCallbackToActor(this, new System.Action(this.checkNewMedal), 35); 
-				CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addScoreAnim, this.metaMinigameProgress.modelMinigame.bonusMedal2), 10); 
+				CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addScoreAnim, this, new int[] { this.metaMinigameProgress.modelMinigame.bonusMedal2 }), 10); 
 			}
 			else
 			{
@@ -158,7 +155,7 @@ public class UIEndMinigame : UIOpenClose
 					JukeBox.playSound(SfxFactory.ID_SFX_UI_REWARD_SMALL); 
 
 					CallbackWaitEffect.addWaitCallbackToActor(this, new System.Action(this.checkNewMedal), 35); 
-					CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addScoreAnim, this.metaMinigameProgress.modelMinigame.bonusMedal1), 10); 
+					CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addScoreAnim, this, new int[] { this.metaMinigameProgress.modelMinigame.bonusMedal1 }), 10); 
 				}
 			}
 		}

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using control.gameDataEditor.v11;
-using AdManagerEnuns;
 using Boo.Lang;
-using GameDataEditor;
 using UnityScript.Lang;
 
 /// <summary>

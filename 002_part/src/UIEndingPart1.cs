@@ -1,7 +1,5 @@
 using UnityEngine;
-using control.gameDataEditor.v11;
 using Boo.Lang;
-using GameDataEditor;
 using UnityScript.Lang;
 
 [System.Serializable]

@@ -80,7 +80,7 @@ public class UIInGame : UIBase
 	{
 		base.update();
 		MetaTossProgress Temp_2 = MetaGameProgress.instance.metaTossGame;
-		this.viewDistance.setStage((ModelStage)(this.tossGameScene.stageChangeLogic.metaStage));
+		this.viewDistance.setStage(this.tossGameScene.stageChangeLogic.metaStage);
 		viewDistance.arrowDistanceInWorld = Temp_2.bestDistance;
 		viewDistance.monsterDistanceInWorld = tossGameScene.getDistance();
 		viewDistance.refresh();

@@ -28,7 +28,7 @@ public class ViewSkillGroup : ViewBase
 			// child.
 			ViewSkillIcon loc4 = new ViewSkillIcon(pScreen, this.getVisualFromModel(loc3));
 			loc4.metaSkill = MetaGameProgress.instance.metaHero.metaHeroSkills.getSkillFromModel(loc3);
-			loc4.metaCallbackOnClick = pScreen.registerClickWithCallback(loc4.visual,new Callback(onClickVisual, loc4));
+			loc4.metaCallbackOnClick = pScreen.registerClickWithCallback(loc4.visual,new Callback(onClickVisual, this, new ViewSkillIcon[] { loc4 }));
 			this.skillIcons.push(loc4);
 			this.btnSelectGroup.addButton(loc4.visualBtn);
 		}

@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class RightClickMenu
+{
+	public static void addRightClickMenu(DefaultMainGame main)
+	{
+	}
+}

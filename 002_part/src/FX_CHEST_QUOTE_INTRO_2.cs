@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public class FX_CHEST_QUOTE_INTRO_2 : FlashAnimation
+{
+	public FX_CHEST_QUOTE_INTRO_2()
+	{
+		LoadFromMeta(SymbolManager.getInstance().GetMetaDisplayObject(16, 12));
+	}
+}

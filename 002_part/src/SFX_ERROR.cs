@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SFX_ERROR : Sound
+{
+	[NonSerialized]
+	static AudioClip _audioClip=null;
+
+	protected override AudioClip GetClip() {
+		if(_audioClip==null) _audioClip = Resources.Load("Sfx/SFX_ERROR") as AudioClip;
+		return _audioClip;
+	}
+}

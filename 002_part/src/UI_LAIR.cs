@@ -1,0 +1,10 @@
+using System;
+
+[Serializable]
+public class UI_LAIR : FlashAnimation
+{
+	public UI_LAIR()
+	{
+		LoadFromMeta(SymbolManager.getInstance().GetMetaDisplayObject(10, 0));
+	}
+}
