@@ -1,12 +1,10 @@
 using System;
 using System.IO;
+using UnityEngine;
 
 [Serializable]
 public class SharedObject
 {
-	[NonSerialized]
-	public static string folder = ".";
-
 	public string data;
 	private string _name;
 
@@ -14,14 +12,21 @@ public class SharedObject
 	{
 		SharedObject so = new SharedObject();
 		so._name = name;
-		string path = Path.Combine(folder, name + ".json");
-		if (File.Exists(path))
+		string path = so.FilePath();
+		if (path != null && File.Exists(path))
 			so.data = File.ReadAllText(path);
 		return so;
 	}
 
 	public virtual void flush()
 	{
-		File.WriteAllText(Path.Combine(folder, _name + ".json"), data);
+		string path = FilePath();
+		if (path != null)
+			File.WriteAllText(path, data);
+	}
+
+	private string FilePath()
+	{
+		return PlayerPrefs.folder == null ? null : Path.Combine(PlayerPrefs.folder, _name + ".json");
 	}
 }

@@ -5,7 +5,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-#pragma warning disable 660, 661
 	public class Object
 	{
 		internal bool dying;
@@ -33,6 +32,16 @@ namespace UnityEngine
 				return xNull && yNull;
 			}
 			return ReferenceEquals(x, y);
+		}
+
+		public override bool Equals(object other)
+		{
+			return other is null ? dead : other is Object o && this == o;
+		}
+
+		public override int GetHashCode()
+		{
+			return base.GetHashCode();
 		}
 
 		public static bool operator !=(Object x, Object y)
@@ -76,6 +85,25 @@ namespace UnityEngine
 			}
 			obj.MarkDying();
 			obj.Kill();
+		}
+
+		public static Object[] FindObjectsOfType(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (GameObject go in PlayerLoop.objects)
+			{
+				if (go.live)
+				{
+					foreach (Component c in go.components)
+					{
+						if (!c.dead && type.IsInstanceOfType(c))
+						{
+							found.Add(c);
+						}
+					}
+				}
+			}
+			return found.ToArray();
 		}
 
 		public static void DontDestroyOnLoad(Object target)

@@ -207,6 +207,10 @@ namespace UnityEngine
 
 		static void Report(Exception e, string where)
 		{
+			while (e is TargetInvocationException && e.InnerException != null)
+			{
+				e = e.InnerException;
+			}
 			StackFrame top = new StackTrace(e, true).GetFrame(0);
 			MethodBase at = top?.GetMethod();
 			string place = at == null ? string.Empty : " at " + at.DeclaringType?.Name + "." + at.Name + (top.GetFileLineNumber() > 0 ? " (" + Path.GetFileName(top.GetFileName()) + ":" + top.GetFileLineNumber() + ")" : string.Empty);
