@@ -18,7 +18,6 @@ public static class Boot
 	{
 		Directory.CreateDirectory(saveDir);
 		PlayerPrefs.folder = saveDir;
-		SharedObject.folder = saveDir;
 		Resources.root = FindResources();
 		Resources.RegisterProvider(typeof(MetaFla), ImportLayout);
 		RegisterPrefabs();
