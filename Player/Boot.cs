@@ -160,7 +160,7 @@ public static class Boot
 		foreach (ColliderListener l in Tappables()) PlayerLoop.Print("tappable: " + l.displayObj.name);
 		foreach (SpriteText t in UnityEngine.Object.FindObjectsOfType(typeof(SpriteText)).Cast<SpriteText>())
 		{
-			if (t.renderer != null && t.renderer.enabled && !string.IsNullOrEmpty(t.Text)) PlayerLoop.Print("text: " + t.Text);
+			if ((t.renderer == null || t.renderer.enabled) && !string.IsNullOrEmpty(t.Text)) PlayerLoop.Print("text: " + t.Text);
 		}
 	}
 }
