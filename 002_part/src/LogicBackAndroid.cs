@@ -118,14 +118,14 @@ public class LogicBackAndroid : ActorComponent
 			UIEndMinigame endMini = ui as UIEndMinigame;
 			if (endMini != null)
 			{
-				callback = endMini.getCallbackFromVisual(endMini.crossroad);
+				callback = endMini.getCallbackFromVisual(endMini.crossroadBtn);
 				callback.callback.call();
 				break;
 			}
 			UIEndMinigame2 endMini2 = ui as UIEndMinigame2;
 			if (endMini2 != null)
 			{
-				callback = endMini2.getCallbackFromVisual(endMini2.crossroad);
+				callback = endMini2.getCallbackFromVisual(endMini2.crossroadBtn);
 				callback.callback.call();
 				break;
 			}

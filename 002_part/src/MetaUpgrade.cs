@@ -27,7 +27,7 @@ public class MetaUpgrade
 	/// </summary>
 	public virtual int GetXpNeeded (int lvlToReach)
 	{
-			return (lvlToReach > 0 && (lvlToReach <= upgradeRange.length)) ? (int) upgradeRange[lvlToReach - 1] : -1;
+			return (lvlToReach > 0 && (lvlToReach <= upgradeRange.length)) ? Boo.Lang.Runtime.RuntimeServices.UnboxInt32(upgradeRange[lvlToReach - 1]) : -1;
 	}
 
 
@@ -38,7 +38,7 @@ public class MetaUpgrade
 	public virtual int GetLevelAt (int xp)
 	{
 		for (int i = 0; i < upgradeRange.length ; i++) {
-			int nxp = (int) upgradeRange[i];
+			int nxp = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(upgradeRange[i]);
 			if (nxp > xp)	return i;
 		}
 		return upgradeRange.length; //isMaxed
