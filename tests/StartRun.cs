@@ -29,3 +29,24 @@ public static class StartRun
 		return output;
 	}
 }
+
+// Progress written by the game's own save code, for runs that begin further on.
+public static class SavedProgress
+{
+	static readonly object gate = new object();
+
+	public static string Write(Action<MetaGameProgress> setup)
+	{
+		lock (gate)
+		{
+			string dir = StartRun.NewSave();
+			UnityEngine.PlayerPrefs.folder = dir;
+			if (JukeBox.getInstance() == null) new JukeBox();
+			MetaGameProgress progress = new MetaGameProgress();
+			progress.clear();
+			setup(progress);
+			progress.saveToLocal();
+			return dir;
+		}
+	}
+}
