@@ -28,9 +28,12 @@ public static class Boot
 
 	static string FindResources()
 	{
-		for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+		foreach (string start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
 		{
-			if (File.Exists(Path.Combine(d.FullName, "Game.csproj"))) return Path.Combine(d.FullName, "Resources");
+			for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+			{
+				if (File.Exists(Path.Combine(d.FullName, "Game.csproj"))) return Path.Combine(d.FullName, "Resources");
+			}
 		}
 		return Path.Combine(Directory.GetCurrentDirectory(), "Resources");
 	}

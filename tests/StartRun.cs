@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 // Runs the start as a player would: a fresh process fed commands, its printed lines returned.
 public static class StartRun
@@ -18,7 +19,9 @@ public static class StartRun
 		{
 			RedirectStandardInput = true,
 			RedirectStandardOutput = true,
-			UseShellExecute = false
+			UseShellExecute = false,
+			WorkingDirectory = typeof(StartRun).Assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyMetadataAttribute), false)
+				.Cast<System.Reflection.AssemblyMetadataAttribute>().First(a => a.Key == "Root").Value
 		};
 		using Process p = Process.Start(info);
 		p.StandardInput.WriteLine(string.Join("\n", commands));
