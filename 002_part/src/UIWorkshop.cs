@@ -167,6 +167,7 @@ public class UIWorkshop : UIBase
 		((DisplayObject)options.visual).visible = !b;
 		enableAllClicks(!b);
 		_metaSkipCall.enable(true);
+		((DisplayObject)skipBtn).visible = b;
 		if (b)
 		{
 			panel.gotoAndStop(1);
