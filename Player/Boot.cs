@@ -148,7 +148,8 @@ public static class Boot
 
 	static void TapName(string name)
 	{
-		ColliderListener target = Tappables().FirstOrDefault(l => l.displayObj.name == name);
+		List<ColliderListener> named = Tappables().Where(l => l.displayObj.name == name).ToList();
+		ColliderListener target = named.FirstOrDefault(Reachable) ?? named.FirstOrDefault();
 		if (target == null)
 		{
 			PlayerLoop.Print("no tappable " + name);
@@ -156,6 +157,12 @@ public static class Boot
 		}
 		Vector3 c = target.boxCollider.center;
 		Touch(WorldToScreen(c.x, c.y), 2);
+	}
+
+	static bool Reachable(ColliderListener l)
+	{
+		Vector3 c = l.boxCollider.center;
+		return Physics.Raycast(Camera.main.ScreenPointToRay(WorldToScreen(c.x, c.y)), out RaycastHit hit, 1000) && hit.collider.gameObject == l.gameObject;
 	}
 
 	static void Look()

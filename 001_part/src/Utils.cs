@@ -82,14 +82,14 @@ public class Utils
 
 	public static bool myIsInstanceOfClassDisplayObject(DisplayObject d, Type t)
 	{
-		return t.IsInstanceOfType(d);
+		return t.IsInstanceOfType(d) || (d.metaDisplayObject != null && d.metaDisplayObject.theClassName == t.Name);
 	}
 
 	public static bool myIsInstanceOfClassDisplayObjectList(DisplayObject d, UnityScript.Lang.Array types)
 	{
 		for (int i = 0; i < types.length; i++)
 		{
-			if (((Type)types[i]).IsInstanceOfType(d))
+			if (myIsInstanceOfClassDisplayObject(d, (Type)types[i]))
 				return true;
 		}
 		return false;

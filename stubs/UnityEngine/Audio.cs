@@ -21,7 +21,21 @@ namespace UnityEngine
 
 		public bool loop;
 
-		public float volume = 1f;
+		float _volume = 1f;
+
+		// A player hears a playing sound fall silent or come back.
+		public float volume
+		{
+			get { return _volume; }
+			set
+			{
+				if (_playing && clip != null && (value == 0f) != (_volume == 0f))
+				{
+					PlayerLoop.Print("sound: " + (value == 0f ? "silent " : "audible ") + clip.name);
+				}
+				_volume = value;
+			}
+		}
 
 		public float time;
 
