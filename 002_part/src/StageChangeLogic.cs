@@ -332,8 +332,11 @@ public class StageChangeLogic : ActorComponent
 
     private void switchToLastBossFight()
     {
+        TossGameScene toss = TossGameScene.instanceToss;
         MainGame.instance.gameSceneManager.destroyScene();
+        TossGameScene.instanceToss = toss;
         MainGame.instance.gameSceneManager.loadScene(new LastBossScene());
+        TossGameScene.instanceToss = null;
     }
 
     public virtual void updateBackgroundColor()
