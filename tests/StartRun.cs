@@ -36,7 +36,8 @@ public static class StartRun
 // Progress written by the game's own save code, for runs that begin further on.
 public static class SavedProgress
 {
-	static readonly object gate = new object();
+	// Also held by tests that run the game inside this process, which share these statics.
+	public static readonly object gate = new object();
 
 	public static string Write(Action<MetaGameProgress> setup)
 	{

@@ -11,9 +11,16 @@ namespace MiniJSON
 	{
 		public static object Deserialize(string json)
 		{
-			using (JsonDocument doc = JsonDocument.Parse(json))
+			try
 			{
-				return Read(doc.RootElement);
+				using (JsonDocument doc = JsonDocument.Parse(json))
+				{
+					return Read(doc.RootElement);
+				}
+			}
+			catch (JsonException)
+			{
+				return null;
 			}
 		}
 
