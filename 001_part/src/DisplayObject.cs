@@ -223,9 +223,6 @@ public class DisplayObject
 		}
 	}
 
-	/// <summary>
-	/// Product of the transforms from the root down to this object.
-	/// </summary>
 	private Matrix4x4 GetGlobalMatrix()
 	{
 		Matrix4x4 m = transform.GetMatrix();

@@ -21,18 +21,14 @@ public class DisplayObjectContainer : DisplayObject
 		get { return _numChildren; }
 	}
 
+	public virtual DisplayObject addChild(DisplayObject child)
+	{
+		return addChildAt(child, _numChildren);
+	}
+
 	/// <summary>
 	/// A child added by code is no longer one of the timeline's children.
 	/// </summary>
-	public virtual DisplayObject addChild(DisplayObject child)
-	{
-		if (child.parent != null)
-			child.parent.removeChild(child);
-		child.timelineMeta = null;
-		Link(child, null);
-		return child;
-	}
-
 	public virtual DisplayObject addChildAt(DisplayObject child, int index)
 	{
 		if (child.parent != null)

@@ -33,9 +33,6 @@ public class MovieClip : DisplayObjectContainer
 		EnterFrame(1, true);
 	}
 
-	/// <summary>
-	/// A playing clip steps one frame and loops to 1 after its last frame.
-	/// </summary>
 	public override void onEnterFrame()
 	{
 		if (_isPlaying)
@@ -87,9 +84,6 @@ public class MovieClip : DisplayObjectContainer
 		get { return metaMovieClip == null ? 1 : metaMovieClip.numFrames; }
 	}
 
-	/// <summary>
-	/// The frame is kept within 1..totalFrames. A frame marked in stopOnEnter stops the clip.
-	/// </summary>
 	private void EnterFrame(int frame, bool playing)
 	{
 		if (frame > totalFrames)

@@ -32,12 +32,7 @@ public class Utils
 
 	public static bool IsInArray(UnityScript.Lang.Array a, object o)
 	{
-		for (int i = 0; i < a.length; i++)
-		{
-			if (RuntimeServices.EqualityOperator(a[i], o))
-				return true;
-		}
-		return false;
+		return IndexOf(a, o) >= 0;
 	}
 
 	public static void AddInArrayIfNotIn(UnityScript.Lang.Array a, object o)
@@ -48,14 +43,19 @@ public class Utils
 
 	public static void RemoveFromArray(UnityScript.Lang.Array a, object o)
 	{
+		int i = IndexOf(a, o);
+		if (i >= 0)
+			a.RemoveAt(i);
+	}
+
+	private static int IndexOf(UnityScript.Lang.Array a, object o)
+	{
 		for (int i = 0; i < a.length; i++)
 		{
 			if (RuntimeServices.EqualityOperator(a[i], o))
-			{
-				a.RemoveAt(i);
-				return;
-			}
+				return i;
 		}
+		return -1;
 	}
 
 	public static void ClearArray(UnityScript.Lang.Array a)

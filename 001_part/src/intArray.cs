@@ -13,12 +13,7 @@ public class intArray
 		vectorArray[length] = n;
 		length++;
 		if (length >= vectorArray.Length)
-		{
-			int[] buffer = new int[vectorArray.Length + 10];
-			for (int i = 0; i < vectorArray.Length; i++)
-				buffer[i] = vectorArray[i];
-			vectorArray = buffer;
-		}
+			System.Array.Resize(ref vectorArray, vectorArray.Length + 10);
 	}
 
 	public virtual void Clear()

@@ -13,10 +13,7 @@ namespace UnityEngine
 
 	public enum FullScreenMovieControlMode
 	{
-		Full,
-		Minimal,
-		CancelOnInput,
-		Hidden
+		CancelOnInput
 	}
 
 	public static class Application
@@ -26,11 +23,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform
 		{
 			get { return RuntimePlatform.Android; }
-		}
-
-		public static bool isEditor
-		{
-			get { return false; }
 		}
 
 		// Takes effect at the end of the frame.
@@ -85,11 +77,6 @@ namespace UnityEngine
 		{
 			PlayerLoop.Print("log: " + message);
 		}
-
-		public static void LogWarning(object message)
-		{
-			PlayerLoop.Print("log: " + message);
-		}
 	}
 
 	public static class Handheld
@@ -103,10 +90,6 @@ namespace UnityEngine
 	public static class QualitySettings
 	{
 		public static int vSyncCount;
-	}
-
-	public class Event
-	{
 	}
 
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]

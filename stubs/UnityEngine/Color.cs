@@ -21,10 +21,6 @@ namespace UnityEngine
 			this.a = a;
 		}
 
-		public Color(float r, float g, float b) : this(r, g, b, 1f)
-		{
-		}
-
 		public static Color white
 		{
 			get { return new Color(1f, 1f, 1f, 1f); }
@@ -37,17 +33,6 @@ namespace UnityEngine
 
 		public float this[int index]
 		{
-			get
-			{
-				switch (index)
-				{
-					case 0: return r;
-					case 1: return g;
-					case 2: return b;
-					case 3: return a;
-					default: throw new IndexOutOfRangeException("Invalid Color index!");
-				}
-			}
 			set
 			{
 				switch (index)
@@ -74,11 +59,6 @@ namespace UnityEngine
 		public static Color operator *(Color x, float f)
 		{
 			return new Color(x.r * f, x.g * f, x.b * f, x.a * f);
-		}
-
-		public override string ToString()
-		{
-			return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
 		}
 	}
 }

@@ -29,11 +29,6 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 
-		public bool activeSelf
-		{
-			get { return _active; }
-		}
-
 		public void SetActive(bool value)
 		{
 			_active = value;

@@ -6,7 +6,6 @@ namespace UnityEngine
 	public enum TouchPhase
 	{
 		Began,
-		Moved,
 		Stationary,
 		Ended,
 		Canceled
@@ -30,7 +29,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0,
 		Escape = 27,
 		A = 97,
 		D = 100,
@@ -71,23 +69,9 @@ namespace UnityEngine
 			_nextDown = new HashSet<KeyCode>();
 		}
 
-		internal static void Clear()
-		{
-			_touches = new Touch[0];
-			_nextTouches = new Touch[0];
-			_down.Clear();
-			_up.Clear();
-			_nextDown.Clear();
-		}
-
 		public static Touch[] touches
 		{
 			get { return (Touch[])_touches.Clone(); }
-		}
-
-		public static int touchCount
-		{
-			get { return _touches.Length; }
 		}
 
 		public static bool GetKeyDown(KeyCode key)

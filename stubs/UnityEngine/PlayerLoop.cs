@@ -129,27 +129,6 @@ namespace UnityEngine
 			Time.time = FrameCount / 60f;
 		}
 
-		// Clears all engine state; Output, Resources.root and PlayerPrefs.folder are kept.
-		public static void Reset()
-		{
-			foreach (GameObject go in objects.ToArray())
-			{
-				go.Kill();
-			}
-			objects.Clear();
-			behaviours.Clear();
-			destroyQueue.Clear();
-			_routines.Clear();
-			_scenes.Clear();
-			pendingLevel = -1;
-			QuitRequested = false;
-			FrameCount = 0;
-			Time.time = 0f;
-			Input.Clear();
-			Resources.Clear();
-			PlayerPrefs.Clear();
-		}
-
 		static bool Live(MonoBehaviour b)
 		{
 			return b.enabled && !b.dying && !b.dead && b.gameObject.live;

@@ -37,11 +37,6 @@ namespace UnityEngine
 			return folder == null ? null : Path.Combine(folder, "PlayerPrefs.json");
 		}
 
-		internal static void Clear()
-		{
-			_store = null;
-		}
-
 		public static int GetInt(string key)
 		{
 			return Data.ints.TryGetValue(key, out int value) ? value : 0;
@@ -64,11 +59,6 @@ namespace UnityEngine
 			Data.ints.Remove(key);
 			Data.strings[key] = value;
 			Save();
-		}
-
-		public static bool HasKey(string key)
-		{
-			return Data.ints.ContainsKey(key) || Data.strings.ContainsKey(key);
 		}
 
 		public static void Save()

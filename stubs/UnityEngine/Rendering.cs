@@ -3,34 +3,9 @@ namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		bool _ownMaterial;
-
 		public bool enabled = true;
 
 		public Material sharedMaterial;
-
-		public Material material
-		{
-			get
-			{
-				if (!_ownMaterial && sharedMaterial != null)
-				{
-					sharedMaterial = (Material)Instantiate(sharedMaterial);
-				}
-				_ownMaterial = true;
-				return sharedMaterial;
-			}
-			set
-			{
-				sharedMaterial = value;
-				_ownMaterial = true;
-			}
-		}
-
-		internal override void OnCloned()
-		{
-			_ownMaterial = false;
-		}
 	}
 
 	public class Material : Object
@@ -58,7 +33,6 @@ namespace UnityEngine
 		public Mesh sharedMesh
 		{
 			get { return mesh; }
-			set { mesh = value; }
 		}
 
 		internal override void OnCloned()
@@ -100,12 +74,6 @@ namespace UnityEngine
 
 	public class TextAsset : Object
 	{
-		public TextAsset(string text)
-		{
-			this.text = text;
-		}
-
-		public string text { get; private set; }
 	}
 
 	public class TextMesh : Component

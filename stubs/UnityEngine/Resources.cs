@@ -12,7 +12,7 @@ namespace UnityEngine
 		static readonly Dictionary<Type, Func<string, Object>> _providers = new Dictionary<Type, Func<string, Object>>();
 		static readonly Dictionary<string, Object> _cache = new Dictionary<string, Object>();
 
-		// The folder asset files are read from (<path>.wav, .png, .xml, .txt).
+		// The folder asset files are read from (<path>.wav, .png).
 		public static string root;
 
 		// A prefab GameObject leaves the scene: it becomes a template that only Instantiate copies.
@@ -72,17 +72,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Clear()
-		{
-			foreach (Object prefab in _prefabs.Values)
-			{
-				(prefab as GameObject ?? (prefab as Component)?.gameObject)?.Kill();
-			}
-			_prefabs.Clear();
-			_providers.Clear();
-			_cache.Clear();
-		}
-
 		static Object FromFile(string path)
 		{
 			if (root == null)
@@ -99,13 +88,6 @@ namespace UnityEngine
 			{
 				byte[] png = File.ReadAllBytes(file + ".png");
 				return new Texture2D(BigEndian(png, 16), BigEndian(png, 20)) { name = name };
-			}
-			foreach (string ext in new[] { ".xml", ".txt" })
-			{
-				if (File.Exists(file + ext))
-				{
-					return new TextAsset(File.ReadAllText(file + ext)) { name = name };
-				}
 			}
 			return null;
 		}

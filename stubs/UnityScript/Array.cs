@@ -11,11 +11,6 @@ namespace UnityScript.Lang
 		{
 		}
 
-		public Array(int capacity)
-		{
-			InnerList.Capacity = capacity;
-		}
-
 		public Array(IEnumerable items)
 		{
 			foreach (object item in items)
@@ -38,17 +33,6 @@ namespace UnityScript.Lang
 			get
 			{
 				return InnerList.Count;
-			}
-			set
-			{
-				if (value < InnerList.Count)
-				{
-					InnerList.RemoveRange(value, InnerList.Count - value);
-				}
-				while (InnerList.Count < value)
-				{
-					InnerList.Add(null);
-				}
 			}
 		}
 
