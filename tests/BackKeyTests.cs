@@ -2,49 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 
-// What a start printed, cut after each `look`: part i holds what happened since look i-1, then what look i showed.
-public static class Looks
-{
-	public static List<string[]> Parts(string output)
-	{
-		List<string[]> parts = new List<string[]>();
-		List<string> part = new List<string>();
-		string previous = "";
-		foreach (string line in output.Replace("\r", "").Split('\n'))
-		{
-			bool shown = line.StartsWith("tappable: ") || line.StartsWith("text: ");
-			bool previousShown = previous.StartsWith("tappable: ") || previous.StartsWith("text: ");
-			if (previousShown && (!shown || previous.StartsWith("text: ") && line.StartsWith("tappable: ")))
-			{
-				parts.Add(part.ToArray());
-				part = new List<string>();
-			}
-			previous = line;
-			part.Add(line);
-		}
-		parts.Add(part.ToArray());
-		return parts;
-	}
-}
-
 public class BackKeyTests
 {
-	// Title → toss launch screen → pause → home → "Quit To Main Menu?" yes → crossroad.
-	public static readonly string[] toCrossroad = { "frames 150", "tap startBtn", "frames 220", "tap pauseBtn", "frames 30", "tap homeBtn", "frames 40", "tap yesBtn", "frames 150" };
-
-	// Title → a toss run fired at once → its end screen.
-	public static readonly string[] toEndOfRun = { "frames 150", "tap startBtn", "frames 220", "tap 600 300", "frames 2", "tap 600 300", "frames 2400" };
-
-	static string FromCrossroad(string save, params string[] commands)
-	{
-		return StartRun.Run(save, toCrossroad.Concat(commands).ToArray());
-	}
-
-	static string Dummy()
-	{
-		return SavedProgress.Write(p => p.DEBUGDummyValues());
-	}
-
 	static void IsCrossroad(string[] part)
 	{
 		Assert.Contains("tappable: minigameBtn", part);
@@ -55,7 +14,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackClosesThePurchaseScreen()
 	{
-		string output = FromCrossroad(Dummy(), "tap plusBtn", "frames 40", "look", "key Escape", "frames 60", "look");
+		string output = Route.FromCrossroad(Route.Dummy(), "tap plusBtn", "frames 40", "look", "key Escape", "frames 60", "look");
 		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("tappable: pack1", parts[0]);
 		Assert.Contains("sound: play SFX_TRANSITION_WOOSH_02", parts[1]);
@@ -67,7 +26,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackAnswersOkToAPopUpWithOneButton()
 	{
-		string output = FromCrossroad(Dummy(), "tap plusBtn", "frames 40", "tap pack1", "frames 40", "look", "key Escape", "frames 60", "look");
+		string output = Route.FromCrossroad(Route.Dummy(), "tap plusBtn", "frames 40", "tap pack1", "frames 40", "look", "key Escape", "frames 60", "look");
 		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("text: Oops!  We couldn't complete your transaction, sorry!", parts[0]);
 		Assert.Contains("tappable: okBtn", parts[0]);
@@ -80,7 +39,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackAnswersYesToQuitToMainMenu()
 	{
-		string output = StartRun.Run(Dummy(), "frames 150", "tap startBtn", "frames 220", "tap pauseBtn", "frames 30", "tap homeBtn", "frames 40", "look",
+		string output = StartRun.Run(Route.Dummy(), "frames 150", "tap startBtn", "frames 220", "tap pauseBtn", "frames 30", "tap homeBtn", "frames 40", "look",
 			"key Escape", "frames 150", "look");
 		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("text: Quit To Main Menu?", parts[0]);
@@ -93,7 +52,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackAnswersNoToEraseProgress()
 	{
-		string output = StartRun.Run(Dummy(), "frames 400", "tap eraseAllBtnIos", "frames 60", "look", "key Escape", "frames 60", "look");
+		string output = StartRun.Run(Route.Dummy(), "frames 400", "tap eraseAllBtnIos", "frames 60", "look", "key Escape", "frames 60", "look");
 		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("text: Are you sure you want to delete all your progress?", parts[0]);
 		Assert.Contains("tappable: noBtn", parts[0]);
@@ -108,7 +67,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackOnTheTitleQuits()
 	{
-		string output = StartRun.Run(Dummy(), "frames 400", "key Escape", "look", "frames 10", "look");
+		string output = StartRun.Run(Route.Dummy(), "frames 400", "key Escape", "look", "frames 10", "look");
 		Assert.EndsWith("\nquit\n", output.Replace("\r", ""));
 		Assert.DoesNotContain("error:", output);
 	}
@@ -116,7 +75,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackOnTheCrossroadGoesToTheTitle()
 	{
-		string output = FromCrossroad(Dummy(), "key Escape", "frames 150", "look");
+		string output = Route.FromCrossroad(Route.Dummy(), "key Escape", "frames 150", "look");
 		string[] title = Looks.Parts(output)[0];
 		Assert.Contains("log: UICrossroad.destroy", title);
 		foreach (string name in new[] { "startBtn", "creditsBtn", "eraseAllBtnIos", "moreGamesBtn" })
@@ -128,7 +87,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackInTheWorkshopGoesToTheCrossroad()
 	{
-		string output = FromCrossroad(Dummy(), "tap workshopBtn", "frames 150", "look", "key Escape", "frames 150", "look");
+		string output = Route.FromCrossroad(Route.Dummy(), "tap workshopBtn", "frames 150", "look", "key Escape", "frames 150", "look");
 		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("tappable: upgradeStatsBtn", parts[0]);
 		IsCrossroad(parts[1]);
@@ -139,7 +98,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackInTheLairGoesToTheCrossroad()
 	{
-		string output = FromCrossroad(Dummy(), "tap lairBtn", "frames 90", "look", "key Escape", "frames 150", "look");
+		string output = Route.FromCrossroad(Route.Dummy(), "tap lairBtn", "frames 90", "look", "key Escape", "frames 150", "look");
 		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("tappable: skill0", parts[0]);
 		IsCrossroad(parts[1]);
@@ -150,7 +109,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackDuringARunPausesIt()
 	{
-		string output = StartRun.Run(Dummy(), "frames 150", "tap startBtn", "frames 220", "tap 600 300", "frames 2", "tap 600 300", "frames 60",
+		string output = StartRun.Run(Route.Dummy(), "frames 150", "tap startBtn", "frames 220", "tap 600 300", "frames 2", "tap 600 300", "frames 60",
 			"key Escape", "frames 60", "look", "frames 120", "look");
 		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("sound: play SFX_BOOM_DEEP", parts[0]);
@@ -165,7 +124,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackWhilePausedAsksToQuitToMainMenu()
 	{
-		string output = StartRun.Run(Dummy(), "frames 150", "tap startBtn", "frames 220", "tap pauseBtn", "frames 30", "key Escape", "frames 40", "look");
+		string output = StartRun.Run(Route.Dummy(), "frames 150", "tap startBtn", "frames 220", "tap pauseBtn", "frames 30", "key Escape", "frames 40", "look");
 		string[] part = Looks.Parts(output)[0];
 		Assert.Contains("text: Quit To Main Menu?", part);
 		Assert.Contains("tappable: yesBtn", part);
@@ -176,7 +135,7 @@ public class BackKeyTests
 	[Fact]
 	public void BackOnTheEndOfRunScreenGoesToTheCrossroad()
 	{
-		string output = StartRun.Run(Dummy(), toEndOfRun.Concat(new[] { "look", "key Escape", "frames 150", "look" }).ToArray());
+		string output = StartRun.Run(Route.Dummy(), Route.toEndOfRun.Concat(new[] { "look", "key Escape", "frames 150", "look" }).ToArray());
 		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("tappable: crossRoadBtn", parts[0]);
 		IsCrossroad(parts[1]);
@@ -187,13 +146,13 @@ public class BackKeyTests
 	// The fourth minigame slot ("Duck and cover!", one life) ends by itself when the player does nothing.
 	static string MinigameEndThenBack(string save)
 	{
-		return FromCrossroad(save, "tap 480 220", "frames 1000", "look", "key Escape", "frames 150", "look");
+		return Route.FromCrossroad(save, "tap 480 220", "frames 1000", "look", "key Escape", "frames 150", "look");
 	}
 
 	[Fact]
 	public void BackOnTheMinigameEndScreenGoesToTheCrossroad()
 	{
-		string output = MinigameEndThenBack(Dummy());
+		string output = MinigameEndThenBack(Route.Dummy());
 		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("tappable: crossroad", parts[0]);
 		Assert.Contains("text: 7000", parts[0]);

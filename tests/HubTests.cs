@@ -4,41 +4,6 @@ using Xunit;
 
 public class HubTests
 {
-	// Title → toss launch screen → pause → home → "Quit To Main Menu?" yes → crossroad.
-	static readonly string[] toCrossroad = { "frames 150", "tap startBtn", "frames 220", "tap pauseBtn", "frames 30", "tap homeBtn", "frames 40", "tap yesBtn", "frames 150" };
-
-	static string FromCrossroad(string save, params string[] commands)
-	{
-		return StartRun.Run(save, toCrossroad.Concat(commands).ToArray());
-	}
-
-	// The printed lines cut after each `look`: part i holds what happened since look i-1, then what look i showed.
-	static List<string[]> Parts(string output)
-	{
-		List<string[]> parts = new List<string[]>();
-		List<string> part = new List<string>();
-		string previous = "";
-		foreach (string line in output.Replace("\r", "").Split('\n'))
-		{
-			bool shown = line.StartsWith("tappable: ") || line.StartsWith("text: ");
-			bool previousShown = previous.StartsWith("tappable: ") || previous.StartsWith("text: ");
-			if (previousShown && (!shown || previous.StartsWith("text: ") && line.StartsWith("tappable: ")))
-			{
-				parts.Add(part.ToArray());
-				part = new List<string>();
-			}
-			previous = line;
-			part.Add(line);
-		}
-		parts.Add(part.ToArray());
-		return parts;
-	}
-
-	static string Dummy()
-	{
-		return SavedProgress.Write(p => p.DEBUGDummyValues());
-	}
-
 	[Fact]
 	public void CrossroadFromPauseShowsHeroLevelGoldAndTheLevelsLockedMinigamesNeed()
 	{
@@ -49,7 +14,7 @@ public class HubTests
 		});
 		string output = StartRun.Run(save, "frames 150", "tap startBtn", "frames 220", "look", "tap pauseBtn", "frames 30", "tap homeBtn", "frames 40", "look",
 			"tap yesBtn", "frames 150", "look");
-		List<string[]> parts = Parts(output);
+		List<string[]> parts = Looks.Parts(output);
 		string[] crossroad = parts[2];
 		Assert.Contains("tappable: pauseBtn", parts[0]);
 		Assert.Contains("text: Quit To Main Menu?", parts[1]);
@@ -69,8 +34,8 @@ public class HubTests
 	[Fact]
 	public void CrossroadStartBtnStartsATossRunWithTheContraptionInUse()
 	{
-		string output = FromCrossroad(Dummy(), "tap startBtn", "frames 200", "look", "tap 600 300", "frames 5", "look");
-		List<string[]> parts = Parts(output);
+		string output = Route.FromCrossroad(Route.Dummy(), "tap startBtn", "frames 200", "look", "tap 600 300", "frames 5", "look");
+		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("log: UICrossroad.destroy", parts[0]);
 		Assert.Contains("tappable: pauseBtn", parts[0]);
 		Assert.DoesNotContain("tappable: workshopBtn", parts[0]);
@@ -81,8 +46,8 @@ public class HubTests
 	[Fact]
 	public void CrossroadOptionsMainBtnGoesBackToTheTitle()
 	{
-		string output = FromCrossroad(Dummy(), "tap options", "frames 20", "tap mainBtn", "frames 150", "look");
-		string[] title = Parts(output)[0];
+		string output = Route.FromCrossroad(Route.Dummy(), "tap options", "frames 20", "tap mainBtn", "frames 150", "look");
+		string[] title = Looks.Parts(output)[0];
 		Assert.Contains("log: UICrossroad.destroy", title);
 		foreach (string name in new[] { "startBtn", "creditsBtn", "eraseAllBtnIos", "moreGamesBtn" })
 			Assert.Contains("tappable: " + name, title);
@@ -93,9 +58,9 @@ public class HubTests
 	[Fact]
 	public void EndScreenCrossRoadBtnOpensTheCrossroadWithTheNewGold()
 	{
-		string output = StartRun.Run(Dummy(), "frames 150", "tap startBtn", "frames 220", "tap 600 300", "frames 2", "tap 600 300",
+		string output = StartRun.Run(Route.Dummy(), "frames 150", "tap startBtn", "frames 220", "tap 600 300", "frames 2", "tap 600 300",
 			"frames 2400", "look", "tap crossRoadBtn", "frames 150", "look");
-		List<string[]> parts = Parts(output);
+		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("tappable: crossRoadBtn", parts[0]);
 		string saved = parts[0].Single(l => l.StartsWith("log: Save : "));
 		string gold = saved.Substring(saved.IndexOf("\"gold\":") + 7).Split(',', '}')[0];
@@ -110,14 +75,14 @@ public class HubTests
 	[Fact]
 	public void WorkshopBrowsesUpgradesAStatUsesAContraptionAndExits()
 	{
-		string output = FromCrossroad(Dummy(), "tap workshopBtn", "frames 150", "look",
+		string output = Route.FromCrossroad(Route.Dummy(), "tap workshopBtn", "frames 150", "look",
 			"tap next", "frames 20", "look",
 			"tap prev", "frames 20", "tap prev", "frames 20", "look",
 			"tap prev", "frames 20", "tap prev", "frames 20", "look",
 			"tap upgradeStatsBtn", "frames 60", "look",
 			"tap useBtn", "frames 30", "look",
 			"tap exitBtn", "frames 150", "look");
-		List<string[]> parts = Parts(output);
+		List<string[]> parts = Looks.Parts(output);
 		string[] inUse = parts[0], last = parts[1], third = parts[2], first = parts[3], upgraded = parts[4], used = parts[5], back = parts[6];
 		Assert.Contains("text: 145200", inUse);
 		Assert.Contains("text: 260000", inUse);
@@ -143,9 +108,9 @@ public class HubTests
 	[Fact]
 	public void WorkshopBuysAContraptionAndSkipBtnEndsTheUpgradeSequence()
 	{
-		string output = FromCrossroad(Dummy(), "tap workshopBtn", "frames 150", "tap prev", "frames 20", "tap prev", "frames 20", "look",
+		string output = Route.FromCrossroad(Route.Dummy(), "tap workshopBtn", "frames 150", "tap prev", "frames 20", "tap prev", "frames 20", "look",
 			"tap upgradeBtn", "frames 150", "look", "tap skipBtn", "frames 60", "look");
-		List<string[]> parts = Parts(output);
+		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("text: 125000", parts[0]);
 		Assert.Contains("tappable: upgradeBtn", parts[0]);
 		string[] playing = parts[1], skipped = parts[2];
@@ -166,9 +131,9 @@ public class HubTests
 	[Fact]
 	public void WorkshopWithTooLittleGoldAsksForMoreAndYesOpensThePurchaseScreen()
 	{
-		string output = FromCrossroad(Dummy(), "tap workshopBtn", "frames 150", "tap upgradeStatsBtn", "frames 40", "look",
+		string output = Route.FromCrossroad(Route.Dummy(), "tap workshopBtn", "frames 150", "tap upgradeStatsBtn", "frames 40", "look",
 			"tap yesBtn", "frames 60", "look");
-		List<string[]> parts = Parts(output);
+		List<string[]> parts = Looks.Parts(output);
 		Assert.Contains("text: You don't have enough money, do you want more?", parts[0]);
 		Assert.Contains("tappable: yesBtn", parts[0]);
 		Assert.DoesNotContain("sound: play SFX_UI_BUY", parts[0]);
@@ -183,13 +148,13 @@ public class HubTests
 	public void LairUpgradesTheSelectedSkillWhileStarsAllowAndResetGivesThemBack()
 	{
 		string save = SavedProgress.Write(p => p.metaHero.level.value = p.metaHero.level.GetXpNeeded(2));
-		string output = FromCrossroad(save, "tap lairBtn", "frames 90", "look",
+		string output = Route.FromCrossroad(save, "tap lairBtn", "frames 90", "look",
 			"tap upgradeBtn", "frames 10", "tap upgradeBtn", "frames 10", "tap upgradeBtn", "frames 10", "look",
 			"tap upgradeBtn", "frames 10", "look",
 			"tap skill0", "frames 10", "look",
 			"tap reset", "frames 10", "look",
 			"tap exitBtn", "frames 150", "look");
-		List<string[]> parts = Parts(output);
+		List<string[]> parts = Looks.Parts(output);
 		string[] lair = parts[0], spent = parts[1], refused = parts[2], locked = parts[3], reset = parts[4], back = parts[5];
 		foreach (string name in new[] { "skill0", "skill9", "upgradeBtn", "reset", "exitBtn" })
 			Assert.Contains("tappable: " + name, lair);
@@ -213,9 +178,9 @@ public class HubTests
 	[Fact]
 	public void PurchaseScreenAnswersUnpaidLeavesTheGoldAndCloses()
 	{
-		string output = FromCrossroad(Dummy(), "tap plusBtn", "frames 40", "look", "tap pack1", "frames 40", "look",
+		string output = Route.FromCrossroad(Route.Dummy(), "tap plusBtn", "frames 40", "look", "tap pack1", "frames 40", "look",
 			"tap okBtn", "frames 60", "tap closeBtn", "frames 60", "look");
-		List<string[]> parts = Parts(output);
+		List<string[]> parts = Looks.Parts(output);
 		string[] screen = parts[0], unpaid = parts[1], closed = parts[2];
 		Assert.Contains("tappable: pack1", screen);
 		Assert.Contains("text: 1.99", screen);

@@ -7,27 +7,11 @@ using Xunit;
 
 public class SaveTests
 {
-	static string FromCrossroad(string save, params string[] commands)
-	{
-		return StartRun.Run(save, BackKeyTests.toCrossroad.Concat(commands).ToArray());
-	}
-
-	static JsonElement LastSave(string output)
-	{
-		string line = output.Replace("\r", "").Split('\n').Last(l => l.StartsWith("log: Save : "));
-		return JsonDocument.Parse(line.Substring("log: Save : ".Length)).RootElement;
-	}
-
-	static int Gold(JsonElement saved)
-	{
-		return saved.GetProperty("metaWorkShop").GetProperty("gold").GetInt32();
-	}
-
 	[Fact]
 	public void SavedProgressIsLoadedAtTheNextStart()
 	{
 		string save = SavedProgress.Write(p => p.DEBUGDummyValues());
-		string output = FromCrossroad(save, "look");
+		string output = Route.FromCrossroad(save, "look");
 		string[] crossroad = Looks.Parts(output)[0];
 		Assert.DoesNotContain("movie: Intro.mp4", output);
 		Assert.Contains("tappable: workshopBtn", crossroad);
@@ -40,14 +24,14 @@ public class SaveTests
 	public void TheEndOfAFirstRunIsSavedAndTheNextStartSkipsTheIntro()
 	{
 		string save = StartRun.NewSave();
-		string first = StartRun.Run(save, new[] { "frames 250" }.Concat(BackKeyTests.toEndOfRun).ToArray());
+		string first = StartRun.Run(save, new[] { "frames 250" }.Concat(Route.toEndOfRun).ToArray());
 		Assert.Contains("movie: Intro.mp4", first);
-		JsonElement saved = LastSave(first);
-		int gold = Gold(saved);
+		JsonElement saved = TossPlay.Saves(first).Last();
+		int gold = TossPlay.Int(saved, "metaWorkShop", "gold");
 		int xp = saved.GetProperty("metaHero").GetProperty("level").GetInt32();
 		Assert.True(gold > 0);
 		Assert.True(saved.GetProperty("metaTossGame").GetProperty("bestDistance").GetInt32() > 0);
-		string next = FromCrossroad(save, "look");
+		string next = Route.FromCrossroad(save, "look");
 		string[] crossroad = Looks.Parts(next)[0];
 		Assert.DoesNotContain("movie: Intro.mp4", next);
 		Assert.Contains("tappable: workshopBtn", crossroad);
@@ -62,19 +46,19 @@ public class SaveTests
 		string save = SavedProgress.Write(p => p.DEBUGDummyValues());
 		string[] upgradeFirst = { "tap workshopBtn", "frames 150", "tap prev", "frames 20", "tap prev", "frames 20", "tap prev", "frames 20",
 			"tap upgradeStatsBtn", "frames 60", "tap exitBtn", "frames 150" };
-		string unsaved = FromCrossroad(save, upgradeFirst.Concat(new[] { "look" }).ToArray());
+		string unsaved = Route.FromCrossroad(save, upgradeFirst.Concat(new[] { "look" }).ToArray());
 		Assert.Contains("sound: play SFX_UPGRADE_SIMPLE", unsaved);
 		Assert.Contains("text: 135200", Looks.Parts(unsaved)[0]);
 		Assert.DoesNotContain("log: Save", unsaved);
-		string saved = FromCrossroad(save, new[] { "look" }.Concat(upgradeFirst)
+		string saved = Route.FromCrossroad(save, new[] { "look" }.Concat(upgradeFirst)
 			.Concat(new[] { "tap startBtn", "frames 200", "tap 600 300", "frames 2", "tap 600 300", "frames 2400", "look" }).ToArray());
 		List<string[]> parts = Looks.Parts(saved);
 		Assert.Contains("text: 145200", parts[0]);
 		Assert.DoesNotContain("text: 135200", parts[0]);
-		JsonElement progress = LastSave(saved);
+		JsonElement progress = TossPlay.Saves(saved).Last();
 		JsonElement first = progress.GetProperty("metaWorkShop").GetProperty("0");
 		Assert.Contains(new[] { "metaStatsPower", "metaStatsSmash", "metaStatsPrecision" }, s => first.GetProperty(s).GetProperty("lvl").GetInt32() > 0);
-		Assert.Contains("text: " + (Gold(progress) - 135200), parts[1]);
+		Assert.Contains("text: " + (TossPlay.Int(progress, "metaWorkShop", "gold") - 135200), parts[1]);
 		Assert.Contains("tappable: crossRoadBtn", parts[1]);
 		Assert.DoesNotContain("error:", unsaved + saved);
 	}
@@ -86,7 +70,7 @@ public class SaveTests
 		string erased = StartRun.Run(save, "frames 400", "tap options", "frames 30", "tap musicBtn", "frames 5", "tap soundBtn", "frames 5",
 			"tap eraseAllBtnIos", "frames 60", "tap yesBtn", "frames 60");
 		Assert.Single(erased.Split('\n'), l => l.StartsWith("log: Save"));
-		JsonElement jukebox = LastSave(erased).GetProperty("jukebox");
+		JsonElement jukebox = TossPlay.Saves(erased).Last().GetProperty("jukebox");
 		Assert.True(jukebox.GetProperty("MUSIC_MUTED").GetBoolean());
 		Assert.True(jukebox.GetProperty("SFX_MUTED").GetBoolean());
 		string next = StartRun.Run(save, "frames 400", "look");
@@ -122,16 +106,16 @@ public class SaveTests
 				Directory.SetCurrentDirectory(typeof(SaveTests).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().First(a => a.Key == "Root").Value);
 				UnityEngine.PlayerLoop.Output = output;
 				Boot.Begin(StartRun.NewSave());
-				foreach (string line in new[] { "frames 250" }.Concat(BackKeyTests.toEndOfRun).Concat(new[] { "look" }))
+				foreach (string line in new[] { "frames 250" }.Concat(Route.toEndOfRun).Concat(new[] { "look" }))
 					Boot.Run(line);
 				string ended = output.ToString();
 				Assert.Contains("tappable: crossRoadBtn", Looks.Parts(ended)[0]);
-				int gold = Gold(LastSave(ended));
+				int gold = TossPlay.Int(TossPlay.Saves(ended).Last(), "metaWorkShop", "gold");
 				new UnityEngine.GameObject("offer").AddComponent(typeof(goworkshop));
 				Boot.Run("frames 150");
 				Boot.Run("look");
 				string offered = output.ToString().Substring(ended.Length);
-				Assert.Equal(gold + 250000, Gold(LastSave(offered)));
+				Assert.Equal(gold + 250000, TossPlay.Int(TossPlay.Saves(offered).Last(), "metaWorkShop", "gold"));
 				string[] workshop = Looks.Parts(offered)[0];
 				Assert.Contains("tappable: upgradeStatsBtn", workshop);
 				Assert.Contains("tappable: exitBtn", workshop);

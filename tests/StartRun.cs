@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Collections.Generic;
 using System.Linq;
 
 // Runs the start as a player would: a fresh process fed commands, its printed lines returned.
@@ -52,5 +53,50 @@ public static class SavedProgress
 			progress.saveToLocal();
 			return dir;
 		}
+	}
+}
+
+// What a start printed, cut after each `look`: part i holds what happened since look i-1, then what look i showed.
+public static class Looks
+{
+	public static List<string[]> Parts(string output)
+	{
+		List<string[]> parts = new List<string[]>();
+		List<string> part = new List<string>();
+		string previous = "";
+		foreach (string line in output.Replace("\r", "").Split('\n'))
+		{
+			bool shown = line.StartsWith("tappable: ") || line.StartsWith("text: ");
+			bool previousShown = previous.StartsWith("tappable: ") || previous.StartsWith("text: ");
+			if (previousShown && (!shown || previous.StartsWith("text: ") && line.StartsWith("tappable: ")))
+			{
+				parts.Add(part.ToArray());
+				part = new List<string>();
+			}
+			previous = line;
+			part.Add(line);
+		}
+		parts.Add(part.ToArray());
+		return parts;
+	}
+}
+
+// Paths a player takes from the title, and the save most runs begin from.
+public static class Route
+{
+	// Title → toss launch screen → pause → home → "Quit To Main Menu?" yes → crossroad.
+	public static readonly string[] toCrossroad = { "frames 150", "tap startBtn", "frames 220", "tap pauseBtn", "frames 30", "tap homeBtn", "frames 40", "tap yesBtn", "frames 150" };
+
+	// Title → a toss run fired at once → its end screen.
+	public static readonly string[] toEndOfRun = { "frames 150", "tap startBtn", "frames 220", "tap 600 300", "frames 2", "tap 600 300", "frames 2400" };
+
+	public static string FromCrossroad(string save, params string[] commands)
+	{
+		return StartRun.Run(save, toCrossroad.Concat(commands).ToArray());
+	}
+
+	public static string Dummy()
+	{
+		return SavedProgress.Write(p => p.DEBUGDummyValues());
 	}
 }

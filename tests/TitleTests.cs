@@ -3,11 +3,6 @@ using Xunit;
 
 public class TitleTests
 {
-	static int Count(string output, string line)
-	{
-		return Regex.Matches(output, "^" + Regex.Escape(line) + "$", RegexOptions.Multiline).Count;
-	}
-
 	static string After(string output, string marker)
 	{
 		return output.Substring(output.LastIndexOf(marker) + marker.Length);
@@ -30,8 +25,8 @@ public class TitleTests
 		string output = StartRun.Run(StartRun.NewSave(), "frames 400", "look", "tap creditsBtn", "frames 60", "look",
 			"tap closeBtn", "frames 60", "look", "tap startBtn", "frames 300");
 		string[] looks = Regex.Split(output, "sound: play SFX_ROLLOVER\n");
-		Assert.Equal(Count(looks[0], "tappable: closeBtn") + 1, Count(looks[1], "tappable: closeBtn"));
-		Assert.Equal(Count(looks[0], "tappable: closeBtn"), Count(looks[2], "tappable: closeBtn"));
+		Assert.Equal(TossPlay.Count(looks[0], "tappable: closeBtn") + 1, TossPlay.Count(looks[1], "tappable: closeBtn"));
+		Assert.Equal(TossPlay.Count(looks[0], "tappable: closeBtn"), TossPlay.Count(looks[2], "tappable: closeBtn"));
 		Assert.Contains("log: MS_Interfaces_Title/ Unloaded", output);
 		Assert.DoesNotContain("error:", output);
 	}
@@ -62,9 +57,9 @@ public class TitleTests
 			"tap soundBtn", "frames 5", "look", "tap musicBtn", "frames 5", "tap soundBtn", "frames 5", "look");
 		string muted = output.Substring(0, output.LastIndexOf("tappable: startBtn"));
 		Assert.Contains("sound: silent MUSIC_UI_LOOP", After(muted, "SFX_TRANSITION_WOOSH_02"));
-		Assert.Equal(2, Count(muted, "tappable: offBtn"));
+		Assert.Equal(2, TossPlay.Count(muted, "tappable: offBtn"));
 		string unmuted = After(output, "sound: silent MUSIC_UI_LOOP");
 		Assert.Contains("sound: audible MUSIC_UI_LOOP", unmuted);
-		Assert.Equal(0, Count(After(unmuted, "tappable: startBtn"), "tappable: offBtn"));
+		Assert.Equal(0, TossPlay.Count(After(unmuted, "tappable: startBtn"), "tappable: offBtn"));
 	}
 }
