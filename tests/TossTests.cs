@@ -206,17 +206,19 @@ public class TossTests
 	}
 
 	[Fact]
-	public void FlyingChestFoughtWithDashesPaysItsGoldIntoTheSave()
+	public void FlyingChestFoughtWithDashesPaysItsGoldIntoTheSaveAndTheLevelUpPanelShowsItsStars()
 	{
 		string save = TossPlay.StrongSave(t => t.metaStage1.metaChest1.gotChest = false);
-		string output = StartRun.Run(save, TossPlay.MaxLaunch.Concat(TossPlay.Repeat(100, "tap 600 240", "frames 20")).Concat(new[] { "frames 7000", "look" }).ToArray());
+		string output = StartRun.Run(save, TossPlay.MaxLaunch.Concat(TossPlay.Repeat(100, "tap 600 240", "frames 20")).Concat(new[] { "frames 6000", "look", "frames 1000", "look" }).ToArray());
 		TossPlay.InOrder(output, "sound: play MUSIC_FLYING_CHEST_WAIT", "sound: play MUSIC_FLYING_CHEST", "sound: play SFX_REWARD_2", "sound: play SFX_CROWD", "log: Save");
 		JsonElement saved = Assert.Single(TossPlay.Saves(output));
 		Assert.True(TossPlay.Bool(saved, "metaTossGame", "metaStage1", "metaChest1", "gotChest"));
 		int gold = TossPlay.Int(saved, "metaWorkShop", "gold");
 		int runGold = gold - 210 - ModelStageChestEnum.CHEST_0.gold;
 		Assert.True(runGold > 0);
-		string[] end = TossPlay.Looks(output).Last();
+		List<string[]> looks = TossPlay.Looks(output);
+		Assert.Contains("text: 5", looks[looks.Count - 2]);
+		string[] end = looks.Last();
 		Assert.Contains("text: " + runGold, end);
 		Assert.Contains("text: " + gold, end);
 		Assert.DoesNotContain("error:", output);

@@ -53,5 +53,6 @@ public class UILevelUpAnim : UIBase
 	{
 		base.refresh();
 		int Temp_2 = MetaGameProgress.instance.metaHero.metaHeroSkills.getStarsGainedOnLvl((int)(this.lvl));
+		this.starsTxt.text = Temp_2 + "";
 	}
 }
