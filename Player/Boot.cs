@@ -104,7 +104,8 @@ public static class Boot
 			case "tap" when w.Length == 2: TapName(w[1]); break;
 			case "tap": Touch(StageToScreen(float.Parse(w[1]), float.Parse(w[2])), 2); break;
 			case "hold": Touch(StageToScreen(float.Parse(w[1]), float.Parse(w[2])), Math.Max(2, int.Parse(w[3]))); break;
-			case "key": Input.PressKey(Enum.Parse<KeyCode>(w[1])); Frames(1); break;
+			case "drag": Touch(StageToScreen(float.Parse(w[1]), float.Parse(w[2])), StageToScreen(float.Parse(w[3]), float.Parse(w[4])), Math.Max(2, int.Parse(w[5]))); break;
+			case "key" when Enum.TryParse(w[1], out KeyCode key): Input.PressKey(key); Frames(1); break;
 			case "look": Look(); break;
 			case "quit": return false;
 			default: PlayerLoop.Print("unknown command: " + line); break;
@@ -132,10 +133,16 @@ public static class Boot
 
 	static void Touch(Vector2 at, int frames)
 	{
+		Touch(at, at, frames);
+	}
+
+	static void Touch(Vector2 from, Vector2 to, int frames)
+	{
 		for (int i = 0; i < frames && !PlayerLoop.QuitRequested; i++)
 		{
-			TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames - 1 ? TouchPhase.Ended : TouchPhase.Stationary;
-			Input.SetTouches(new UnityEngine.Touch(0, at, phase));
+			float t = (float)i / (frames - 1);
+			TouchPhase phase = i == 0 ? TouchPhase.Began : i == frames - 1 ? TouchPhase.Ended : to.Equals(from) ? TouchPhase.Stationary : TouchPhase.Moved;
+			Input.SetTouches(new UnityEngine.Touch(0, new Vector2(from.x + (to.x - from.x) * t, from.y + (to.y - from.y) * t), phase));
 			PlayerLoop.Frame();
 		}
 	}

@@ -103,20 +103,23 @@ public class MinigameTests
 	}
 
 	[Fact]
-	public void YoureDrunkScoresAMonsterDroppedAtItsEdgeAndEndsAfterThreeBadDrops()
+	public void YoureDrunkScoresAMonsterDraggedToItsEdgeAndEndsAfterThreeDraggedToTheWrongEdge()
 	{
-		string output = Play(SavedProgress.Write(p => p.DEBUGDummyValues()), 2,
-			new[] { "frames 300" }.Concat(Repeat(30, "tap 60 380", "tap 160 380", "tap 260 380")).Concat(new[] { "frames 1000", "look" }));
+		string output = Play(SavedProgress.Write(p => p.DEBUGDummyValues()), 2, new[] {
+			"frames 300", "drag 289 278 40 300 20", "frames 320", "drag 507 380 30 380 20", "drag 160 384 700 380 20", "frames 60", "look",
+			"drag 653 275 30 380 20", "frames 300", "look" });
 		List<string> looks = Looks(output);
 		string play = After(output, "log: UICrossroad.destroy");
 
 		AssertCrossroad(looks[0], "You're drunk Mr. C.");
-		Assert.Contains("sound: play SFX_UI_REWARD_SMALL", Before(play, "sound: play SFX_ERROR"));
+		Assert.Equal(1, Count(Before(play, "sound: play SFX_ERROR"), "sound: play SFX_UI_REWARD_SMALL"));
+		Assert.Equal(2, Count(Before(play, "tappable: "), "sound: play SFX_ERROR"));
+		AssertPlaying(looks[1], 100);
 		Assert.Equal(3, Count(play, "sound: play SFX_ERROR"));
-		AssertEndScreen(looks[1]);
-		Assert.True(EndScore(looks[1]) >= 100);
-		Assert.Contains("text: 15000\n", looks[1]);
-		Assert.Contains("text: 20000\n", looks[1]);
+		AssertEndScreen(looks[2]);
+		Assert.Equal(100, EndScore(looks[2]));
+		Assert.Contains("text: 15000\n", looks[2]);
+		Assert.Contains("text: 20000\n", looks[2]);
 		Assert.DoesNotContain("error:", output);
 	}
 

@@ -6,6 +6,7 @@ namespace UnityEngine
 	public enum TouchPhase
 	{
 		Began,
+		Moved,
 		Stationary,
 		Ended,
 		Canceled
