@@ -15,5 +15,6 @@ public class EditorToolTests
 		Assert.True(writer.DoesSaveGameExist());
 		writer.SetSharedObject(string.Empty);
 		Assert.Equal("{\"metaHero\":{\"level\":7}}", writer.ReadSharedObject());
+		File.Open(EldemexStreamWriter.filePath + EldemexStreamWriter.fileName, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 	}
 }

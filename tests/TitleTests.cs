@@ -11,7 +11,7 @@ public class TitleTests
 	[Fact]
 	public void StartKicksTheMonsterAndOpensTheTossLaunch()
 	{
-		string output = StartRun.Run(StartRun.NewSave(), "frames 400", "tap startBtn", "frames 300", "look");
+		string output = StartRun.Run(StartRun.NewSave(), "frames 400", "key UpArrow", "tap startBtn", "frames 300", "look");
 		Assert.Contains("log: MS_Interfaces_Title/ Unloaded", output);
 		string screen = After(output, "Unloaded");
 		Assert.Contains("tappable: pauseBtn", screen);

@@ -67,9 +67,5 @@ public class MouseEvent : FlashEvent
 [System.Serializable]
 public class TimerEvent : FlashEvent
 {
-    /// <summary>
-    /// TIMER carries the name "MOUSE_WHEEL", so any code that matches on name rather than id mixes
-    /// the two up.
-    /// </summary>
-    public  static MetaFlashEvent TIMER = new MetaFlashEvent(15, "MOUSE_WHEEL");
+    public  static MetaFlashEvent TIMER = new MetaFlashEvent(15, "TIMER");
 }

@@ -44,8 +44,8 @@ public class Meta2DTransform
     }
     
     /// <summary>
-    /// Row 0 gives a, b and tx; row 1 gives c, d and ty. _isDirty is not set again, so a matrix
-    /// already built is not refreshed.
+    /// Row 0 gives a, b and tx; row 1 gives c, d and ty. The matrix is built again on the next
+    /// GetMatrix.
     /// </summary>
     public virtual void LoadFromFromRows(Vector4 row0, Vector4 row1)
     {
@@ -55,10 +55,13 @@ public class Meta2DTransform
         matrix.d = row1.y;
         matrix.tx = row0.w;
         matrix.ty = row1.w;
+        _x = row0.w;
+        _y = row1.w;
+        _isDirty = true;
     }
     
     /// <summary>
-    /// Built once and cached; later changes to matrix are not reflected after the first call.
+    /// Built once and cached until LoadFromFromRows loads new rows.
     /// </summary>
     public virtual Matrix4x4 GetMatrix()
     {
@@ -74,9 +77,8 @@ public class Meta2DTransform
             _matrix3D.m11 = matrix.d;
             _matrix3D.m03 = matrix.tx;
             _matrix3D.m13 = matrix.ty;
-            _rotation = Mathf.Asin(matrix.c);
-            // Decomposes the same way as Transform2D.LoadFromMatrix: uniform only when b = -c and
-            // asin is defined.
+            _rotation = Math.atan2(matrix.c, Math.abs(matrix.a));
+            // Decomposes the same way as Transform2D.LoadFromMatrix: uniform only when b = -c.
             if (-matrix.b == matrix.c && !FlashUtils.myIsNan(rotation))
             {
                 _isUniform = true;
@@ -88,6 +90,8 @@ public class Meta2DTransform
             {
                 _isUniform = false;
                 _rotation = 0;
+                _scaleX = Math.sqrt(matrix.a * matrix.a + matrix.b * matrix.b);
+                _scaleY = Math.sqrt(matrix.c * matrix.c + matrix.d * matrix.d);
             }
             _isDirty = false;
             return _matrix3D;

@@ -151,7 +151,7 @@ public class MetaMovieClipFrame
         for (int i = 0; i < metaDisplayObjects.Length; i++)
         {
             MetaDisplayObject mdo = metaDisplayObjects[i];
-            if (mdo.name == name)
+            if (mdo != null && mdo.name == name)
             {
                 return mdo;
             }

@@ -349,12 +349,21 @@ public class MetaFla : ScriptableObject
 			{
 				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CACA", value), "/"), metaMovieClip.GetFrame("out") - 2), "/"), metaMovieClip.stopOnEnter.Length));
 			}
-			metaMovieClip.stopOnEnter[metaMovieClip.GetFrame("down") - 2] = true;
-			metaMovieClip.stopOnEnter[metaMovieClip.GetFrame("over") - 2] = true;
-			metaMovieClip.stopOnEnter[metaMovieClip.GetFrame("out") - 2] = true;
+			if (metaMovieClip.HasFrameLabel("down"))
+			{
+				metaMovieClip.stopOnEnter[metaMovieClip.GetFrame("down") - 2] = true;
+			}
+			if (metaMovieClip.HasFrameLabel("over"))
+			{
+				metaMovieClip.stopOnEnter[metaMovieClip.GetFrame("over") - 2] = true;
+			}
+			if (metaMovieClip.HasFrameLabel("out") && metaMovieClip.GetFrame("out") - 2 < metaMovieClip.stopOnEnter.Length)
+			{
+				metaMovieClip.stopOnEnter[metaMovieClip.GetFrame("out") - 2] = true;
+			}
 			if (metaMovieClip.HasFrameLabel("selected"))
 			{
-				metaMovieClip.stopOnEnter[metaMovieClip.GetFrame("selected") - 3] = true;
+				metaMovieClip.stopOnEnter[metaMovieClip.GetFrame("selected") - 2] = true;
 			}
 			// The last timeline frame of a button always stops.
 			metaMovieClip.stopOnEnter[metaMovieClip.stopOnEnter.Length - 1] = true;

@@ -252,7 +252,7 @@ public class SymbolManager : MonoBehaviour
 
 	/* GETTERS/SETTERS */
 	public virtual Stage stage { get { return _stage ; } }
-	public virtual EmptyMainGame main { get { return new EmptyMainGame() ; } }
+	public virtual EmptyMainGame main { get { return _main ; } }
 
 	/* STATIQUES */
 	public static SymbolManager getInstance() { return _instance ; }

@@ -83,9 +83,8 @@ public class Transform2D
         _matrix.m11 = d;
         _matrix.m03 = _x;
         _matrix.m13 = _y;
-        // Reads the rotation from c = sin; a value outside -1..1 gives NaN and takes the
-        // non-uniform path.
-        _rotation = Mathf.Asin(c);
+        // Reads the rotation from the angle of (a, c), so the scale does not enter it.
+        _rotation = Math.atan2(c, Math.abs(a));
         // Uniform only when b = -c, that is a rotation with scale. Scale is a/cos, so a rotation
         // of 90 degrees divides by near zero.
         if (-b == c && !FlashUtils.myIsNan(_rotation))
@@ -102,6 +101,8 @@ public class Transform2D
             // In the non-uniform case b and c are swapped and negated in the stored matrix.
             _matrix.m01 = -c;
             _matrix.m10 = -b;
+            _scaleX = Math.sqrt(a * a + b * b);
+            _scaleY = Math.sqrt(c * c + d * d);
         }
         _isDirty = false;
     }
@@ -148,9 +149,8 @@ public class Transform2D
             {
                 float cos = Mathf.Cos(_rotation);
                 _matrix.m00 = _scaleX * cos;
-                _matrix.m10 = _scaleY * Mathf.Sin(_rotation);
-                // m01 = -scaleX * scaleY * sin, so scale enters twice when it is not 1.
-                _matrix.m01 = _scaleX * -_matrix.m10;
+                _matrix.m10 = _scaleX * Mathf.Sin(_rotation);
+                _matrix.m01 = -_scaleY * Mathf.Sin(_rotation);
                 _matrix.m11 = _scaleY * cos;
             }
             _matrix.m03 = _x;

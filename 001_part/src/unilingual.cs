@@ -606,8 +606,8 @@ public class KeyManager
     }
 
     /// <summary>
-    /// Runs only once. It makes 256 key slots and resets them whenever the stage deactivates or
-    /// loses focus.
+    /// Runs only once. It makes 512 key slots, one for every KeyCode, and resets them whenever the
+    /// stage deactivates or loses focus.
     /// </summary>
     public static void init(EmptyMainGame main)
     {
@@ -616,7 +616,7 @@ public class KeyManager
             return;
         }
         _isInit = true;
-        for (int i = 0; i < 256; i++)
+        for (int i = 0; i < 512; i++)
         {
             tabOldState.Push(false);
             tabState.Push(false);
@@ -637,7 +637,7 @@ public class KeyManager
     /// </summary>
     private static void Deactivate(FlashEvent e)
     {
-        for (int i = 0; i < 256; i++)
+        for (int i = 0; i < tabState.length; i++)
         {
             tabState[i] = false;
         }

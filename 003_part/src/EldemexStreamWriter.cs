@@ -27,6 +27,8 @@ public class EldemexStreamWriter : MonoBehaviour {
 		// separator is added between filePath and fileName.
 		streamReader = new StreamReader(filePath + fileName);
 		sharedObject = streamReader.ReadLine();
+		streamReader.Close();
+		streamReader = null;
 		Debug.Log(sharedObject);
 		return sharedObject;
 	}

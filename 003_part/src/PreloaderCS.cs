@@ -16,6 +16,7 @@ public class PreloaderCS : MonoBehaviour
 	}
 
 	void Update() {
+		_prct += 0.01f;
 		_sliderPosition.x = GetX();
 		slider.pixelInset = _sliderPosition;
 
