@@ -50,7 +50,7 @@ public class EffectGotoElastic2 : ActorComponent
 		bool flag2 = actor.physicComponent.vx < 0f;
 		// When the actor starts out moving away from the target, its first crossing does not boost
 		// speed or halve velocity.
-		skipFirstRevolutionX = flag ? !flag2 : flag2;
+		skipFirstRevolutionX = flag ? flag2 : !flag2;
 	}
 
 	public override void update()

@@ -84,7 +84,7 @@ public class LastBossBehavior:ActorComponent
 		state = FURAX;
 		lastBoss.circleColComponent.enabled = false;
 		
-		shootMissile();
+		throwMissile();
 		
 		CallbackWaitEffect.addWaitCallFctToActor(actor,shootMissileFurax,60);
 	}

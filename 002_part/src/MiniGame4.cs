@@ -130,6 +130,10 @@ public class MiniGame4 : MiniGameScene
 					// instead of catching it again.
 					this.onMultiCatched(m);
 				}
+				else if (m.py > PhysicReboundOnY.GROUND_Y)
+				{
+					m.destroy();
+				}
 			}
 		}
 	}

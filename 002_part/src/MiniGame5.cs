@@ -153,6 +153,10 @@ public class MiniGame5 : MiniGameScene
 			{
 				this.onMultiCatched(m);
 			}
+			else if (m.px < camera.boundsFOV.left - 50)
+			{
+				m.destroy();
+			}
 		}
 	}
 
@@ -268,9 +272,9 @@ public class MiniGame5 : MiniGameScene
 
 	private bool isInFrontMonster(Minigame5Missile m)
 	{
-		// Only horizontal distance is compared, so a missile at any height within 60 units counts
-		// as in front.
-		return Math.abs(m.px - monster5.px) < 60;
+		// Only vertical distance is compared: a missile within 60 units of the hero's height, at
+		// any distance ahead, counts as in front.
+		return Math.abs(m.py - monster5.py) < 60;
 	}
 
 	public virtual void triggerGood(Minigame5Missile missile)

@@ -531,9 +531,8 @@ public class PrefabManager : SymbolManager
 		{
 			docName = (String)flaToPreload[i];
 			this.PreloadSingle(docName);
-			// Both operands are int, so this division is integer division and gives 0 until the
-			// last step.
-			_prctPreloaded = i/flaToPreload.length;
+			// Share of the list done so far; 1 after the last step.
+			_prctPreloaded = (float)(i + 1)/flaToPreload.length;
 		}
 	}
 

@@ -346,9 +346,9 @@ public class StageChangeLogic : ActorComponent
         // bounds.
         var posInCamera = (int)(CameraFlash.mainCamera.boundsFOV.top - CameraFlash.mainCamera.boundsMax.top - 200);
         var cameraY = (int)(CameraFlash.mainCamera.boundsMax.height - CameraFlash.mainCamera.boundsFOV.height - 200);
-        // ratioY is not clamped, so a camera outside that range pushes the colors past their stage
-        // range; a zero cameraY divides by zero.
-        var ratioY = posInCamera / ((float)cameraY + 0);
+        // ratioY is kept at 0 or more, so a view within 200 of the top keeps the stage's top color;
+        // a zero cameraY divides by zero.
+        var ratioY = System.Math.Max(0f, posInCamera / ((float)cameraY + 0));
         var colorAR1 = 0;
         var colorAR2 = 0;
         var colorAG1 = 0;

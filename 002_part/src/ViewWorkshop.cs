@@ -403,7 +403,7 @@ public class ViewWorkshop : ViewBase
 			viewSmashSmall.gotoEffect.@goto.y = -100;
 			viewPrecisionSmall.gotoEffect.@goto.x = 360;
 			viewPrecisionSmall.gotoEffect.@goto.y = -100;
-			getCurrentContraptionView().animView.isPlaying = false;
+			getCurrentContraptionView().animView.isPlaying = true;
 			if (!metaContraptionProgress.isSelected)
 			{
 				useBtn.visible = true;
