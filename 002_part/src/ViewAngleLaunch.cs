@@ -47,8 +47,8 @@ public class ViewAngleLaunch : ViewBase
 
 	/// <summary>
 	/// Builds an even table from 0 to 1. For speed 4 this gives 0, 0.25, 0.5, 0.75 and 1. Float
-	/// drift can leave off the last step, so the middle entry is set to 0.5 and the last to 1. A
-	/// speed of 0 or less keeps the old table.
+	/// drift can leave off the last step, so for an even speed the middle entry is set to 0.5, and
+	/// the last entry to 1. A speed of 0 or less keeps the old table.
 	/// </summary>
 	public virtual void setNbValue(int speed)
 	{
@@ -66,7 +66,10 @@ public class ViewAngleLaunch : ViewBase
 				_valueArray.push(num2);
 				num2 += num;
 			}
-			_valueArray[(int)Mathf.Floor(_valueArray.length / 2)] = 0.5f;
+			if (speed % 2 == 0)
+			{
+				_valueArray[(int)Mathf.Floor(_valueArray.length / 2)] = 0.5f;
+			}
 			_valueArray[_valueArray.length - 1] = 1;
 		}
 	}

@@ -76,9 +76,12 @@ public class ViewPowerLaunch : ViewBase
 			_valueArray.push(loc4);
 			loc4 += loc3;
 		}
-		// Forces an exact 0.5 at the middle and 1 at the end, since float accumulation may miss
-		// them.
-		_valueArray[(int)Math.floor(_valueArray.length / 2)] = 0.5f;
+		// Forces an exact 0.5 at the middle (even speeds only) and 1 at the end, since float
+		// accumulation may miss them.
+		if ( speed % 2 == 0 )
+		{
+			_valueArray[(int)Math.floor(_valueArray.length / 2)] = 0.5f;
+		}
 		_valueArray[_valueArray.length - 1] = 1;
 	}
 	
