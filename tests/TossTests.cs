@@ -138,11 +138,12 @@ public class TossTests
 	[Fact]
 	public void EndOfRunShowsAndSavesDistanceGoldAndXpThenAgainStartsANewRun()
 	{
-		string output = StartRun.Run(StartRun.NewSave(), TossPlay.WeakLaunch.Concat(new[] { "frames 900", "look", "tap again", "frames 150", "look", "tap 360 240", "frames 5" }).ToArray());
+		string output = StartRun.Run(StartRun.NewSave(), TossPlay.WeakLaunch.Concat(new[] { "frames 500", "look", "frames 400", "look", "tap again", "frames 150", "look", "tap 360 240", "frames 5" }).ToArray());
 		JsonElement saved = Assert.Single(TossPlay.Saves(output));
 		int distance = TossPlay.Int(saved, "metaTossGame", "bestDistance"), gold = TossPlay.Int(saved, "metaWorkShop", "gold"), xp = TossPlay.Int(saved, "metaHero", "level");
 		Assert.True(distance > 0 && gold > 0 && xp > 0);
 		List<string[]> looks = TossPlay.Looks(output);
+		Assert.Equal(distance, TossPlay.Numbers(looks[looks.Count - 3])[1]);
 		string[] end = looks[looks.Count - 2], again = looks[looks.Count - 1];
 		foreach (string button in new[] { "again", "crossRoadBtn", "workshopBtn", "lairBtn" }) Assert.Contains("tappable: " + button, end);
 		Assert.Contains("text: " + distance, end);

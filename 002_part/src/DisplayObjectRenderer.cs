@@ -404,7 +404,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 			scaleGo.x = txtScale ;
 			go.transform.localScale = scaleGo;
 			
-			txtScale = txt.transform.scaleXFromMatrix;
+			txtScale = txt.transform.scaleYFromMatrix;
 			scaleGo = go.transform.localScale;
 			scaleGo.y = txtScale ;
 			go.transform.localScale = scaleGo;

@@ -78,9 +78,7 @@ public class FlashSfx
 	{
 		if (volume > 1) volume = 1;
 		if (volume < 0) volume = 0;
-		// getTotalVolume already multiplies by volume, so volume counts twice here: 0.5 with
-		// global 1 gives 0.25.
-		float newVol = volume * getTotalVolume();
+		float newVol = getTotalVolume();
 		
 		if (_oldVolume != newVol) {
 			_oldVolume = newVol;

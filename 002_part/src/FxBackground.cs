@@ -119,10 +119,12 @@ public class FxBackground
             parallax1.py = 315;
             parallax2.py = 50;
             parallax2Component.widthPerPart = 644;
+            parallax1Component.widthPerPart = 433;
             groundRenderComponent.widthPerPart = 359;
             parallax2Component.speed = 0.5f;
             parallax1Component.speed = 0.75f;
             groundRenderComponent.speed = 1;
+            parallax2.physicComponent.vx = 0;
             parallax1.physicComponent.vx = 0;
             ground.physicComponent.vx = 0;
 

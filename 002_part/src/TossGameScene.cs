@@ -101,12 +101,8 @@ using System;using System.Collections.Generic;using UnityEngine;
       SfxFactory.preloadAll();
    }
    
-   /// <summary>
-   /// Distance is read from the hero's raw x here, while getDistance subtracts the 300 start
-   /// offset; the two differ by 300.
-   /// </summary>
    public virtual  void  gameOver (){
-      this.metaResult.distance = (int)this.hero.px;
+      this.metaResult.distance = this.getDistance();
       this.ui.uiPause.destroy();
       this.ui.destroy();
       MainGame.instance.stage.quality = StageQuality.HIGH;

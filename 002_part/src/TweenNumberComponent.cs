@@ -4,8 +4,8 @@ using UnityScript.Lang;
 using UnityEngine;
 
 /// <summary>
-/// Each frame moves value toward goto by ease, then calls callbackOnReach once when value equals
-/// goto exactly.
+/// Each frame moves value toward goto by ease, landing on goto once within ease of it, then calls
+/// callbackOnReach once when value equals goto.
 /// </summary>
 [Serializable]
 public class TweenNumberComponent : ActorComponent
@@ -27,12 +27,12 @@ public class TweenNumberComponent : ActorComponent
     public override void update()
     {
         base.update();
-        // Both steps can run in one frame when value is within ease of goto, and then they cancel.
-        // An equality test on doubles can miss goto unless the values line up with ease.
-        if (value > @goto - ease)
+        if (value > @goto + ease)
         { value -= ease; }
-        if (value < @goto + ease)
+        else if (value < @goto - ease)
         { value += ease; }
+        else
+        { value = @goto; }
         if (value == @goto && callbackOnReach != null)
         {
             callbackOnReach.call();

@@ -54,7 +54,7 @@ public class UIEndGame : UIOpenClose
 		} else
 			UnityEngine.Object.Instantiate (Resources.Load ("showad"));
 			
-	  	// The "housead" prefab is loaded on every round, and destroy looks for it by that name.
+	  	// The "housead" prefab is loaded on every round, and destroy looks for its copy by name.
 	  	UnityEngine.Object.Instantiate(Resources.Load("housead"));
 			
 		this.metaResult = pMetaResult; 
@@ -225,7 +225,7 @@ public class UIEndGame : UIOpenClose
 	public override void destroy ()
 	{
 		base.destroy (); 
-		UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("housead"));
+		UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("housead(Clone)"));
 		// The beep is muted rather than removed when the screen closes.
 		if(null != this._bonusBeep) this._bonusBeep.sfxView.volume = 0;
 	}

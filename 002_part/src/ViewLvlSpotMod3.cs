@@ -78,8 +78,8 @@ public class ViewLvlSpotMod3 : ViewBase
 	public virtual void setLvl( int lvl )
 	{
 		this._lvl = lvl;
-		// Position within the group of three, with 0 mapped to 3; level 7 gives 1, level 9 gives
-		// 3.
+		// Position within the group of three that ends on a skill unlock level (7, 13, 19), with 0
+		// mapped to 3; level 7 gives 3, level 8 gives 1.
 		this._lvlMod3 = (lvl - 1) % 3;
 		if ( this._lvl > 25 )
 		{
