@@ -653,12 +653,8 @@ public class AnimationFactory
 	[System.NonSerialized]
 	public static int ID_UI_LEVELUPANIM = pushClassLink(typeof(UI_LEVELUPANIM)) ; 
 
-	/// <summary>
-	/// Each pushClassLink call adds a new entry, even for a type already in the table. A type
-	/// registered twice gets two different ids, and both ids create the same class.
-	/// </summary>
 	[System.NonSerialized]
-	public static int ID_UI_INTRO = pushClassLink(typeof(UI_LEVELUPANIM))	 ; 
+	public static int ID_UI_INTRO = pushClassLink(typeof(UI_INTRO))	 ; 
 	
 	[System.NonSerialized]
 	public static int ID_UI_TUTO_MINIGAME2 = pushClassLink(typeof(UI_TUTO_MINIGAME2)) ; 
@@ -682,7 +678,7 @@ public class AnimationFactory
 	/// Like every field here, this takes the next free index, whichever type it registers.
 	/// </summary>
 	[System.NonSerialized]
-	public static int ID_UI_LOSTFOCUS = pushClassLink(typeof(UI_LEVELUPANIM)) ; 
+	public static int ID_UI_LOSTFOCUS = pushClassLink(typeof(UI_LOSTFOCUS)) ; 
 	
 	[System.NonSerialized]
 	public static int ID_CONTRAPTION_1_ASSETBASE = pushClassLink(typeof(CONTRAPTION_1_ASSETBASE)) ; 
