@@ -41,9 +41,8 @@ public class FxCloud : GameEffect
         FxCloud self = this;
 
         modelStage = ModelStageEnum.STAGE_1;
-        // The random index is only used to choose the animation here. lastIndexCloudAnim stays 0,
-        // so refresh() uses the first cloud of each set.
-        renderComponent = RenderComponent.addToActor(this, CameraFlash.mainCamera.gameVisualContainer.backFxVisual, (int)CLOUD1_ANIMID[self.getRandomCloudId()]);
+        lastIndexCloudAnim = self.getRandomCloudId();
+        renderComponent = RenderComponent.addToActor(this, CameraFlash.mainCamera.gameVisualContainer.backFxVisual, (int)CLOUD1_ANIMID[lastIndexCloudAnim]);
         renderComponent.animView.anim.cacheAsBitmap = true;
         physicComponent = PhysicComponent.addToActor(this);
         // Drifts left at a speed between 3 and 6.
