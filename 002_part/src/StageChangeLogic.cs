@@ -333,7 +333,7 @@ public class StageChangeLogic : ActorComponent
     private void switchToLastBossFight()
     {
         TossGameScene toss = TossGameScene.instanceToss;
-        toss.metaResult.distance = (int)toss.hero.px;
+        toss.metaResult.distance = toss.getDistance();
         MainGame.instance.gameSceneManager.destroyScene();
         TossGameScene.instanceToss = toss;
         MainGame.instance.gameSceneManager.loadScene(new LastBossScene());
