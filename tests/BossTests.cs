@@ -6,7 +6,7 @@ using Xunit;
 public class BossTests
 {
 	// A played toss run on TossPlay.StrongSave that passes 2,650,000 in stage 3 and ends in the last boss scene.
-	const string ToTheBoss = "R1R1R2R2R2R3R1L2R1L2R4R1R3R1R1R2R2L1R2R3L5R1R2R1L1R2L1R2R1R1R1R1R3R2R1R3R1R1R1R2R1R2R2R5R3L1R2R1R2R1R2R1R1R1L1R1R1R2R1R3R1R1R1R1R1R2R4R2R1R1R3R1R1R1R1R2R2R3R1R3R3R1R1R1R1R3R2R1R2R4R2R5R3R";
+	const string ToTheBoss = "R3L2L2R3R3L2R3R3L2R3L2L2R3R3L2R3L2R3R3R3R3R3R3L2R3L2L2L2R3L2R3L2L2R3L2R3L2R3R3R3L2L2R3R3L2R3R3L2R3L2L2R3R3R3R3R3R3L2R3L2L2L2L2R3";
 
 	static string[] ReachTheBoss(params string[] then)
 	{
@@ -17,7 +17,7 @@ public class BossTests
 	public void LastBossIsReachedInPlayAndLosingEndsOnTheEndScreenWithTheRunsResult()
 	{
 		string save = TossPlay.StrongSave(t => { });
-		string output = StartRun.Run(save, ReachTheBoss(TossPlay.Touches("3R2R1R2R3R2R2R2R2R1R3L1R1R1R1R5R1R2R1L1R1R1R").Concat(new[] { "frames 700", "look" }).ToArray()));
+		string output = StartRun.Run(save, ReachTheBoss(TossPlay.Touches("3R2R1R2R3R2R2R2R2R1R3L1R1R1R1R5R1R2R1L1R1R1R").Concat(new[] { "frames 1000", "look" }).ToArray()));
 		TossPlay.InOrder(output, "sound: play MUSIC_INGAME_BOSS_INTRO", "sound: play SFX_VOICE_ACTING_END_1_SCARED", "sound: play SFX_VOICE_ACTING_END_3_OUCH",
 			"sound: play SFX_VOICE_ACTING_END_5_HE_WONT_STOP", "sound: play MUSIC_INGAME_BOSS", "sound: play SFX_VOICE_ACTING_END_7_YEAH", "sound: play SFX_BOOM_DEEP",
 			"sound: play SFX_VOICE_ACTING_END_9_LOL", "log: Save");

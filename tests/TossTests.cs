@@ -119,7 +119,7 @@ public class TossTests
 	{
 		string save = SavedProgress.Write(p => p.DEBUGDummyValues());
 		string output = StartRun.Run(save, new[] { "frames 400", "tap startBtn", "frames 300", "look", "tap 360 240", "frames 19", "tap 360 240", "frames 60", "look" }
-			.Concat(TossPlay.Repeat(5, "frames 100", "tap 100 240")).Concat(new[] { "frames 400", "look" }).ToArray());
+			.Concat(TossPlay.Repeat(5, "frames 190", "tap 100 240")).Concat(new[] { "frames 400", "look" }).ToArray());
 		TossPlay.InOrder(output, "sound: play SFX_UI_SELECT_ANGLE_2", "sound: play SFX_CANON_4_LOAD_2", "sound: play SFX_CANON_4_FIRE");
 		List<string[]> looks = TossPlay.Looks(output);
 		string[] launch = looks[looks.Count - 3], flying = looks[looks.Count - 2], late = looks[looks.Count - 1];

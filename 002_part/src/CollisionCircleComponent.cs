@@ -30,13 +30,13 @@ public class CollisionCircleComponent : CollisionComponent
     public virtual CollisionInfo collideWithCircle(double x, double y, double radius, double vx, double vy)
     {
         // Distances are compared squared. Two circles overlap when the squared centre distance is
-        // below the sum of the squared radii.
-        float num = (float)(radius * radius);
+        // below the square of the sum of the radii.
+        float num = (float)radius;
         CollisionInfo collisionInfo = CollisionInfo.NULL_COLLISION;
         for (int i = 0; i < circles.length; i++)
         {
             Circle circle = circles[i];
-            float num2 = (float)(circle.radius * circle.radius + num);
+            float num2 = (float)((circle.radius + num) * (circle.radius + num));
             float num3 = MyMath.distSquared(x, y, actor.px + circle.x, actor.py + circle.y);
             if (num3 < num2)
             {

@@ -39,7 +39,9 @@ public class EffectShake : EffectShakeConstant
 		}
 		if (!(shakeForceX > 0) && !(shakeForceY > 0))
 		{
-			// Removed once both forces are zero; the last random offset is not subtracted here.
+			// Removed once both forces are zero, after undoing the last random offset.
+			actor.px -= shakeAppliedX;
+			actor.py -= shakeAppliedY;
 			actor.removeComponent(this);
 		}
 	}

@@ -40,7 +40,7 @@ public class EffectShakeUI : EffectShakeConstantUI
 		}
 		if (!(shakeForceX > 0) && !(shakeForceY > 0))
 		{
-			// Unlike EffectShake, this path goes through destroy, so the last offset is removed.
+			// As in EffectShake the last offset is removed, here through destroy.
 			destroyAndRemoveFromActor();
 		}
 	}

@@ -138,6 +138,7 @@ public class Flyer : Enemy
         EffectFadeOut.addToActor(propeller02, 5, 16777215u);
         EffectFadeOut.addToActor(propeller01, 5, 16777215u);
         JukeBox.playSound(SfxFactory.ID_SFX_ENEMY_DIE_3);
+        bloodSplat();
     }
 
     public virtual MovieClip body

@@ -71,6 +71,8 @@ public class FxCloud : GameEffect
                         self.spawnOnBottom();
                 else
                     self.spawnOnRight();
+            else
+                self.spawnOnRight();
             refresh();
             physicComponent.vx = (float)(Math.random() * -3 - 3);
         }
