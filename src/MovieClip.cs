@@ -129,10 +129,10 @@ public class MovieClip : DisplayObjectContainer
 		c = firstChild;
 		while (c != null)
 		{
-			prev = c.nextSibling;
+			DisplayObject next = c.nextSibling;
 			if (c.timelineMeta != null && c.timelineFrame != f)
 				removeChild(c);
-			c = prev;
+			c = next;
 		}
 	}
 
