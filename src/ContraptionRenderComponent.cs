@@ -32,14 +32,13 @@ public class ContraptionRenderComponent : RenderComponent {
 	/// Plays the load animation, then switches to the loaded pose through an end callback.
 	/// </summary>
 	public virtual void setLoadToLoaded() {
-		ContraptionRenderComponent self = this;
 		setAnim(metaContraption.modelContraption.loadAnimId);
 		// The callback is added after setAnim, so it attaches to the load animation rather than
 		// the previous one.
-		animView.addEndCallback(new Callback(new ActionCallable(self.setLoaded), self, null));
+		animView.addEndCallback(new Callback(new ActionCallable(setLoaded), this, null));
 
 
-		self.playSoundLoaded();
+		playSoundLoaded();
 
 		refresh();
 	}
@@ -49,7 +48,6 @@ public class ContraptionRenderComponent : RenderComponent {
 		refresh();
 	}
 	public virtual void setFire() {
-		ContraptionRenderComponent self = this;
 		setAnim(metaContraption.modelContraption.fireAnimId);
 		// Fire plays once; without this it would repeat and retrigger its frame callbacks and
 		// sounds.
@@ -57,9 +55,9 @@ public class ContraptionRenderComponent : RenderComponent {
 
 		if (metaContraption.modelContraption.id == ModelContraptionEnum.CONT_3.id) {
 			// The CONT_3 blast effect is timed to frame 2 of the fire animation.
-			animView.addCallbackOnFrame(new Callback(new ActionCallable(self.showBlastCanon3), self, null), 2);
+			animView.addCallbackOnFrame(new Callback(new ActionCallable(showBlastCanon3), this, null), 2);
 		}
-		self.playSoundFire();
+		playSoundFire();
 
 		refresh();
 	}
@@ -73,17 +71,16 @@ public class ContraptionRenderComponent : RenderComponent {
 	/// and the CONT_3 blast at frame 66.
 	/// </summary>
 	public virtual void setFireMax() {
-		ContraptionRenderComponent self = this;
 		setAnim(metaContraption.modelContraption.fireMaxAnimId);
 		animView.isLooping = false;
-		animView.addCallbackOnFrame(new Callback(new ActionCallable(self.playSoundFire), self, null), 95);
-		animView.addCallbackOnFrame(new Callback(new ActionCallable(self.refresh), self, null), 64);
+		animView.addCallbackOnFrame(new Callback(new ActionCallable(playSoundFire), this, null), 95);
+		animView.addCallbackOnFrame(new Callback(new ActionCallable(refresh), this, null), 64);
 		if (metaContraption.modelContraption.id == ModelContraptionEnum.CONT_3.id) {
-			animView.addCallbackOnFrame(new Callback(new ActionCallable(self.showBlastCanon3), self, null), 66);
+			animView.addCallbackOnFrame(new Callback(new ActionCallable(showBlastCanon3), this, null), 66);
 		}
 		JukeBox.playSound(SfxFactory.ID_SFX_CANON_5_LOAD_2);
 		JukeBox.playSound(SfxFactory.ID_SFX_ENEMY_CHARGE_UP);
-		self.showfxThunderNess();
+		showfxThunderNess();
 
 
 		refresh();
@@ -117,13 +114,12 @@ public class ContraptionRenderComponent : RenderComponent {
 		}
 	}
 	public override void update() {
-		ContraptionRenderComponent self = this;
 		base.update();
 
 		// Only the CONT_5 load animation re-applies the stat frames every tick, as the other
 		// animations keep them from the last refresh.
 		if (animView.animId == AnimationFactory.ID_CONTRAPTION_5_LOAD) {
-			self.refreshAssetFrame();
+			refreshAssetFrame();
 		}
 	}
 	/// <summary>
@@ -131,12 +127,11 @@ public class ContraptionRenderComponent : RenderComponent {
 	/// go last so they apply to the current animation.
 	/// </summary>
 	public override void refresh() {
-		ContraptionRenderComponent self = this;
-		self.refreshPos();
+		refreshPos();
 
 		base.refresh();
 
-		self.refreshAssetFrame();
+		refreshAssetFrame();
 	}
 	/// <summary>
 	/// Shows one child frame per stat asset, picked by that stat's current level.

@@ -38,21 +38,18 @@ public class FxCloud : GameEffect
 
     public FxCloud()
     {
-        FxCloud self = this;
-
         modelStage = ModelStageEnum.STAGE_1;
-        lastIndexCloudAnim = self.getRandomCloudId();
+        lastIndexCloudAnim = getRandomCloudId();
         renderComponent = RenderComponent.addToActor(this, CameraFlash.mainCamera.gameVisualContainer.backFxVisual, (int)CLOUD1_ANIMID[lastIndexCloudAnim]);
         renderComponent.animView.anim.cacheAsBitmap = true;
         physicComponent = PhysicComponent.addToActor(this);
         // Drifts left at a speed between 3 and 6.
-        physicComponent.vx = (float)(Math.random() * -3 - 3);
+        physicComponent.vx = Math.random() * -3 - 3;
         spawnRight = true;
     }
 
     public override void update()
     {
-        FxCloud self = this;
         base.update();
 
         // Once a cloud leaves the view by more than half its width plus 100, it respawns with a
@@ -66,15 +63,15 @@ public class FxCloud : GameEffect
             if(!(CameraFlash.mainCamera.py > 0))
                 if(!(CameraFlash.mainCamera.boundsFOV.bottom >= 0))
                     if(!(Math.random() >= 0.5f))
-                        self.spawnOnRight();
+                        spawnOnRight();
                     else
-                        self.spawnOnBottom();
+                        spawnOnBottom();
                 else
-                    self.spawnOnRight();
+                    spawnOnRight();
             else
-                self.spawnOnRight();
+                spawnOnRight();
             refresh();
-            physicComponent.vx = (float)(Math.random() * -3 - 3);
+            physicComponent.vx = Math.random() * -3 - 3;
         }
     }
 

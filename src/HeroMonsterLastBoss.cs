@@ -20,7 +20,6 @@ public class HeroMonsterLastBoss : HeroMonster {
 	}
 
 	public override void update() {
-		HeroMonsterLastBoss self = this;
 		base.update();
 
 		// A splash landing on the ground ends the run: two mirrored splashes, then game over after
@@ -39,7 +38,7 @@ public class HeroMonsterLastBoss : HeroMonster {
 				effect2.renderComponent.animView.scaleX = -1;
 
 				this.destroy();
-				CallbackWaitEffect.addWaitCallFctToActor(CameraFlash.mainCamera, () => self.callGameOver(), 60);
+				CallbackWaitEffect.addWaitCallFctToActor(CameraFlash.mainCamera, () => callGameOver(), 60);
 			} else if (physicRebound.hasJustRebound) {
 				reboundOnGround();
 
@@ -55,7 +54,7 @@ public class HeroMonsterLastBoss : HeroMonster {
 
 
 		if (collisionComponent.enabled) {
-			self.collideWithEnemies();
+			collideWithEnemies();
 		}
 	}
 
@@ -64,7 +63,6 @@ public class HeroMonsterLastBoss : HeroMonster {
 	}
 
 	private void collideWithEnemies() {
-		HeroMonsterLastBoss self = this;
 		VectorFlash<CollisionInfo> collisions = null;
 
 		bool dashingGoingForward = dashComponent.isDashing
@@ -106,14 +104,14 @@ public class HeroMonsterLastBoss : HeroMonster {
 			if (missiles.length <= 1) {
 				missile = missiles[0];
 			} else {
-				missiles.sort((a, b) => self.sortByX((Actor)a, (Actor)b));
+				missiles.sort((a, b) => sortByX((Actor)a, (Actor)b));
 				missile = missiles[0];
 			}
 			if (dashingGoingForward) {
 				missile.hit();
 			} else {
 				missile.hurtHero();
-				self.hurtByMissile();
+				hurtByMissile();
 			}
 		}
 		while (missiles.length > 0) missiles.pop();
@@ -149,10 +147,9 @@ public class HeroMonsterLastBoss : HeroMonster {
 		return a.px < b.px ? -1 : (a.px > b.px ? 1 : 0);
 	}
 	private void reboundOnGround() {
-		HeroMonsterLastBoss self = this;
 		renderLogic.setAnimRandomHit();
 		renderLogic.setRotationTorque(1);
-		EffectFadeOut.addToActor(self, 10, 0xFFFFFF);
+		EffectFadeOut.addToActor(this, 10, 0xFFFFFF);
 
 		LastBossScene.instanceLast.fxBackground.waterSplashFeedback((int)physicComponent.vx, (int)(px + renderComponent.xVisualOffset + 30), (int)(py + renderComponent.yVisualOffset - 40));
 	}

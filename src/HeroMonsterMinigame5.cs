@@ -18,7 +18,6 @@ public class HeroMonsterMinigame5 : GameEffect
 	
 	public override void update()
 	{
-		var self = this;
 		base.update();
 		
 		if (!isCrashed)
@@ -32,7 +31,7 @@ public class HeroMonsterMinigame5 : GameEffect
 				// Snap to ground so the splash effects in die() spawn at water level.
 				py = PhysicReboundOnY.GROUND_Y;
 				// die() must run before destroy(), since it reads px and py.
-				self.die();
+				die();
 				destroy();
 			}
 			if (py < CameraFlash.mainCamera.boundsFOV.top)

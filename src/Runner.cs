@@ -9,8 +9,6 @@ public class Runner : Enemy
 
     public Runner()
     {
-        Runner runner = this;
-
         renderComponent.setAnim(AnimationFactory.ID_ENEMY_RUNNER_RUN);
 
         px = CameraFlash.mainCamera.boundsFOV.right + 100;
@@ -32,7 +30,7 @@ public class Runner : Enemy
         physicComponent.vx = Math.max(physicComponent.vx, 5);
         renderComponent.animView.fps = 30;
 
-        runner.createSmoke();
+        createSmoke();
     }
 
     /// <summary>
@@ -56,7 +54,7 @@ public class Runner : Enemy
         base.update();
 
         // After death the runner loses 5% of its speed each tick.
-        if(!collisionComponent.enabled) physicComponent.vx = (float) (physicComponent.vx * (0.95f));
+        if(!collisionComponent.enabled) physicComponent.vx = physicComponent.vx * 0.95f;
     }
 
     void onHit()
@@ -68,6 +66,6 @@ public class Runner : Enemy
 
         // A dash hit triples the speed so the body is flung away.
         if(TossGameScene.instanceToss.hero.dashComponent.isDashing)
-            physicComponent.vx = (float)(physicComponent.vx * 3);
+            physicComponent.vx = physicComponent.vx * 3;
     }
 }
