@@ -120,33 +120,32 @@ public class ViewDistance : ViewBase
 
 	public override void refresh()
 	{
-		ViewDistance viewDistance = this;
 		base.refresh();
-		viewDistance.chest1DistanceInWorld = viewDistance.metaStage.metaChest1.modelChest.distance;
-		viewDistance.chest2DistanceInWorld = viewDistance.metaStage.metaChest2.modelChest.distance;
-		viewDistance.chest1Mc.visible = !viewDistance.metaStage.metaChest1.gotChest && viewDistance.isDistanceInStage(viewDistance.metaStage.metaChest1.modelChest.distance);
-		viewDistance.chest2Mc.visible = !viewDistance.metaStage.metaChest2.gotChest && viewDistance.isDistanceInStage(viewDistance.metaStage.metaChest2.modelChest.distance);
+		chest1DistanceInWorld = metaStage.metaChest1.modelChest.distance;
+		chest2DistanceInWorld = metaStage.metaChest2.modelChest.distance;
+		chest1Mc.visible = !metaStage.metaChest1.gotChest && isDistanceInStage(metaStage.metaChest1.modelChest.distance);
+		chest2Mc.visible = !metaStage.metaChest2.gotChest && isDistanceInStage(metaStage.metaChest2.modelChest.distance);
 		// The arrow distance is truncated to int before the range check.
-		viewDistance.arrowMc.visible = viewDistance.isDistanceInStage((int)viewDistance.arrowDistanceInWorld);
-		viewDistance.monsterMc.x = viewDistance.worldToUI(viewDistance.monsterDistanceInWorld);
-		viewDistance.arrowMc.x = viewDistance.worldToUI(viewDistance.arrowDistanceInWorld);
-		viewDistance.chest1Mc.x = viewDistance.worldToUI(viewDistance.chest1DistanceInWorld);
-		viewDistance.chest2Mc.x = viewDistance.worldToUI(viewDistance.chest2DistanceInWorld);
-		viewDistance.distanceTxt.text = viewDistance.monsterDistanceInWorld + string.Empty;
+		arrowMc.visible = isDistanceInStage((int)arrowDistanceInWorld);
+		monsterMc.x = worldToUI(monsterDistanceInWorld);
+		arrowMc.x = worldToUI(arrowDistanceInWorld);
+		chest1Mc.x = worldToUI(chest1DistanceInWorld);
+		chest2Mc.x = worldToUI(chest2DistanceInWorld);
+		distanceTxt.text = monsterDistanceInWorld + string.Empty;
 		// The boat marker stays visible until the next stage, or for stage 3 the boss fight, has
 		// been reached.
-		int id = viewDistance.metaStage.modelStage.id;
+		int id = metaStage.modelStage.id;
 		if (id == ModelStageEnum.STAGE_1.id)
 		{
-			viewDistance.boatMc.visible = !MetaGameProgress.instance.metaTossGame.metaStage2.hasVisited;
+			boatMc.visible = !MetaGameProgress.instance.metaTossGame.metaStage2.hasVisited;
 		}
 		else if (id == ModelStageEnum.STAGE_2.id)
 		{
-			viewDistance.boatMc.visible = !MetaGameProgress.instance.metaTossGame.metaStage3.hasVisited;
+			boatMc.visible = !MetaGameProgress.instance.metaTossGame.metaStage3.hasVisited;
 		}
 		else if (id == ModelStageEnum.STAGE_3.id)
 		{
-			viewDistance.boatMc.visible = !MetaGameProgress.instance.metaTossGame.hasCompleteBossFight;
+			boatMc.visible = !MetaGameProgress.instance.metaTossGame.hasCompleteBossFight;
 		}
 	}
 
@@ -155,12 +154,12 @@ public class ViewDistance : ViewBase
 	/// </summary>
 	private bool isDistanceInStage(int distance)
 	{
-		bool flag = !(distance > nextStageDistance);
-		if (flag)
+		bool inStage = !(distance > nextStageDistance);
+		if (inStage)
 		{
-			flag = distance >= metaStage.modelStage.distance;
+			inStage = distance >= metaStage.modelStage.distance;
 		}
-		return flag;
+		return inStage;
 	}
 
 	/// <summary>
@@ -170,10 +169,10 @@ public class ViewDistance : ViewBase
 	/// </summary>
 	private float worldToUI(double worldDistance)
 	{
-		int num = (int)(worldDistance - metaStage.modelStage.distance);
+		int distanceInStage = (int)(worldDistance - metaStage.modelStage.distance);
 		int stageWidth = metaStage.modelStage.getStageWidth();
-		float num2 = num / (stageWidth + 0f);
-		num2 = Mathf.Min(1f, num2);
-		return num2 * totalDistanceInUI;
+		float prct = distanceInStage / (stageWidth + 0f);
+		prct = Mathf.Min(1f, prct);
+		return prct * totalDistanceInUI;
 	}
 }
