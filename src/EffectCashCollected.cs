@@ -51,8 +51,8 @@ public class EffectCashCollected : RenderComponent
     {
         base.update();
         // Each tick covers 10% of the remaining distance, and the spin decays by 10%.
-        float dx = (float)(gotoX - xVisualOffset);
-        float dy = (float)(gotoY - yVisualOffset);
+        float dx = gotoX - xVisualOffset;
+        float dy = gotoY - yVisualOffset;
 
         xVisualOffset = (float)(xVisualOffset + dx * ease);
         yVisualOffset = (float)(yVisualOffset + dy * ease);

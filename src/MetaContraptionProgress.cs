@@ -49,9 +49,9 @@ public class MetaContraptionProgress
 	
 	public virtual void decode(Hashtable obj)
 	{
-		metaStatsPower.decode((Hashtable)((Hashtable)obj["metaStatsPower"]));
-		metaStatsSmash.decode((Hashtable)((Hashtable)obj["metaStatsSmash"]));
-		metaStatsPrecision.decode((Hashtable)((Hashtable)obj["metaStatsPrecision"]));
+		metaStatsPower.decode((Hashtable)obj["metaStatsPower"]);
+		metaStatsSmash.decode((Hashtable)obj["metaStatsSmash"]);
+		metaStatsPrecision.decode((Hashtable)obj["metaStatsPrecision"]);
 		isOwned = Convert.ToBoolean(obj["isOwned"]);
 	}
 	

@@ -56,11 +56,11 @@ public class MetaMinigameGroupProgress
 	/// </summary>
 	public virtual void decode(Hashtable obj)
 	{
-		minigame1Progress.decode((Hashtable)((Hashtable)obj["minigame1Progress"]));
-		minigame2Progress.decode((Hashtable)((Hashtable)obj["minigame2Progress"]));
-		minigame3Progress.decode((Hashtable)((Hashtable)obj["minigame3Progress"]));
-		minigame4Progress.decode((Hashtable)((Hashtable)obj["minigame4Progress"]));
-		minigame5Progress.decode((Hashtable)((Hashtable)obj["minigame5Progress"]));
+		minigame1Progress.decode((Hashtable)obj["minigame1Progress"]);
+		minigame2Progress.decode((Hashtable)obj["minigame2Progress"]);
+		minigame3Progress.decode((Hashtable)obj["minigame3Progress"]);
+		minigame4Progress.decode((Hashtable)obj["minigame4Progress"]);
+		minigame5Progress.decode((Hashtable)obj["minigame5Progress"]);
 	}
 	
 	/// <summary>

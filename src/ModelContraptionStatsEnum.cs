@@ -97,13 +97,13 @@ public class ModelContraptionStatsEnum
 	{
 		for (int i = 0; i < ALL.length; i++)
 		{
-			ModelContraptionStats model = (ModelContraptionStats)ALL[i];
+			ModelContraptionStats model = ALL[i];
 			if (id == model.id) {
 				return model;
 			}
 		}
 
-		return (ModelContraptionStats) NULL;
+		return NULL;
 	}
 	
 	static public int getNum()
