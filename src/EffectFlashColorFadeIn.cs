@@ -40,12 +40,12 @@ public class EffectFlashColorFadeIn : ActorComponent
 	/// </summary>
 	public static EffectFlashColorFadeIn create(uint pColor, int fadeOutTime, Callback c)
 	{
-		Color color = new Color(0f, 0f, 0f, 0f);
-		Color color2 = new Color(0f, 0f, 0f, 1f);
-		color.r = (color2.r = ((float)(int)(pColor >> 16 & 0xFF) + 0f) / 255f);
-		color.g = (color2.g = ((float)(int)(pColor >> 8 & 0xFF) + 0f) / 255f);
-		color.b = (color2.b = ((float)(int)(pColor >> 0 & 0xFF) + 0f) / 255f);
-		FadeGUI.getInstance().FadeFromTo(fadeOutTime, color, color2, c);
+		Color fromColor = new Color(0f, 0f, 0f, 0f);
+		Color toColor = new Color(0f, 0f, 0f, 1f);
+		fromColor.r = (toColor.r = (pColor >> 16 & 0xFF) / 255f);
+		fromColor.g = (toColor.g = (pColor >> 8 & 0xFF) / 255f);
+		fromColor.b = (toColor.b = (pColor >> 0 & 0xFF) / 255f);
+		FadeGUI.getInstance().FadeFromTo(fadeOutTime, fromColor, toColor, c);
 		return new EffectFlashColorFadeIn();
 	}
 }
