@@ -10,7 +10,7 @@ using UnityScript.Lang;
 [Serializable]
 public class BigFlyer : Enemy
 {
-	private bool hasHitted;
+	private bool hasHit;
 
 	private bool speedUp;
 
@@ -40,7 +40,7 @@ public class BigFlyer : Enemy
 		// Speed is 60% of the hero's but never under 10.
 		physicComponent.vx = Math.max(physicComponent.vx, 10);
 		speedUp = false;
-		hasHitted = false;
+		hasHit = false;
 		prctSpeed = 0;
 	}
 
@@ -48,7 +48,7 @@ public class BigFlyer : Enemy
 	{
 		// While held, the hero is pinned to the flyer each update and shifted by the flyerGroup
 		// clip's x so it follows the animation.
-		if (hasHitted)
+		if (hasHit)
 		{
 			HeroMonsterToss heroMonsterToss = TossGameScene.instanceToss.hero;
 			heroMonsterToss.px = px;
@@ -85,7 +85,7 @@ public class BigFlyer : Enemy
 		renderComponent.animView.addEndCallback(new Callback(releaseMonster, this));
 		EffectFadeOut.addToActor(this, 5, 16777215);
 		JukeBox.playSound(SfxFactory.ID_SFX_ENEMY_DIE_3);
-		hasHitted = true;
+		hasHit = true;
 	}
 
 	private void startSpeedingUp()
@@ -114,7 +114,7 @@ public class BigFlyer : Enemy
 		// Released with an upward push of -15.
 		hero.physicComponent.vy = -15;
 		hero.renderComponent.xVisualOffset = 0;
-		hasHitted = false;
+		hasHit = false;
 		TossGameScene.instanceToss.cameraLogic.enabled = true;
 		physicComponent.vx -= 30;
 		EnemyLotsOfFlyerCreator.addToActor(CameraFlash.mainCamera, TossGameScene.instanceToss);

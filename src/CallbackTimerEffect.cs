@@ -26,9 +26,9 @@ public class CallbackTimerEffect : ActorComponent
 	public override void update()
 	{
 		base.update();
-		float num = (float)(GameSpeed.getTime() - timeAtStart);
+		float elapsed = (float)(GameSpeed.getTime() - timeAtStart);
 		// A wait of zero or less fires on the first update; callback must not be null here.
-		if (!(num < wait))
+		if (!(elapsed < wait))
 		{
 			callback.call();
 			if (!isLoop)

@@ -35,11 +35,11 @@ public class MetaHeroProgress
 	virtual public void decode(Hashtable obj)
 	{
 		// Unboxing cast throws if the key is missing or stored as a type other than int.
-		int pLevel = (int)obj["level"];
+		int savedLevel = (int)obj["level"];
 
-		level.value = pLevel;
+		level.value = savedLevel;
 		
-		UnityEngine.Debug.Log(pLevel + "/" + obj.ToString());
+		UnityEngine.Debug.Log(savedLevel + "/" + obj.ToString());
 
 		// A missing skills entry gives null, which the group's decode ignores.
 		metaHeroSkills.decode((Hashtable)obj["skills"]);

@@ -326,9 +326,9 @@ public class MiniGame5 : MiniGameScene
 
 		// The camera stops scrolling and follows the falling hero slowly, with a softer vertical
 		// ease than horizontal.
-		FollowActorComponent fh = FollowActorComponent.addToActor(camera, monster5);
-		fh.easeX = 0.05f;
-		fh.easeY = 0.01f;
+		FollowActorComponent cameraFollow = FollowActorComponent.addToActor(camera, monster5);
+		cameraFollow.easeX = 0.05f;
+		cameraFollow.easeY = 0.01f;
 		// Increasing the max height lets the camera follow the hero a little further down.
 		CameraFlash.mainCamera.boundsMax.height = 4000;
 
@@ -367,12 +367,12 @@ public class MiniGame5 : MiniGameScene
 		this.allMissile = new VectorFlash<Minigame5Missile>();
 	}
 
-	private void removeMissile(Minigame5Missile monster)
+	private void removeMissile(Minigame5Missile missileToRemove)
 	{
 		for (int i = 0; i < allMissile.length; i++)
 		{
 			Actor missile = allMissile[i];
-			if (missile == monster)
+			if (missile == missileToRemove)
 			{
 				allMissile.splice(i, 1);
 			}

@@ -13,19 +13,19 @@ public class ReboundOnCameraSide : ActorComponent
         base.update();
         // The walls sit 50 units inside the camera view. The actor is clamped back onto the wall
         // so it cannot stay outside and flip vx again on the next frame.
-        int num = (int)(CameraFlash.mainCamera.boundsFOV.left + 50);
-        int num2 = (int)(CameraFlash.mainCamera.boundsFOV.right - 50);
-        if (actor.px < num)
+        int leftWall = (int)(CameraFlash.mainCamera.boundsFOV.left + 50);
+        int rightWall = (int)(CameraFlash.mainCamera.boundsFOV.right - 50);
+        if (actor.px < leftWall)
         {
             // Reading actor.physicComponent assumes it was set on the actor before this component
             // updates.
             actor.physicComponent.vx = actor.physicComponent.vx * -1;
-            actor.px = num;
+            actor.px = leftWall;
         }
-        if (actor.px > num2)
+        if (actor.px > rightWall)
         {
             actor.physicComponent.vx = actor.physicComponent.vx * -1;
-            actor.px = num2;
+            actor.px = rightWall;
         }
     }
     

@@ -161,10 +161,10 @@ public class UIEndMinigame : UIOpenClose
 		}
 	}
 
-	private void addScoreAnim(int goldAnim)
+	private void addScoreAnim(int bonusGold)
 	{
-		this.bonusView.score += goldAnim; 
-		this.goldView.score += goldAnim; 
+		this.bonusView.score += bonusGold; 
+		this.goldView.score += bonusGold; 
 	}
 
 

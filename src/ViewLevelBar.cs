@@ -61,7 +61,7 @@ public class ViewLevelBar : ViewBase
 		base.refresh();
 		// The level is padded to two digits, e.g. 7 becomes "07", and the three level fields all
 		// show the same text.
-		string pPara = Utils.PutZero(metaUpgrade.crntLevel, 2);
+		string levelStr = Utils.PutZero(metaUpgrade.crntLevel, 2);
 		if (metaUpgrade.isMaxed)
 		{
 			xpTxt.text = "MAX";
@@ -75,9 +75,9 @@ public class ViewLevelBar : ViewBase
 		// The shown value is snapped straight to the target so the bar does not animate on
 		// refresh; a maxed level shows a full bar and "MAX" text.
 		progressBar.prctShown = progressBar.prct;
-		lvlTxt.text = pPara;
-		lvlTxt1.text = pPara;
-		lvlTxt2.text = pPara;
+		lvlTxt.text = levelStr;
+		lvlTxt1.text = levelStr;
+		lvlTxt2.text = levelStr;
 		Utils.SetMaxSizeOfTxtField(xpTxt, 12);
 	}
 

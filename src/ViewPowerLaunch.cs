@@ -65,16 +65,16 @@ public class ViewPowerLaunch : ViewBase
 			return;
 		}
 		_valueArray = new UnityScript.Lang.Array();
-		float loc3 = 1 / (float.Parse(speed.ToString()) + (float.Parse(0.ToString())));
-		float loc4 = 0;
-		if ( loc3 == 0 )
+		float step = 1 / (float)speed;
+		float fraction = 0;
+		if ( step == 0 )
 		{
 			new Error("d == 0");
 		}
-		while ( loc4 <= 1 )
+		while ( fraction <= 1 )
 		{
-			_valueArray.push(loc4);
-			loc4 += loc3;
+			_valueArray.push(fraction);
+			fraction += step;
 		}
 		// Forces an exact 0.5 at the middle (even speeds only) and 1 at the end, since float
 		// accumulation may miss them.

@@ -23,14 +23,14 @@ public class ViewSkillGroup : ViewBase
 		skillDetails = new ViewSkillDetails(pScreen, pVisual);
 		for(int i = 0; i < ModelSkillEnum.getNum(); i++ )
 		{
-			ModelSkill loc3 = ModelSkillEnum.getFromId(i);
+			ModelSkill model = ModelSkillEnum.getFromId(i);
 			// Icons are found by child name "skill" plus the model id, so each id needs a matching
 			// child.
-			ViewSkillIcon loc4 = new ViewSkillIcon(pScreen, this.getVisualFromModel(loc3));
-			loc4.metaSkill = MetaGameProgress.instance.metaHero.metaHeroSkills.getSkillFromModel(loc3);
-			loc4.metaCallbackOnClick = pScreen.registerClickWithCallback(loc4.visual,new Callback(onClickVisual, this, new ViewSkillIcon[] { loc4 }));
-			this.skillIcons.push(loc4);
-			this.btnSelectGroup.addButton(loc4.visualBtn);
+			ViewSkillIcon icon = new ViewSkillIcon(pScreen, this.getVisualFromModel(model));
+			icon.metaSkill = MetaGameProgress.instance.metaHero.metaHeroSkills.getSkillFromModel(model);
+			icon.metaCallbackOnClick = pScreen.registerClickWithCallback(icon.visual,new Callback(onClickVisual, this, new ViewSkillIcon[] { icon }));
+			this.skillIcons.push(icon);
+			this.btnSelectGroup.addButton(icon.visualBtn);
 		}
 		// Starts with the icon at index 3 selected; at least four skills must exist.
 		this.selectSkill(this.skillIcons[3]);

@@ -852,7 +852,7 @@ public class KeyManager
         _oldMouseDown = _mouseDown;
         Ray ray = new Ray();
         RaycastHit hit = new RaycastHit();
-        ColliderListener obj = null;
+        ColliderListener listener = null;
         if (Application.platform != RuntimePlatform.IPhonePlayer && Application.platform != RuntimePlatform.Android)
         {
             // Converts Unity's bottom-left origin to a top-left origin. With a screen height of
@@ -882,11 +882,11 @@ public class KeyManager
                     ray = Camera.main.ScreenPointToRay(touch.position);
                     if (Physics.Raycast(ray, out hit, 1000f))
                     {
-                        obj = (ColliderListener)hit.collider.gameObject.GetComponent(typeof(ColliderListener));
-                        if (obj != null)
+                        listener = (ColliderListener)hit.collider.gameObject.GetComponent(typeof(ColliderListener));
+                        if (listener != null)
                         {
-                            obj.OnTouchDown();
-                            AddColliderListener(obj);
+                            listener.OnTouchDown();
+                            AddColliderListener(listener);
                         }
                     }
                 }
@@ -928,9 +928,9 @@ public class KeyManager
     /// <summary>
     /// The array grows by 5 as soon as it becomes full, so the next write index is always in range.
     /// </summary>
-    private static void AddColliderListener(ColliderListener obj)
+    private static void AddColliderListener(ColliderListener listener)
     {
-        _touchedColliders[_touchedCollidersIndex] = obj;
+        _touchedColliders[_touchedCollidersIndex] = listener;
         _touchedCollidersIndex++;
         if (_touchedCollidersIndex >= _touchedColliders.Length)
         {
@@ -947,13 +947,13 @@ public class KeyManager
     /// Shifts later entries left over the removed one and clears the slot at the end. Nothing
     /// happens if the object is not tracked.
     /// </summary>
-    private static void RemoveColliderListener(ColliderListener obj)
+    private static void RemoveColliderListener(ColliderListener listener)
     {
         bool found = false;
         int i = 0;
         for (; i < (_touchedColliders.Length - 1); i++)
         {
-            if (!found && _touchedColliders[i] == obj)
+            if (!found && _touchedColliders[i] == listener)
             {
                 found = true;
             }
