@@ -38,8 +38,8 @@ public class MetaUpgrade
 	public virtual int GetLevelAt (int xp)
 	{
 		for (int i = 0; i < upgradeRange.length ; i++) {
-			int nxp = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(upgradeRange[i]);
-			if (nxp > xp)	return i;
+			int threshold = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(upgradeRange[i]);
+			if (threshold > xp)	return i;
 		}
 		return upgradeRange.length; //isMaxed
 	}

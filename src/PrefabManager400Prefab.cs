@@ -28,9 +28,9 @@ public class PrefabManager400Prefab : PrefabManager {
 
 	public override int numPrefabs {
 		get {
-			int N = 0;
-			for( int i = 0; i < this.metaFlas.Length; ++i) N += this.metaFlas[i].numTextures;
-			return N;
+			int total = 0;
+			for( int i = 0; i < this.metaFlas.Length; ++i) total += this.metaFlas[i].numTextures;
+			return total;
 		}
 	}
 

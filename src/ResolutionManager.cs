@@ -48,7 +48,7 @@ public class ResolutionManager
 		float wQuad = Screen.width;
 		float hQuad = Screen.height;
 
-		float br = (float)hQuad/(float)h;
+		float br = hQuad/h;
 		int wBis = (int)(w*br);
 		int hScreensB = (int)(wQuad - wBis);
 		
@@ -64,7 +64,7 @@ public class ResolutionManager
 		float wQuad = Screen.width;
 		float hQuad = Screen.height;
 
-		float br = (float)hQuad/(float)h;
+		float br = hQuad/h;
 		float xOff = (wQuad - w*br)*(0.5f/br);
 		
 		return (int)xOff;
