@@ -164,25 +164,23 @@ public class FlashAnimationView
 	
 	public virtual void update()
 	{
-		var _ = this;
 		if (!hasAnim())
 			return;
 		if (isPlaying)
 		{
-			if (timeBased) _.checkNextFrame();
-			else _.gotoNextFrame();
+			if (timeBased) checkNextFrame();
+			else gotoNextFrame();
 		}
 		refresh();
 	}
 	
 	public virtual void refresh()
 	{
-		var _ = this;
 		if (!hasAnim())
 			return;
-		_.refreshPosition();
-		_.refreshScale();
-		_.refreshRotation();
+		refreshPosition();
+		refreshScale();
+		refreshRotation();
 		bounds.x = anim.x;
 		bounds.y = anim.y;
 	}
@@ -229,11 +227,10 @@ public class FlashAnimationView
 	/// </summary>
 	void checkNextFrame()
 	{
-		var _ = this;
 		while (timeLastFrame < GameSpeed.getTime() && isPlaying)
 		{
 			timeLastFrame += 1000 / fps;
-			_.gotoNextFrame();
+			gotoNextFrame();
 		}
 	}
 
@@ -243,12 +240,11 @@ public class FlashAnimationView
 	/// </summary>
 	void gotoNextFrame()
 	{
-		var _ = this;
 		if (isOnLastFrame())
 		{
 			if (isLooping)
 				anim.gotoAndStop(1);
-			_.checkEndCallbacks();
+			checkEndCallbacks();
 			loops += 1;
 			if (!hasAnim())
 				return;
@@ -256,7 +252,7 @@ public class FlashAnimationView
 		else
 		{
 			anim.nextFrame();
-			_.checkOnFrameCallbacks();
+			checkOnFrameCallbacks();
 			if (controlChildrenTimeLineRecursively)
 				nextFrameChildren(anim);
 		}
@@ -288,9 +284,8 @@ public class FlashAnimationView
 	/// </summary>
 	void checkEndCallbacks()
 	{
-		Callback callback;
 		while (callbackOnEnd.length > 0)
-			(callback = callbackOnEnd.shift()).call();
+			callbackOnEnd.shift().call();
 	}
 	
 	/// <summary>
@@ -314,8 +309,7 @@ public class FlashAnimationView
 	/// </summary>
 	public virtual void setChildToFrame(Array classes, int frame)
 	{
-		var _ = this;
-		_.addChildrenClassToNotUpdate(classes);
+		addChildrenClassToNotUpdate(classes);
 		while (tempArray.length > 0)
 			tempArray.pop();
 		tempArray = getChildOfClassesRecur(anim, classes, tempArray);

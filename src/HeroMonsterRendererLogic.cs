@@ -82,15 +82,13 @@ public class HeroMonsterRendererLogic : ActorComponent
 	
 	public override void update()
 	{
-		var self = this;
 		base.update();
-		self.setAnimFromPhysics();
+		setAnimFromPhysics();
 	}
 	
 	
 	private void setAnimFromPhysics()
 	{
-		var self = this;
 		var crntAnimId = actor.renderComponent.animView.animId;
 		// An animId of -1 is treated like idle/run and replaced by a motion animation.
 		if (crntAnimId == -1 || crntAnimId == monsterIdle || crntAnimId == monsterRun)
@@ -115,7 +113,7 @@ public class HeroMonsterRendererLogic : ActorComponent
 				actor.renderComponent.animView.rotation = 0;
 				_rotationSpeed = 0;
 			}
-			self.rotateBackToNormal();
+			rotateBackToNormal();
 		}
 		else if (crntAnimId == monsterRebound1 || crntAnimId == monsterRebound2 || crntAnimId == monsterRebound3)
 		{
@@ -132,7 +130,7 @@ public class HeroMonsterRendererLogic : ActorComponent
 				// Recover ends with a squash, then idle; the recursive call then picks the motion
 				// animation.
 				actor.renderComponent.animView.addEndCallback(new Callback(new ActionCallable(() => actor.renderComponent.setAnim(monsterIdle)), actor.renderComponent, new UnityScript.Lang.Array(new object[] { monsterIdle })));
-				self.setAnimFromPhysics();
+				setAnimFromPhysics();
 				return;
 			}
 			// Spin decays 5% per frame while in the hit pose.
@@ -142,9 +140,9 @@ public class HeroMonsterRendererLogic : ActorComponent
 		{
 			if (actor.physicComponent.vy > 0)
 			{
-				self.setAnimTransitTo(monsterUpToDown, monsterGoingDown);
+				setAnimTransitTo(monsterUpToDown, monsterGoingDown);
 			}
-			self.rotateBackToNormal();
+			rotateBackToNormal();
 		}
 		else if (crntAnimId == monsterGoingDown || crntAnimId == monsterUpToDown)
 		{
@@ -152,7 +150,7 @@ public class HeroMonsterRendererLogic : ActorComponent
 			{
 				actor.renderComponent.setAnim(monsterRun);
 			}
-			self.rotateBackToNormal();
+			rotateBackToNormal();
 		}
 		// Rotation accumulates speed each frame, so rotateBackToNormal eases it 10% toward
 		// upright.
@@ -197,7 +195,6 @@ public class HeroMonsterRendererLogic : ActorComponent
 	
 	public virtual void setAnimRandomHit()
 	{
-		var self = this;
 		var newAnimId = actor.renderComponent.animView.animId;
 		// Rerolls until the hit animation differs from the current one; each roll has about a
 		// one-third chance per animation.
@@ -220,7 +217,7 @@ public class HeroMonsterRendererLogic : ActorComponent
 		actor.renderComponent.setAnim(newAnimId);
 		// Hit pose holds 25 frames at normal speed once the spin slows.
 		_waitOnHitFrame = 25;
-		self.setAnimFromPhysics();
+		setAnimFromPhysics();
 	}
 	
 	

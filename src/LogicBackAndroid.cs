@@ -11,17 +11,16 @@ public class LogicBackAndroid : ActorComponent
 	
 	public override void update()
 	{
-		var _ = this;
 		base.update();
 		if (VersionInfo.isNotOnDevice())
 		{
 			if (Input.GetKeyDown(KeyCode.Escape))
-				_.checkUIForBackAction();
+				checkUIForBackAction();
 		}
 		else
 		{
 			if (Input.GetKeyDown(KeyCode.Escape))
-				_.checkUIForBackAction();
+				checkUIForBackAction();
 		}
 	}
 	

@@ -69,14 +69,13 @@ public class ViewCrossRoadMinigameGroup : ViewBase
 
 	public override void refresh()
 	{
-		ViewCrossRoadMinigameGroup viewCrossRoadMinigameGroup = this;
 		base.refresh();
 		minigame1View.metaMinigame = metaMinigameGroupProgress.minigame1Progress;
 		minigame2View.metaMinigame = metaMinigameGroupProgress.minigame2Progress;
 		minigame3View.metaMinigame = metaMinigameGroupProgress.minigame3Progress;
 		minigame4View.metaMinigame = metaMinigameGroupProgress.minigame4Progress;
 		minigame5View.metaMinigame = metaMinigameGroupProgress.minigame5Progress;
-		viewCrossRoadMinigameGroup.checkNextMedal();
+		checkNextMedal();
 	}
 
 	/// <summary>
@@ -97,10 +96,9 @@ public class ViewCrossRoadMinigameGroup : ViewBase
 	/// </summary>
 	private void onNextMedal()
 	{
-		ViewCrossRoadMinigameGroup viewCrossRoadMinigameGroup = this;
 		_callbackWait = null;
-		viewCrossRoadMinigameGroup.showNextMedal();
-		viewCrossRoadMinigameGroup.checkNextMedal();
+		showNextMedal();
+		checkNextMedal();
 	}
 
 	/// <summary>
