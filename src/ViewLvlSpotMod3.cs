@@ -109,7 +109,6 @@ public class ViewLvlSpotMod3 : ViewBase
 	
 	public override void update()
 	{
-		ViewLvlSpotMod3 thiz = this;
 		base.update();
 		if ( this._lvl > 25 )
 		{
@@ -122,13 +121,13 @@ public class ViewLvlSpotMod3 : ViewBase
 		if ( this.playNextSpotAnim )
 		{
 			// Plays the current spot one frame per tick, with a sound on its first moved frame.
-			MovieClip loc2 = thiz.getNextSpot();
-			loc2.nextFrame();
-			if ( loc2.currentFrame == 2 )
+			MovieClip spot = this.getNextSpot();
+			spot.nextFrame();
+			if ( spot.currentFrame == 2 )
 			{
 				JukeBox.playSound(SfxFactory.ID_SFX_UI_REWARD_SMALL);
 			}
-			if ( loc2.currentFrame >= loc2.totalFrames )
+			if ( spot.currentFrame >= spot.totalFrames )
 			{
 				this.playNextSpotAnim = false;
 				// Finishing the third spot starts the unlock animation of the whole visual.

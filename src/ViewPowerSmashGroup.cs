@@ -32,10 +32,10 @@ public class ViewPowerSmashGroup : ViewBase
 	
 	private ViewPowerSmash createPowerSmashIcon(MovieClip visual)
 	{
-		ViewPowerSmash loc2 = new ViewPowerSmash(screen,visual);
-		allPowerSmashIcon.push(loc2);
+		ViewPowerSmash icon = new ViewPowerSmash(screen,visual);
+		allPowerSmashIcon.push(icon);
 		visual.x = visual.x + ResolutionManager.GetXOffsetLeft();
-		return loc2;
+		return icon;
 	}
 	
 	public virtual MovieClip powerSmash0
@@ -114,12 +114,12 @@ public class ViewPowerSmashGroup : ViewBase
 	{
 		for ( int i = 0; i < allPowerSmashIcon.length; i++ )
 		{
-			ViewPowerSmash loc3 = allPowerSmashIcon[i];
-			if ( !loc3.isHidden )
+			ViewPowerSmash icon = allPowerSmashIcon[i];
+			if ( !icon.isHidden )
 			{
 				// Staggers each icon's light-up by 5 ticks after an initial 30, so icon 3 lights
 				// at tick 45.
-				CallbackWaitEffect.addWaitCallbackToActor(actor, new Callback(loc3.setOn),(i * 5) + 30);
+				CallbackWaitEffect.addWaitCallbackToActor(actor, new Callback(icon.setOn),(i * 5) + 30);
 			}
 		}
 	}
@@ -129,8 +129,8 @@ public class ViewPowerSmashGroup : ViewBase
 		base.refresh();
 		for ( int i = 0; i < allPowerSmashIcon.length; i++ )
 		{
-			ViewPowerSmash loc3 = allPowerSmashIcon[i];
-			if ( loc3.isHidden )
+			ViewPowerSmash icon = allPowerSmashIcon[i];
+			if ( icon.isHidden )
 			{
 				// Stops at the first hidden icon; hide is one-way, so icons past it are treated as
 				// already settled.
@@ -138,13 +138,13 @@ public class ViewPowerSmashGroup : ViewBase
 			}
 			if ( this.nbPowerSmashMax <= i )
 			{
-				loc3.hide();
+				icon.hide();
 			}
 			// Number of shots used; with max 5 and 2 left, icons 0 to 2 are turned off.
-			int loc4 = this.nbPowerSmashMax - this.nbPowerShotLeft;
-			if ( loc4 > i )
+			int nbUsed = this.nbPowerSmashMax - this.nbPowerShotLeft;
+			if ( nbUsed > i )
 			{
-				loc3.setOf();
+				icon.setOf();
 			}
 		}
 	}
@@ -166,22 +166,22 @@ public class ViewPowerSmashGroup : ViewBase
 	public override void update()
 	{
 		base.update();
-		ViewPowerSmash loc2 = null;
+		ViewPowerSmash icon = null;
 		for(int i = 0; i < this.allPowerSmashIcon.length; i++ )
 		{
-			loc2 = this.allPowerSmashIcon[i];
+			icon = this.allPowerSmashIcon[i];
 			// Clears every icon first so at most one ready animation runs per frame.
-			loc2.isReadyToSmash = false;
+			icon.isReadyToSmash = false;
 		}
 		if ( this.nbPowerShotLeft > 0 )
 		{
-			HeroMonsterToss loc3 = TossGameScene.instanceToss.hero;
+			HeroMonsterToss hero = TossGameScene.instanceToss.hero;
 			// The next unused icon pulses only while a shot is left and the hero's power shot
 			// reports a close call.
-			if ( loc3.powerShotComponent.enabled && loc3.powerShotComponent.isCloseCall() )
+			if ( hero.powerShotComponent.enabled && hero.powerShotComponent.isCloseCall() )
 			{
-				loc2 = this.getNextPowerSmash();
-				loc2.isReadyToSmash = true;
+				icon = this.getNextPowerSmash();
+				icon.isReadyToSmash = true;
 			}
 		}
 	}
@@ -189,8 +189,8 @@ public class ViewPowerSmashGroup : ViewBase
 	public virtual ViewPowerSmash getNextPowerSmash()
 	{
 		// Index of the next unused icon; values outside 0 to 7 fall back to icon 0.
-		int loc1 = this.nbPowerSmashMax - this.nbPowerShotLeft;
-		switch ( loc1 )
+		int nextIndex = this.nbPowerSmashMax - this.nbPowerShotLeft;
+		switch ( nextIndex )
 		{
 		case 0:
 		{
@@ -235,10 +235,10 @@ public class ViewPowerSmashGroup : ViewBase
 	{
 		for(int i = 0; i < this.allPowerSmashIcon.length; i++ )
 		{
-			ViewPowerSmash loc3 = this.allPowerSmashIcon[i];
-			if ( !loc3.isHidden )
+			ViewPowerSmash icon = this.allPowerSmashIcon[i];
+			if ( !icon.isHidden )
 			{
-				loc3.visual.visible = b;
+				icon.visual.visible = b;
 			}
 		}
 	}
