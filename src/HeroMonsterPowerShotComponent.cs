@@ -37,7 +37,6 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 	
 	public override void update()
 	{
-		var self = this;
 		base.update();
 		var isCloseEnoughToSucceed = isHeroCloseEnoughToSucceed();
 		// Blocked while a smash is playing and when no charges remain.
@@ -56,7 +55,7 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 					JukeBox.playSound(SfxFactory.ID_SFX_HEART);
 					JukeBox.playSound(SfxFactory.ID_SFX_HEART);
 					MetaGameProgress.instance.metaTossGame.everDidAPowerSmash = true;
-					var flash = EffectFlashColor.create(16777215, 30);
+					var flash = EffectFlashColor.create(0xFFFFFF, 30);
 					flash.useGameSpeed = false;
 					heroMonsterToss.dashComponent.enabled = false;
 					// Collision and dash are disabled so nothing interrupts the frozen tutorial.
@@ -94,7 +93,7 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 				}
 				else
 				{
-					self.spawnPowerSmash();
+					spawnPowerSmash();
 				}
 			}
 		}
@@ -103,7 +102,6 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 	
 	private void spawnPowerSmash()
 	{
-		var self = this;
 		// The effect type depends on whether the background is water.
 		var powerShotFx = new FxPowerSmashFx(heroMonsterToss.tossGameScene.fxBackground.isWater());
 		powerShotFx.px = actor.px;
@@ -125,14 +123,14 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 			numSuccessInARow++;
 			if (heroMonsterToss.meteorComponent.isMeteoringDown())
 			{
-				self.showMeteorFeedback();
+				showMeteorFeedback();
 				JukeBox.playSound(SfxFactory.ID_SFX_DELETE);
 				JukeBox.playSound(SfxFactory.ID_SFX_HERO_CHARGE_UP_END);
 				actor.physicComponent.vy = -10;
 			}
 			else if (isInCloseCall)
 			{
-				self.showCloseCallFeedback();
+				showCloseCallFeedback();
 			}
 			else
 			{
@@ -141,9 +139,9 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 				JukeBox.playSound(SfxFactory.ID_SFX_REWARD_2);
 			}
 			// Boost is at least 10 right and 10 up; e.g. vx 4 becomes 16, vy -2 becomes -13.
-			actor.physicComponent.vx = Math.max((float)(10), actor.physicComponent.vx * 1.5f + 10);
-			actor.physicComponent.vy = Math.min((float)(-10), actor.physicComponent.vy * 1.5f - 10);
-			self.showComboFeedback();
+			actor.physicComponent.vx = Math.max(10, actor.physicComponent.vx * 1.5f + 10);
+			actor.physicComponent.vy = Math.min(-10, actor.physicComponent.vy * 1.5f - 10);
+			showComboFeedback();
 			TossGameScene.instanceToss.ui.viewPowerSmash.showTuto(false);
 			// Success returns control after 60 frames, a miss after 45.
 			CallbackWaitEffect.addWaitCallbackToActor(actor, new Callback(new ActionCallable(backToHero), this, null), 60);
@@ -151,7 +149,7 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 		else
 		{
 			numSuccessInARow = 0;
-			self.showMissedFeedback();
+			showMissedFeedback();
 			CallbackWaitEffect.addWaitCallbackToActor(actor, new Callback(new ActionCallable(backToHero), this, null), 45);
 		}
 		// Meteor mode and enemy spawning stop until backToHero.
@@ -168,7 +166,7 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 	private void showMeteorFeedback()
 	{
 		new UIMeteorStrike();
-		EffectFlashColor.create(16711680, 30);
+		EffectFlashColor.create(0xFF0000, 30);
 		TossGameScene.instanceToss.metaResult.numPowerSmashMeteorStrike = TossGameScene.instanceToss.metaResult.numPowerSmashMeteorStrike + 1;
 	}
 	
@@ -183,27 +181,26 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 		closeCallFx.renderComponent.animView.scaleX = 1.5f;
 		closeCallFx.renderComponent.animView.scaleY = 1.5f;
 		closeCallFx.renderComponent.animView.rotation = -14;
-		var flyerMc = closeCallFx.renderComponent.animView.anim.getChildByName("closeCallMc") as MovieClip;
+		var closeCallMc = closeCallFx.renderComponent.animView.anim.getChildByName("closeCallMc") as MovieClip;
 		// The close-call cash amount picks the movie clip frame; other amounts leave it unchanged.
-		var flyerEnemyCash = TossGameScene.instanceToss.metaResult.closeCallbonus;
-		if (flyerMc != null)
+		var closeCallCash = TossGameScene.instanceToss.metaResult.closeCallbonus;
+		if (closeCallMc != null)
 		{
-			var cashValue = flyerEnemyCash;
-			if (cashValue == GameConstants.CLOSE_CALL_CASH_1)
+			if (closeCallCash == GameConstants.CLOSE_CALL_CASH_1)
 			{
-				flyerMc.gotoAndStop(1);
+				closeCallMc.gotoAndStop(1);
 			}
-			else if (cashValue == GameConstants.CLOSE_CALL_CASH_2)
+			else if (closeCallCash == GameConstants.CLOSE_CALL_CASH_2)
 			{
-				flyerMc.gotoAndStop(2);
+				closeCallMc.gotoAndStop(2);
 			}
-			else if (cashValue == GameConstants.CLOSE_CALL_CASH_3)
+			else if (closeCallCash == GameConstants.CLOSE_CALL_CASH_3)
 			{
-				flyerMc.gotoAndStop(3);
+				closeCallMc.gotoAndStop(3);
 			}
 		}
 		TossGameScene.instanceToss.metaResult.numPowerSmashCloseCall = TossGameScene.instanceToss.metaResult.numPowerSmashCloseCall + 1;
-		EffectCashCollected.createCashForAmount(flyerEnemyCash, (int)actor.renderComponent.getXRelativeToScreen(), (int)actor.renderComponent.getYRelativeToScreen());
+		EffectCashCollected.createCashForAmount(closeCallCash, (int)actor.renderComponent.getXRelativeToScreen(), (int)actor.renderComponent.getYRelativeToScreen());
 	}
 	
 	
@@ -221,23 +218,22 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 	{
 		// Streaks of 5 or more all share the top combo effect and counter.
 		var fxAnimId = 0;
-		var comboCount = numSuccessInARow;
-		if (comboCount == 1)
+		if (numSuccessInARow == 1)
 		{
 			fxAnimId = AnimationFactory.ID_FX_GOOD;
 			TossGameScene.instanceToss.metaResult.numPowerSmashCombox1 = TossGameScene.instanceToss.metaResult.numPowerSmashCombox1 + 1;
 		}
-		else if (comboCount == 2)
+		else if (numSuccessInARow == 2)
 		{
 			fxAnimId = AnimationFactory.ID_FX_X2COMBO;
 			TossGameScene.instanceToss.metaResult.numPowerSmashCombox2 = TossGameScene.instanceToss.metaResult.numPowerSmashCombox2 + 1;
 		}
-		else if (comboCount == 3)
+		else if (numSuccessInARow == 3)
 		{
 			fxAnimId = AnimationFactory.ID_FX_X3COMBO;
 			TossGameScene.instanceToss.metaResult.numPowerSmashCombox3 = TossGameScene.instanceToss.metaResult.numPowerSmashCombox3 + 1;
 		}
-		else if (comboCount == 4)
+		else if (numSuccessInARow == 4)
 		{
 			fxAnimId = AnimationFactory.ID_FX_X4COMBO;
 			TossGameScene.instanceToss.metaResult.numPowerSmashCombox4 = TossGameScene.instanceToss.metaResult.numPowerSmashCombox4 + 1;
