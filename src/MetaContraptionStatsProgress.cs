@@ -33,8 +33,7 @@ public class MetaContraptionStatsProgress
 	
 	public virtual void decode(Hashtable obj)
 	{
-		int lvl = Convert.ToInt32(obj["lvl"]);
-		this.lvl.value = lvl;
+		lvl.value = Convert.ToInt32(obj["lvl"]);
 	}
 	
 	///////////////////////////////////////////////////////////

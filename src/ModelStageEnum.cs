@@ -16,22 +16,13 @@ public class ModelStageEnum
         NULL = new ModelStage(-1, -1, -1, -1, -1, ModelStageChestEnum.NULL, ModelStageChestEnum.NULL);
         // Each id is the counter value before the increment, so stages get 0, 1, 2, 3 in
         // declaration order and getNum returns 4.
-        int id;
-        id = _id;
-        _id = id + 1;
-        STAGE_1 = ModelStageEnum.create(id, AnimationFactory.ID_FX_GROUND_LEVEL1, AnimationFactory.ID_FX_PARALLAX1_LEVEL1, AnimationFactory.ID_FX_PARALLAX2_LEVEL1, 0, ModelStageChestEnum.CHEST_0, ModelStageChestEnum.CHEST_1);
-        id = _id;
-        _id = id + 1;
+        STAGE_1 = ModelStageEnum.create(_id++, AnimationFactory.ID_FX_GROUND_LEVEL1, AnimationFactory.ID_FX_PARALLAX1_LEVEL1, AnimationFactory.ID_FX_PARALLAX2_LEVEL1, 0, ModelStageChestEnum.CHEST_0, ModelStageChestEnum.CHEST_1);
         // The fifth argument is the frontier value; stages are declared in ascending frontier
         // order (0, 315000, 900000, 2650000).
-        ModelStageEnum.STAGE_2 = ModelStageEnum.create(id, AnimationFactory.ID_FX_GROUND_LEVEL2, AnimationFactory.ID_FX_PARALLAX1_LEVEL2, AnimationFactory.ID_FX_PARALLAX2_LEVEL2, 315000, ModelStageChestEnum.CHEST_2, ModelStageChestEnum.CHEST_3);
-        id = _id;
-        _id = id + 1;
-        ModelStageEnum.STAGE_3 = ModelStageEnum.create(id, AnimationFactory.ID_FX_GROUND_LEVEL3, AnimationFactory.ID_FX_PARALLAX1_LEVEL3, AnimationFactory.ID_FX_PARALLAX2_LEVEL3, 900000, ModelStageChestEnum.CHEST_4, ModelStageChestEnum.CHEST_5);
-        id = _id;
-        _id = id + 1;
+        ModelStageEnum.STAGE_2 = ModelStageEnum.create(_id++, AnimationFactory.ID_FX_GROUND_LEVEL2, AnimationFactory.ID_FX_PARALLAX1_LEVEL2, AnimationFactory.ID_FX_PARALLAX2_LEVEL2, 315000, ModelStageChestEnum.CHEST_2, ModelStageChestEnum.CHEST_3);
+        ModelStageEnum.STAGE_3 = ModelStageEnum.create(_id++, AnimationFactory.ID_FX_GROUND_LEVEL3, AnimationFactory.ID_FX_PARALLAX1_LEVEL3, AnimationFactory.ID_FX_PARALLAX2_LEVEL3, 900000, ModelStageChestEnum.CHEST_4, ModelStageChestEnum.CHEST_5);
         // The boss stage reuses the stage 3 ground and parallax visuals and has no chests.
-        ModelStageEnum.STAGE_LAST_BOSS = ModelStageEnum.create(id, AnimationFactory.ID_FX_GROUND_LEVEL3, AnimationFactory.ID_FX_PARALLAX1_LEVEL3, AnimationFactory.ID_FX_PARALLAX2_LEVEL3, 2650000, ModelStageChestEnum.NULL, ModelStageChestEnum.NULL);
+        ModelStageEnum.STAGE_LAST_BOSS = ModelStageEnum.create(_id++, AnimationFactory.ID_FX_GROUND_LEVEL3, AnimationFactory.ID_FX_PARALLAX1_LEVEL3, AnimationFactory.ID_FX_PARALLAX2_LEVEL3, 2650000, ModelStageChestEnum.NULL, ModelStageChestEnum.NULL);
     }
     
     /// <summary>
@@ -55,8 +46,7 @@ public class ModelStageEnum
             ModelStage modelStage = ModelStageEnum.ALL[i] as ModelStage;
             if (id == modelStage.id)
             {
-                ModelStage result = modelStage;
-                return result;
+                return modelStage;
             }
             i++;
         }
