@@ -13,7 +13,6 @@ public class ActorComponent
 	{
 		enabled = true;
 		debugInfo = string.Empty;
-		enabled = true;
 		started = false;
 	}
 	

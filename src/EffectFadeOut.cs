@@ -29,21 +29,19 @@ public class EffectFadeOut : ActorComponent
 
 	public EffectFadeOut(int pFadeOutTime)
 	{
-		fadeOutTime = 60f;
-		color = 16777215;
+		color = 0xFFFFFF;
 		prct = 1f;
 		prctMod = 0.1f;
 		relatedToGameSpeed = true;
 		fadeOutTime = (_fadeOutTimeStart = pFadeOutTime);
-		prct = 1f;
 	}
 
 	public override void start()
 	{
 		base.start();
-		_r = (float)(color >> 16 & 0xFF) + 0f;
-		_g = (float)(color >> 8 & 0xFF) + 0f;
-		_b = (float)(color >> 0 & 0xFF) + 0f;
+		_r = color >> 16 & 0xFF;
+		_g = color >> 8 & 0xFF;
+		_b = color & 0xFF;
 		Utils.SetColor(visualToModify, _r * prct, _g * prct, _b * prct);
 		// The step is computed in start from the constructor time. For example, 60 ticks gives
 		// about 0.0167 per tick.
