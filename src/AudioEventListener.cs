@@ -49,10 +49,10 @@ public class AudioEventListener : MonoBehaviour
 	{
 		if (startWait)
 		{
-			float num = Time.time - timeWhenStarted;
+			float elapsed = Time.time - timeWhenStarted;
 			// Fires once the elapsed time reaches the wait, then stops waiting until
 			// DoCallbackAfter is called again.
-			if (!(wait > num) && myCallback != null)
+			if (!(wait > elapsed) && myCallback != null)
 			{
 				myCallback.DoCallback();
 				myCallback = null;

@@ -26,8 +26,8 @@ using System;using System.Collections.Generic;using UnityEngine;
       this.tweenOffsetY.value = 0;
       this.tweenOffsetY.@goto = 0;
       this.followHeroComponent = FollowActorComponent.addToActor(this.actor, this.tossGameScene.hero);
-      this.followHeroComponent.easeX = 0.800000f;
-      this.followHeroComponent.easeY = 0.800000f;
+      this.followHeroComponent.easeX = 0.8f;
+      this.followHeroComponent.easeY = 0.8f;
       this.followHeroComponent.offsetX = (float)(this.tweenOffsetX.value);
       this.followHeroComponent.offsetY = (float)(this.tweenOffsetY.value);
       this.shakeEffect = EffectShakeConstant.addToActor(this.actor, 0, 0);
@@ -42,8 +42,8 @@ using System;using System.Collections.Generic;using UnityEngine;
       {
          // Shake grows with speed: (vx - 15) * 0.05, capped at 5; vx 55 gives 2, and under 35 it
          // is below 1 and set to 0 below.
-         this.shakeEffect.shakeForceX = Math.max(Math.min((this.tossGameScene.hero.physicComponent.vx - 15) * 0.050000f, 5), 0);
-         this.shakeEffect.shakeForceY = Math.max(Math.min((this.tossGameScene.hero.physicComponent.vx - 15) * 0.050000f, 5), 0);
+         this.shakeEffect.shakeForceX = Math.max(Math.min((this.tossGameScene.hero.physicComponent.vx - 15) * 0.05f, 5), 0);
+         this.shakeEffect.shakeForceY = Math.max(Math.min((this.tossGameScene.hero.physicComponent.vx - 15) * 0.05f, 5), 0);
       }
       else
       {
@@ -72,7 +72,7 @@ using System;using System.Collections.Generic;using UnityEngine;
    /// </summary>
    public virtual  void  setDefaultValues (){
       this.followHeroComponent.actorToFollow = TossGameScene.instanceToss.hero;
-      this.followHeroComponent.easeX = 0.800000f;
+      this.followHeroComponent.easeX = 0.8f;
       this.tweenOffsetX.value = 200;
       this.tweenOffsetX.@goto = 200;
    }
@@ -82,9 +82,9 @@ using System;using System.Collections.Generic;using UnityEngine;
    }
    
    public static FollowCameraTossLogic addToActor ( Actor actor  ,  TossGameScene tossGameScene  ){
-      FollowCameraTossLogic a = new FollowCameraTossLogic();
-      a.tossGameScene = tossGameScene;
-      actor.addComponent(a);
-      return a;
+      FollowCameraTossLogic logic = new FollowCameraTossLogic();
+      logic.tossGameScene = tossGameScene;
+      actor.addComponent(logic);
+      return logic;
    }
 }

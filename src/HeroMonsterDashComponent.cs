@@ -96,9 +96,9 @@ public class HeroMonsterDashComponent : ActorComponent {
 		}
 	}
 	public static HeroMonsterDashComponent addToActor(HeroMonster actor) {
-		HeroMonsterDashComponent c = new HeroMonsterDashComponent();
-		actor.addComponent(c);
-		c.heroMonsterToss = actor;
-		return c;
+		HeroMonsterDashComponent component = new HeroMonsterDashComponent();
+		actor.addComponent(component);
+		component.heroMonsterToss = actor;
+		return component;
 	}
 }

@@ -101,19 +101,19 @@ public class HeroMonsterToss : HeroMonster
 			collideWithEnemies();
 
 		//soft cap on speed
-		int minSpeed = 100;
+		int speedCap = 100;
 		// Above the contraption's cap, 10% of the excess is removed each frame, e.g. vx 200 with
 		// cap 150 becomes 195, so speed eases back rather than clamping; an unknown contraption
 		// uses 100.
 		int idCont = tossGameScene.metaContraption.modelContraption.id;
-		if (idCont == ModelContraptionEnum.CONT_1.id) minSpeed = 150;
-		else if (idCont == ModelContraptionEnum.CONT_2.id) minSpeed = 200;
-		else if (idCont == ModelContraptionEnum.CONT_3.id) minSpeed = 250;
-		else if (idCont == ModelContraptionEnum.CONT_4.id) minSpeed = 300;
-		else if (idCont == ModelContraptionEnum.CONT_5.id) minSpeed = 400;
+		if (idCont == ModelContraptionEnum.CONT_1.id) speedCap = 150;
+		else if (idCont == ModelContraptionEnum.CONT_2.id) speedCap = 200;
+		else if (idCont == ModelContraptionEnum.CONT_3.id) speedCap = 250;
+		else if (idCont == ModelContraptionEnum.CONT_4.id) speedCap = 300;
+		else if (idCont == ModelContraptionEnum.CONT_5.id) speedCap = 400;
 
-		if (physicComponent.vx > minSpeed)
-			physicComponent.vx += (minSpeed - physicComponent.vx) * 0.1f;
+		if (physicComponent.vx > speedCap)
+			physicComponent.vx += (speedCap - physicComponent.vx) * 0.1f;
 	}
 
 	/// <summary>
@@ -334,10 +334,10 @@ public class HeroMonsterToss : HeroMonster
 	{
 		renderLogic.setAnimRandomHit();
 
-		int textorque = (int)(physicComponent.vx * 0.5f);
+		int torque = (int)(physicComponent.vx * 0.5f);
 		// Spin follows half of vx, capped at 70.
-		textorque = (int)Math.min(textorque, 70);
-		renderLogic.setRotationTorque(textorque);
+		torque = (int)Math.min(torque, 70);
+		renderLogic.setRotationTorque(torque);
 
 		//fade out
 		EffectFadeOut fade = EffectFadeOut.addToActor(this, 10, 0xFFFFFF);

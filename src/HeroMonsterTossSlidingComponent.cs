@@ -47,10 +47,10 @@ public class HeroMonsterTossSlidingComponent : ActorComponent
 		rock.renderComponent.animView.isLooping = false;
 		rock.renderComponent.animView.cacheAsBmpOnLastFrame();
 
-		MovieClip SchrappenMC = rock.renderComponent.animView.anim.getChildByName("front") as MovieClip;
+		MovieClip frontMc = rock.renderComponent.animView.anim.getChildByName("front") as MovieClip;
 
 		//random rock
-		DisplayObject rockFront = SchrappenMC.getChildByName("front");
+		DisplayObject rockFront = frontMc.getChildByName("front");
 		if (rockFront != null)
 		{
 			// Mirrors every other rock so repeated marks do not look alike.
@@ -75,10 +75,10 @@ public class HeroMonsterTossSlidingComponent : ActorComponent
 		rock.renderComponent.animView.isLooping = false;
 		rock.renderComponent.animView.cacheAsBmpOnLastFrame();
 
-		MovieClip SchrappenMC = rock.renderComponent.animView.anim.getChildByName("front") as MovieClip;
+		MovieClip frontMc = rock.renderComponent.animView.anim.getChildByName("front") as MovieClip;
 
 		//random rock
-		DisplayObject rockFront = SchrappenMC.getChildByName("front");
+		DisplayObject rockFront = frontMc.getChildByName("front");
 		if (rockFront != null)
 		{
 			rockFront.scaleX = rockFront.scaleX * (scaleLeftLastTime ? 1 : -1);

@@ -39,12 +39,12 @@ public class LastBossScene : GameScene
         effectRotate.xDistance = 0;
         effectRotate.yDistance = 30;
         effectRotate.speedRotY = 2;
-        EffectRotate effectRotate2 = EffectRotate.addToActor(fxBackground.parallax2Component.actor);
-        effectRotate2.xDistance = 0;
-        effectRotate2.yDistance = 20;
-        effectRotate2.speedRotY = -2;
+        EffectRotate parallaxRotate = EffectRotate.addToActor(fxBackground.parallax2Component.actor);
+        parallaxRotate.xDistance = 0;
+        parallaxRotate.yDistance = 20;
+        parallaxRotate.speedRotY = -2;
         // The colour argument is white (0xFFFFFF).
-        EffectFlashColor effectFlashColor = EffectFlashColor.create(16777215, 120);
+        EffectFlashColor effectFlashColor = EffectFlashColor.create(0xFFFFFF, 120);
         effectFlashColor.start();
         // The boss is spawned 180 ticks later. Until then lastBoss is null, and isBossAttacking
         // returns false.

@@ -14,7 +14,7 @@ public class TitleScene : GameScene
 	{
 		base.start();
 
-		FxBackground bg = new FxBackground();
+		new FxBackground();
 
 		camera.physicComponent = PhysicComponent.addToActor(camera);
 		// The camera and hero both move at 5, so the hero stays at the same place on screen.
@@ -38,10 +38,10 @@ public class TitleScene : GameScene
 
 
 		// The rotation offset makes the hero bob 30 units sideways with no vertical motion.
-		EffectRotate info = EffectRotate.addToActor(hero);
-		info.xDistance = 30;
-		info.yDistance = 0;
-		info.speedRotX = 3;
+		EffectRotate effectRotate = EffectRotate.addToActor(hero);
+		effectRotate.xDistance = 30;
+		effectRotate.yDistance = 0;
+		effectRotate.speedRotX = 3;
 	}
 
 	public virtual void kick()

@@ -18,7 +18,7 @@ public class UIBase : Actor
 
 	public bool hasAllClicksEnabled;
 
-	private bool ba;
+	private bool metaCallbacksCreated;
 
 	/// <summary>
 	/// The flag check runs before any other setup, so the click list exists whatever constructor
@@ -26,19 +26,19 @@ public class UIBase : Actor
 	/// </summary>
 	public UIBase()
 	{
-		if (!ba)
+		if (!metaCallbacksCreated)
 		{
 			metaCallbacks = new VectorFlash<MetaCallbackOnClickUI>();
-			ba = true;
+			metaCallbacksCreated = true;
 		}
 	}
 
 	public UIBase(int visualId)
 	{
-		if (!ba)
+		if (!metaCallbacksCreated)
 		{
 			metaCallbacks = new VectorFlash<MetaCallbackOnClickUI>();
-			ba = true;
+			metaCallbacksCreated = true;
 		}
 		hasAllClicksEnabled = true;
 		manager.debugName = "Screens";
