@@ -52,8 +52,8 @@ public class PrefabManager : SymbolManager
 	protected override void Init()
 	{
 		base.Init();
-		this.stage.stageWidth = (float)UnityEngine.Screen.width;
-		this.stage.stageHeight = (float)UnityEngine.Screen.height;
+		this.stage.stageWidth = UnityEngine.Screen.width;
+		this.stage.stageHeight = UnityEngine.Screen.height;
 
 		_instance = this;
 		
@@ -79,7 +79,7 @@ public class PrefabManager : SymbolManager
 		// from every sheet.
 		_textprefab_annie = numPrefabs;
 
-		this._stageRenderer = (DisplayObjectRenderer)this.gameObject.AddComponent(typeof(DisplayObjectRenderer)) as DisplayObjectRenderer;
+		this._stageRenderer = (DisplayObjectRenderer)this.gameObject.AddComponent(typeof(DisplayObjectRenderer));
 		this._stageRenderer.displayObject = this.stage;
 
 		_allPrerendered = false;
