@@ -488,8 +488,8 @@ public class PrefabManager : SymbolManager
 		{
 			if(_loadedSprite[i])
 			{
-				GameObject msp = _masterPackedSprite[i];
-				DestroyImmediate(msp);
+				GameObject masterPackedSprite = _masterPackedSprite[i];
+				DestroyImmediate(masterPackedSprite);
 			
 				this.UnloadMetaFla(i);
 				
@@ -538,21 +538,21 @@ public class PrefabManager : SymbolManager
 
 	public override void PreloadSingle(String metaFlaName)
 	{
-		int prefab = 0;
+		int prefabId = 0;
 		MetaCachedGO meta = null;
 
-		prefab = this.GetMetaFlaIdByName(metaFlaName);
+		prefabId = this.GetMetaFlaIdByName(metaFlaName);
 		// Names not found in metaFlasToLoad are skipped without an error.
-		if(prefab == -1) return;
+		if(prefabId == -1) return;
 		
-		this.PreloadMetaFla(prefab);
+		this.PreloadMetaFla(prefabId);
 		// An already loaded sheet only gets its meta data refreshed; no extra sprite is added to
 		// the pool.
-		if(_loadedSprite[prefab]) return;
+		if(_loadedSprite[prefabId]) return;
 
 		if(this.isHD) metaFlaName = metaFlaName + "_HD";
 		
-		meta = this.InstantiatePrefab(prefab, "FlashPrefabs/" + metaFlaName, true);
+		meta = this.InstantiatePrefab(prefabId, "FlashPrefabs/" + metaFlaName, true);
 		this.CacheGO(meta);
 	}
 
@@ -560,29 +560,29 @@ public class PrefabManager : SymbolManager
 	public override void Unload(UnityScript.Lang.Array flaToUnload)
 	{
 		String docName = null;
-		int prefab = 0;
+		int prefabId = 0;
 
 		for(int i = 0; i < flaToUnload.length; i++)
 		{
 			docName = (String)flaToUnload[i];
-			prefab = this.GetMetaFlaIdByName(docName);
-			if(prefab == -1) Debug.Log(docName + "/ Not found, skip");
-			else if(!_loadedSprite[prefab]) Debug.Log(docName + "/ Not Loaded, skip");
+			prefabId = this.GetMetaFlaIdByName(docName);
+			if(prefabId == -1) Debug.Log(docName + "/ Not found, skip");
+			else if(!_loadedSprite[prefabId]) Debug.Log(docName + "/ Not Loaded, skip");
 			else
 			{
-				GameObject msp = _masterPackedSprite[prefab];
-				DestroyImmediate(msp);
+				GameObject masterPackedSprite = _masterPackedSprite[prefabId];
+				DestroyImmediate(masterPackedSprite);
 			
-				this.UnloadMetaFla(prefab);
+				this.UnloadMetaFla(prefabId);
 				
-				_prefabById[prefab].renderer.sharedMaterial.mainTexture = null;
-				Resources.UnloadAsset(_texture2d[prefab]);
-				_texture2d[prefab] = null;
+				_prefabById[prefabId].renderer.sharedMaterial.mainTexture = null;
+				Resources.UnloadAsset(_texture2d[prefabId]);
+				_texture2d[prefabId] = null;
 				
-				_masterPackedSprite[prefab] = null;
-				_packedSprite[prefab] = null;
-				_prefabById[prefab] = null;
-				_loadedSprite[prefab] = false;
+				_masterPackedSprite[prefabId] = null;
+				_packedSprite[prefabId] = null;
+				_prefabById[prefabId] = null;
+				_loadedSprite[prefabId] = false;
 				
 				Debug.Log(docName + "/ Unloaded");
 			}
