@@ -12,11 +12,11 @@ public class ModelContraptionStats : ModelBase
 	/// <summary>
 	/// Cost and value are indexed by the same level, so both arrays must have the same length.
 	/// </summary>
-	public ModelContraptionStats(int pId, UnityScript.Lang.Array pCost, UnityScript.Lang.Array pValue, UnityScript.Lang.Array classes) : base(pId)
+	public ModelContraptionStats(int pId, UnityScript.Lang.Array pCost, UnityScript.Lang.Array pValue, UnityScript.Lang.Array pClasses) : base(pId)
 	{
 		cost = pCost;
 		value = pValue;
-		assetsClasses = classes;
+		assetsClasses = pClasses;
 	}
 
 	/// <summary>

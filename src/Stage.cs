@@ -84,7 +84,7 @@ public class Stage : DisplayObjectContainer
             // background follows the stage colour.
             cameraColor = FlashUtils.IntToColor((int) color, cameraColor);
             // Camera.main can be absent, so the background is only set when a main camera exists.
-            if (((Camera.main as UnityEngine.Camera)))
+            if (Camera.main)
             {
                 Camera.main.backgroundColor = cameraColor;
             }
