@@ -44,31 +44,26 @@ public class UIInGame : UIBase
 	}
 	private void onHome()
 	{
-		Callback Temp_1 = new Callback(this.onYesQuit);
-		UIPopUp Temp_3 = UIPopUp.createYesNo("Quit To Main Menu?", Temp_1, null);
-		Temp_3.isYesWhenBackAndroid = true;
+		UIPopUp popUp = UIPopUp.createYesNo("Quit To Main Menu?", new Callback(this.onYesQuit), null);
+		popUp.isYesWhenBackAndroid = true;
 	}
 	private void onYesQuit()
 	{
-		Callback Temp_1 = new Callback(this.onTransitionToCrossRoad);
-		UITransitionShort.transitionToCallback(null, Temp_1);
+		UITransitionShort.transitionToCallback(null, new Callback(this.onTransitionToCrossRoad));
 	}
 	private void onTransitionToCrossRoad()
 	{
 		UITransition.unloadGameAssets();
 		MainGame.instance.gameSceneManager.destroyScene();
-		UICrossroad Temp_1 = new UICrossroad();
+		new UICrossroad();
 	}
 	private void onPause()
 	{
-		bool Temp_1 = true;
-		((GameScene)this.tossGameScene).pause((bool)Temp_1);
+		((GameScene)this.tossGameScene).pause(true);
 	}
 	private void onResume()
 	{
-		Actor Temp_1 = MainGame.dummyActor;
-		Callback Temp_2 = new Callback(() => ((GameScene)this.tossGameScene).pause(false));
-		CallbackWaitEffect.addWaitCallbackToActor(Temp_1, Temp_2, 15);
+		CallbackWaitEffect.addWaitCallbackToActor(MainGame.dummyActor, new Callback(() => ((GameScene)this.tossGameScene).pause(false)), 15);
 	}
 	public virtual MovieClip tuto { get { return (MovieClip)(visual.getChildByName("tuto")); } }
 	public virtual MovieClip dashTuto { get { return (MovieClip)(visual.getChildByName("dashTuto")); } }
@@ -79,50 +74,49 @@ public class UIInGame : UIBase
 	public override void update()
 	{
 		base.update();
-		MetaTossProgress Temp_2 = MetaGameProgress.instance.metaTossGame;
+		MetaTossProgress metaTossGame = MetaGameProgress.instance.metaTossGame;
 		this.viewDistance.setStage(this.tossGameScene.stageChangeLogic.metaStage);
-		viewDistance.arrowDistanceInWorld = Temp_2.bestDistance;
+		viewDistance.arrowDistanceInWorld = metaTossGame.bestDistance;
 		viewDistance.monsterDistanceInWorld = tossGameScene.getDistance();
 		viewDistance.refresh();
 	}
 	public virtual void showGoldBonus(int amount)
 	{
-		UIEffect Temp_1 = UIEffect.createStaticUiFx(AnimationFactory.ID_FX_BONUS_CHEST, (int)(ResolutionManager.getGameWidth() * 0.5f + ResolutionManager.GetXOffsetLeft()), 150);
-		MovieClip Temp_2 = (MovieClip)(Temp_1.renderComponent.animView.anim.getChildByName("bubble"));
-		int Temp_3 = amount;
-		if (Temp_3 == ModelStageChestEnum.CHEST_0.gold)
+		UIEffect bonusFx = UIEffect.createStaticUiFx(AnimationFactory.ID_FX_BONUS_CHEST, (int)(ResolutionManager.getGameWidth() * 0.5f + ResolutionManager.GetXOffsetLeft()), 150);
+		MovieClip bubble = (MovieClip)(bonusFx.renderComponent.animView.anim.getChildByName("bubble"));
+		if (amount == ModelStageChestEnum.CHEST_0.gold)
 		{
-			Temp_2.gotoAndStop(1);
+			bubble.gotoAndStop(1);
 		}
 		else
 		{
-			if (Temp_3 == ModelStageChestEnum.CHEST_1.gold)
+			if (amount == ModelStageChestEnum.CHEST_1.gold)
 			{
-				Temp_2.gotoAndStop(2);
+				bubble.gotoAndStop(2);
 			}
 			else
 			{
-				if (Temp_3 == ModelStageChestEnum.CHEST_2.gold)
+				if (amount == ModelStageChestEnum.CHEST_2.gold)
 				{
-					Temp_2.gotoAndStop(3);
+					bubble.gotoAndStop(3);
 				}
 				else
 				{
-					if (Temp_3 == ModelStageChestEnum.CHEST_3.gold)
+					if (amount == ModelStageChestEnum.CHEST_3.gold)
 					{
-						Temp_2.gotoAndStop(4);
+						bubble.gotoAndStop(4);
 					}
 					else
 					{
-						if (Temp_3 == ModelStageChestEnum.CHEST_4.gold)
+						if (amount == ModelStageChestEnum.CHEST_4.gold)
 						{
-							Temp_2.gotoAndStop(5);
+							bubble.gotoAndStop(5);
 						}
 						else
 						{
-							if (Temp_3 == ModelStageChestEnum.CHEST_5.gold)
+							if (amount == ModelStageChestEnum.CHEST_5.gold)
 							{
-								Temp_2.gotoAndStop(6);
+								bubble.gotoAndStop(6);
 							}
 
 						}

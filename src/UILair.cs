@@ -12,17 +12,12 @@ public class UILair : UIBase
 		this.viewLevel = new ViewLevelBar(this, (MovieClip)(this.level));
 		this.viewSkills = new ViewSkillGroup(this, this.visual);
 		this.options = new UIOptions();
-		MovieClip btn = this.exitBtn;
-		registerClick(btn, this.onExit);
-		MovieClip d = this.reset;
-		registerClick(d, this.onReset);
-		MovieClip e = this.viewSkills.skillDetails.upgradeBtn;
-		registerClick(e, this.onUpgrade);
-		MovieClip f = this.options.mainBtn;
-		registerClick(f, this.onMain);
-		MovieClip g = this.moreGamesBtn;
-		registerClick(g, MainGame.onMoreGamesZenmerex);
-		JukeBox.fadeToMusic(SfxFactory.ID_MUSIC_UI_LOOP, (int)60);
+		registerClick(this.exitBtn, this.onExit);
+		registerClick(this.reset, this.onReset);
+		registerClick(this.viewSkills.skillDetails.upgradeBtn, this.onUpgrade);
+		registerClick(this.options.mainBtn, this.onMain);
+		registerClick(this.moreGamesBtn, MainGame.onMoreGamesZenmerex);
+		JukeBox.fadeToMusic(SfxFactory.ID_MUSIC_UI_LOOP, 60);
 		FxBackground.setBackGroundColor(4210752u);
 		if (VersionInfo.isMobile)
 		{
@@ -30,16 +25,13 @@ public class UILair : UIBase
 			this.starsTxt.y = this.starsTxt.y - 2;
 		}
 
-		MovieClip Temp_6 = this.backLeft;
-		Temp_6.x = Temp_6.x + ResolutionManager.GetXOffsetLeft();
+		this.backLeft.x = this.backLeft.x + ResolutionManager.GetXOffsetLeft();
 		this.backRight.x = this.backRight.x + ResolutionManager.GetXOffsetRight();
-		MovieClip Temp_10 = this.exitBtn;
-		Temp_10.x = Temp_10.x + ResolutionManager.GetXOffsetRight();
+		this.exitBtn.x = this.exitBtn.x + ResolutionManager.GetXOffsetRight();
 		this.exitBtn.y = this.exitBtn.y + ResolutionManager.GetYOffsetDown();
 		this.moreGamesBtn.x = this.moreGamesBtn.x + ResolutionManager.GetXOffsetRight();
 		this.moreGamesBtn.y = this.moreGamesBtn.y + ResolutionManager.GetYOffsetUp();
-		DisplayObject Temp_14 = this.titleMc;
-		Temp_14.x = Temp_14.x + ResolutionManager.GetXOffsetLeft();
+		this.titleMc.x = this.titleMc.x + ResolutionManager.GetXOffsetLeft();
 		this.titleMc.y = this.titleMc.y + ResolutionManager.GetYOffsetUp();
 		this.stars.y = this.stars.y + ResolutionManager.GetYOffsetUp();
 		this.refresh();
@@ -70,7 +62,7 @@ public class UILair : UIBase
 			this.refresh();
 			this.viewSkills.skillDetails.viewSkillLvlBar.flashLastLvl();
 			JukeBox.playSound(SfxFactory.ID_SFX_UI_BUY);
-			EffectBlinking.addToActorWithSpecificMc(this, this.monsterMc, (int)15, 16777215u);
+			EffectBlinking.addToActorWithSpecificMc(this, this.monsterMc, 15, 16777215u);
 			if (!this.viewSkills.skillDetails.upgradeBtn.isSelected)
 			{
 				((Button)this.viewSkills.skillDetails.upgradeBtn).gotoDown();
@@ -96,15 +88,13 @@ public class UILair : UIBase
 	{
 		base.destroy();
 		this.options.destroy();
-		string[] Temp_2 = new string[1];
-		Temp_2[0] = "MS_Interfaces_Lair";
-		PrefabManager.getInstance().Unload(new UnityScript.Lang.Array(Temp_2));
+		PrefabManager.getInstance().Unload(new UnityScript.Lang.Array(new string[] { "MS_Interfaces_Lair" }));
 	}
 	public override void refresh()
 	{
 		base.refresh();
-		int Temp_2 = MetaGameProgress.instance.metaHero.metaHeroSkills.getTotalStarsLeft();
-		this.starsTxt.text = System.Convert.ToString(Temp_2) + string.Empty;
+		int starsLeft = MetaGameProgress.instance.metaHero.metaHeroSkills.getTotalStarsLeft();
+		this.starsTxt.text = System.Convert.ToString(starsLeft) + string.Empty;
 		this.starsTxt.size = 32;
 	}
 }

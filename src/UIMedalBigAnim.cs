@@ -6,8 +6,7 @@ public class UIMedalBigAnim : UIBase
 	public Callback callbackOnEnd;
 	public UIMedalBigAnim(int medalIndex) : base(AnimationFactory.ID_UI_MEDALBIGANIM)
 	{
-		Callback animEnd = new Callback(this.onEnd);
-		renderComponent.animView.addEndCallback(animEnd);
+		renderComponent.animView.addEndCallback(new Callback(this.onEnd));
 		this.medal1Big.visible = false;
 		this.medal2Big.visible = false;
 		this.medal3Big.visible = false;

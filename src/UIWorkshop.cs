@@ -199,8 +199,7 @@ public class UIWorkshop : UIBase
 	/// </summary>
 	private void onOptionsMain()
 	{
-		UIWorkshop uIWorkshop = this;
-		uIWorkshop.onExit();
+		this.onExit();
 		SfxFactory.onClickSound();
 	}
 
