@@ -46,11 +46,11 @@ public class EffectGotoElastic2 : ActorComponent
 	public override void start()
 	{
 		base.start();
-		bool flag = actor.px < @goto.x;
-		bool flag2 = actor.physicComponent.vx < 0f;
+		bool isLeftOfGoto = actor.px < @goto.x;
+		bool isMovingLeft = actor.physicComponent.vx < 0f;
 		// When the actor starts out moving away from the target, its first crossing does not boost
 		// speed or halve velocity.
-		skipFirstRevolutionX = flag ? flag2 : !flag2;
+		skipFirstRevolutionX = isLeftOfGoto ? isMovingLeft : !isMovingLeft;
 	}
 
 	public override void update()
@@ -77,16 +77,16 @@ public class EffectGotoElastic2 : ActorComponent
 
 	private void checkDirectionX()
 	{
-		int num = actor.px <= @goto.x ? 1 : (-1);
-		int num2 = actor.py <= @goto.y ? 1 : (-1);
+		int sideX = actor.px <= @goto.x ? 1 : (-1);
+		int sideY = actor.py <= @goto.y ? 1 : (-1);
 		// The first call only records the current direction of movement.
 		if (direction.x == 0f)
 		{
 			direction.x = ((!(actor.physicComponent.vx <= 0f)) ? 1 : (-1));
 		}
-		else if (direction.x != num)
+		else if (direction.x != sideX)
 		{
-			direction.x = num;
+			direction.x = sideX;
 			numRevolution.x++;
 			// Needs physicComponent; with the defaults, speed.x goes 5, 6.25, 7.8 before the third
 			// crossing sets it to 0.
@@ -105,9 +105,9 @@ public class EffectGotoElastic2 : ActorComponent
 		{
 			direction.y = ((!(actor.physicComponent.vy <= 0f)) ? 1 : (-1));
 		}
-		else if (direction.y != num2)
+		else if (direction.y != sideY)
 		{
-			direction.y = num2;
+			direction.y = sideY;
 			actor.physicComponent.vy *= 0.5f;
 			numRevolution.y++;
 			if (numRevolutionMax.y != -1f && !(numRevolution.y < numRevolutionMax.y))

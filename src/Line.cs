@@ -32,21 +32,21 @@ public class Line
     /// </summary>
     public static bool intersect(double x1, double y1, double x2, double y2, double x, double y, double radius)
     {
-        float num = (float)(x1 - x);
-        float num2 = (float)(y1 - y);
-        float num3 = (float)(x2 - x1);
-        float num4 = (float)(y2 - y1);
-        float num5 = num3 * num3 + num4 * num4;
-        float num6 = 2 * (num3 * num + num4 * num2);
-        float num7 = (float)(num * num + num2 * num2 - radius * radius);
-        float num8 = num6 * num6 - 4 * num5 * num7;
-        if (num8 >= 0)
+        float offsetX = (float)(x1 - x);
+        float offsetY = (float)(y1 - y);
+        float dirX = (float)(x2 - x1);
+        float dirY = (float)(y2 - y1);
+        float a = dirX * dirX + dirY * dirY;
+        float b = 2 * (dirX * offsetX + dirY * offsetY);
+        float c = (float)(offsetX * offsetX + offsetY * offsetY - radius * radius);
+        float discriminant = b * b - 4 * a * c;
+        if (discriminant >= 0)
         {
-            double num9 = Math.sqrt(num8);
-            double num10 = (-num6 + num9) / (2 * num5);
-            double num11 = (-num6 - num9) / (2 * num5);
+            double sqrtDiscriminant = Math.sqrt(discriminant);
+            double t1 = (-b + sqrtDiscriminant) / (2 * a);
+            double t2 = (-b - sqrtDiscriminant) / (2 * a);
             // A root in [0,1] means the segment crosses the circle boundary.
-            if ((num10 >= 0 && num10 <= 1) || (num11 >= 0 && num11 <= 1))
+            if ((t1 >= 0 && t1 <= 1) || (t2 >= 0 && t2 <= 1))
             {
                 return true;
             }
@@ -55,7 +55,7 @@ public class Line
                 // When both roots fall on the same side outside [0,1], the circle lies beyond the
                 // segment. Otherwise t=0 and t=1 sit between the roots, so the whole segment is
                 // inside the circle.
-                if ((num10 < 0 && num11 < 0) || (num10 > 1 && num11 > 1))
+                if ((t1 < 0 && t2 < 0) || (t1 > 1 && t2 > 1))
                 {
                     return false;
                 }

@@ -47,7 +47,7 @@ public class ParallaxLoopComponent : ActorComponent
 		{
 			FlashAnimationView flashAnimationView = _animViews[i];
 			// Positions here are provisional; update recomputes them from the camera each frame.
-			flashAnimationView.x = actor.px + (float)i * widthPerPart;
+			flashAnimationView.x = actor.px + i * widthPerPart;
 			flashAnimationView.y = actor.py;
 			flashAnimationView.setAnim(animId);
 			flashAnimationView.addChildOnNewParent(parentVisual);
@@ -73,27 +73,27 @@ public class ParallaxLoopComponent : ActorComponent
 		base.update();
 		// Distance scrolled by this layer. For example, a camera x of 1000, speed 0.75 and px 0
 		// gives 750.
-		int num = (int)(CameraFlash.mainCamera.boundsFOV.x * speed - actor.px);
-		int num2 = (int)CameraFlash.mainCamera.boundsFOV.y;
+		int scrollX = (int)(CameraFlash.mainCamera.boundsFOV.x * speed - actor.px);
+		int cameraY = (int)CameraFlash.mainCamera.boundsFOV.y;
 		// The tile offset inside one part: 750 % 600 = 150, negated to -150, so the first tile
 		// starts 150 px left of the view.
-		int num3 = (int)(0f - (float)(num % widthPerPart));
-		int num4 = (int)((float)(-num2) + actor.py);
+		int tileX = (int)(0f - scrollX % widthPerPart);
+		int offsetY = (int)(-cameraY + actor.py);
 		// A negative scroll gives a positive remainder, so one part width is subtracted to keep
 		// the first tile at or left of the view edge.
-		if (num3 > 0)
+		if (tileX > 0)
 		{
-			num3 = (int)((float)num3 - widthPerPart);
+			tileX = (int)(tileX - widthPerPart);
 		}
 		for (int i = 0; i < _animViews.length; i++)
 		{
 			FlashAnimationView flashAnimationView = _animViews[i];
-			flashAnimationView.x = (float)num3 + CameraFlash.mainCamera.boundsFOV.x;
+			flashAnimationView.x = tileX + CameraFlash.mainCamera.boundsFOV.x;
 			// The vertical position follows the camera, clamped between minY and maxY; the
 			// defaults leave it practically unclamped.
-			flashAnimationView.y = Math.min(maxY, Math.max(minY, num4 + CameraFlash.mainCamera.boundsFOV.y));
+			flashAnimationView.y = Math.min(maxY, Math.max(minY, offsetY + CameraFlash.mainCamera.boundsFOV.y));
 			flashAnimationView.update();
-			num3 = (int)((float)num3 + (widthPerPart + padding));
+			tileX = (int)(tileX + (widthPerPart + padding));
 		}
 	}
 
@@ -103,12 +103,12 @@ public class ParallaxLoopComponent : ActorComponent
 	/// </summary>
 	private void checkToCoverWidth()
 	{
-		int num = (int)((float)_animViews.length * widthPerPart);
-		while ((float)num < widthToCover + widthPerPart)
+		int coveredWidth = (int)(_animViews.length * widthPerPart);
+		while (coveredWidth < widthToCover + widthPerPart)
 		{
 			FlashAnimationView item = new FlashAnimationView(parentVisual);
 			_animViews.push(item);
-			num = (int)((float)_animViews.length * widthPerPart);
+			coveredWidth = (int)(_animViews.length * widthPerPart);
 		}
 	}
 

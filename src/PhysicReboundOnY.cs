@@ -22,8 +22,8 @@ public class PhysicReboundOnY : PhysicComponent
         // 370.
         if (actor.py >= myGroundY)
         {
-            int num = (int)(actor.py - myGroundY);
-            actor.py = myGroundY - num;
+            int penetration = (int)(actor.py - myGroundY);
+            actor.py = myGroundY - penetration;
             vx = (vx * reboundForceX);
             // Reverses vy and scales it by 0.75; a downward vy of 10 becomes -7.5.
             vy = (vy * (-reboundForceY));

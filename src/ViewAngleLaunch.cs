@@ -55,16 +55,16 @@ public class ViewAngleLaunch : ViewBase
 		if (speed > 0)
 		{
 			_valueArray = new UnityScript.Lang.Array();
-			float num = 1f / (speed + 0);
-			float num2 = 0f;
-			if (num == 0f)
+			float step = 1f / speed;
+			float value = 0f;
+			if (step == 0f)
 			{
 				new Error("d == 0");
 			}
-			while (num2 <= 1f)
+			while (value <= 1f)
 			{
-				_valueArray.push(num2);
-				num2 += num;
+				_valueArray.push(value);
+				value += step;
 			}
 			if (speed % 2 == 0)
 			{
@@ -81,6 +81,6 @@ public class ViewAngleLaunch : ViewBase
 	public override void refresh()
 	{
 		base.refresh();
-		((DisplayObject)visual).rotation = prct * (float)90;
+		((DisplayObject)visual).rotation = prct * 90;
 	}
 }

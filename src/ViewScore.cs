@@ -33,11 +33,11 @@ public class ViewScore : ViewBase
 		base.update();
 		// Once the gap truncates to between -1 and 1, the counter snaps to the score; otherwise it
 		// closes 20% of the gap each frame. A gap of 100 shows 20 more after one frame.
-		int num = (int)(scoreToShow - score);
-		if (num >= -1 && num <= 1)
+		int gap = (int)(scoreToShow - score);
+		if (gap >= -1 && gap <= 1)
 		{
 			scoreToShow = score;
-			if (num != 0)
+			if (gap != 0)
 			{
 				refresh();
 			}

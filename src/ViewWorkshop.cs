@@ -182,7 +182,7 @@ public class ViewWorkshop : ViewBase
 	void afterWait()
 	{
 		// Centred horizontally, with its y 224 above the bottom edge including the offsets.
-		_fxUpgrade = UIEffect.createStaticUiFx(AnimationFactory.ID_FX_UPGRADESTRUCTURE, (int)((float)(ResolutionManager.getGameWidth() * 0.5f + ResolutionManager.GetXOffsetLeft())), ResolutionManager.getGameHeight() + ResolutionManager.GetYOffsetUp() - 224);
+		_fxUpgrade = UIEffect.createStaticUiFx(AnimationFactory.ID_FX_UPGRADESTRUCTURE, (int)(ResolutionManager.getGameWidth() * 0.5f + ResolutionManager.GetXOffsetLeft()), ResolutionManager.getGameHeight() + ResolutionManager.GetYOffsetUp() - 224);
 		_fxUpgrade.renderComponent.animView.addEndCallback(new Callback(new CallableAction(afterUpgradeAwesomeness), this, null));
 		_fxUpgrade.renderComponent.animView.addCallbackOnFrame(new Callback(new CallableAction(thunder), this, null), 280);
 		// Wraps the parts array in an array so that flashPart receives it as args[0].
@@ -320,15 +320,15 @@ public class ViewWorkshop : ViewBase
 
 	/// <summary>
 	/// Pushes a point four times further from the screen centre (360, 240) along the same line. For
-	/// example, X_POWER[0] = 530 gives num = -170 and x = 1040. Y_POWER[0] = 197 gives num2 = 43
+	/// example, X_POWER[0] = 530 gives offsetX = -170 and x = 1040. Y_POWER[0] = 197 gives offsetY = 43
 	/// and y = 68.
 	/// </summary>
 	void setAwayFromCenter(EffectGotoEaseOutUI gotoEffect, int x, int y)
 	{
-		int num = 360 - x;
-		int num2 = 240 - y;
-		gotoEffect.@goto.x = 360 - num * 4;
-		gotoEffect.@goto.y = 240 - num2 * 4;
+		int offsetX = 360 - x;
+		int offsetY = 240 - y;
+		gotoEffect.@goto.x = 360 - offsetX * 4;
+		gotoEffect.@goto.y = 240 - offsetY * 4;
 		gotoEffect.ease.x = 0.1f;
 		gotoEffect.ease.y = 0.1f;
 	}
@@ -338,10 +338,10 @@ public class ViewWorkshop : ViewBase
 	/// </summary>
 	void setAwayFromCenterImmediate(ViewContraptionStatsDetails view, int x, int y)
 	{
-		int num = 360 - x;
-		int num2 = 240 - y;
-		view.visual.x = 360 - num * 4;
-		view.visual.y = 240 - num2 * 4;
+		int offsetX = 360 - x;
+		int offsetY = 240 - y;
+		view.visual.x = 360 - offsetX * 4;
+		view.visual.y = 240 - offsetY * 4;
 	}
 
 	public virtual bool isOnFirst
