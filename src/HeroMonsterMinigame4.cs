@@ -18,12 +18,11 @@ public class HeroMonsterMinigame4 : HeroMonster
 	
 	public override void update()
 	{
-		var self = this;
 		base.update();
 		
 		if (isControlEnabled)
 		{
-			if (self.steeringLeft())
+			if (steeringLeft())
 			{
 				// Eases velocity 10% per frame toward 12 left; e.g. from 0 the first frame gives
 				// -1.2.
@@ -31,7 +30,7 @@ public class HeroMonsterMinigame4 : HeroMonster
 				renderComponent.setAnim(AnimationFactory.ID_MONSTER_RUN);
 				renderComponent.animView.scaleX = -1;
 			}
-			else if (self.steeringRight())
+			else if (steeringRight())
 			{
 				physicComponent.vx += (12 - physicComponent.vx) * 0.1f;
 				renderComponent.setAnim(AnimationFactory.ID_MONSTER_RUN);

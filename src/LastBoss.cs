@@ -87,36 +87,36 @@ public class LastBoss:Enemy
 		int id = flashAnimView.animId ;
 		if(id == AnimationFactory.ID_FX_NOAH_INTRO_QUOTE)
 		{
-			MovieClip mc = flashAnimView.anim.getChildAt(0) as MovieClip;
-			MovieClip mc2 = mc.getChildAt(0) as MovieClip;
-			MovieClip mc3 = mc2.getChildAt(0) as MovieClip;
-			TextField mc4 = mc3.getChildByName("AUTO_0") as TextField;
-			mc4.x +=5;
+			MovieClip outer = flashAnimView.anim.getChildAt(0) as MovieClip;
+			MovieClip middle = outer.getChildAt(0) as MovieClip;
+			MovieClip inner = middle.getChildAt(0) as MovieClip;
+			TextField auto0Txt = inner.getChildByName("AUTO_0") as TextField;
+			auto0Txt.x +=5;
 		}else if(id == AnimationFactory.ID_FX_NOAH_QUOTE_2)
 		{
-			MovieClip s1 = flashAnimView.anim.getChildAt(1) as MovieClip;
-			MovieClip s2 = s1.getChildAt(0) as MovieClip;
-			TextField s3 = s2.getChildByName("AUTO_1") as TextField;
-			s3.y +=4;
+			MovieClip outer = flashAnimView.anim.getChildAt(1) as MovieClip;
+			MovieClip inner = outer.getChildAt(0) as MovieClip;
+			TextField auto1Txt = inner.getChildByName("AUTO_1") as TextField;
+			auto1Txt.y +=4;
 		}else if(id == AnimationFactory.ID_FX_NOAH_QUOTE_3)
 		{
-			MovieClip g1 = flashAnimView.anim.getChildAt(1) as MovieClip;
-			MovieClip g2 = g1.getChildAt(0) as MovieClip;
-			TextField t0 = g2.getChildByName("AUTO_0") as TextField;
-			TextField t1 = g2.getChildByName("AUTO_1") as TextField;
-			t0.x +=4;
-			t0.y +=2;
-			t1.size = 30;
-			t1.x +=2;
-			t1.y +=2 ;
+			MovieClip outer = flashAnimView.anim.getChildAt(1) as MovieClip;
+			MovieClip inner = outer.getChildAt(0) as MovieClip;
+			TextField auto0Txt = inner.getChildByName("AUTO_0") as TextField;
+			TextField auto1Txt = inner.getChildByName("AUTO_1") as TextField;
+			auto0Txt.x +=4;
+			auto0Txt.y +=2;
+			auto1Txt.size = 30;
+			auto1Txt.x +=2;
+			auto1Txt.y +=2 ;
 		}else if(id == AnimationFactory.ID_FX_NOAH_QUOTE_LOSE)
 		{
-			MovieClip f1 = flashAnimView.anim.getChildAt(1) as MovieClip;
-			MovieClip f2 = f1.getChildAt(0) as MovieClip;
-			TextField f3 = f2.getChildByName("AUTO_0") as TextField;
-			TextField f4 = f2.getChildByName("AUTO_1") as TextField;
-			f3.size = 12 ;
-			f4.y +=2;
+			MovieClip outer = flashAnimView.anim.getChildAt(1) as MovieClip;
+			MovieClip inner = outer.getChildAt(0) as MovieClip;
+			TextField auto0Txt = inner.getChildByName("AUTO_0") as TextField;
+			TextField auto1Txt = inner.getChildByName("AUTO_1") as TextField;
+			auto0Txt.size = 12 ;
+			auto1Txt.y +=2;
 		}
 	}
 	
@@ -485,7 +485,7 @@ public class LastBoss:Enemy
 	{
 		//fade to white 
 		
-		EffectFlashColorFadeIn fade = EffectFlashColorFadeIn.create(0xffffff,180,new Callback(afterFade,this,null));
+		EffectFlashColorFadeIn.create(0xffffff,180,new Callback(afterFade,this,null));
 		
 		
 		

@@ -129,7 +129,7 @@ public class MiniGame3 : MiniGameScene
 			checkCollisionWithMulti();
 			checkCollisionWithMine();
 		}
-		else if (_cannonEnd != null && !(_cannonEnd.py <= (float)PhysicReboundOnY.GROUND_Y))
+		else if (_cannonEnd != null && !(_cannonEnd.py <= PhysicReboundOnY.GROUND_Y))
 		{
 			showPlouf((int)_cannonEnd.px, (int)_cannonEnd.py);
 			_cannonEnd.destroy();
@@ -222,16 +222,16 @@ public class MiniGame3 : MiniGameScene
 		}
 	}
 
-	private void onMultiCatched(GameEffect m)
+	private void onMultiCatched(GameEffect multi)
 	{
 		// Each pickup adds 1 to the multiplier; a later monster catch scores 100 times it, for
 		// example 300 at x3.
 		multiplicator++;
 		ui.setMultiplicator(multiplicator);
-		m.destroy();
-		showGoodFeedback((int)m.px, (int)(_cannon.py + 50f));
+		multi.destroy();
+		showGoodFeedback((int)multi.px, (int)(_cannon.py + 50f));
 		JukeBox.playSound(SfxFactory.ID_SFX_REWARD);
-		EffectX2Collected effectX2Collected = EffectX2Collected.create(ui, (int)m.renderComponent.getXRelativeToScreen(), (int)m.renderComponent.getYRelativeToScreen());
+		EffectX2Collected effectX2Collected = EffectX2Collected.create(ui, (int)multi.renderComponent.getXRelativeToScreen(), (int)multi.renderComponent.getYRelativeToScreen());
 		effectX2Collected.endCallback = new Callback(new CallableAction(delegate ()
 		{
 			this.blinkScore();
@@ -243,9 +243,9 @@ public class MiniGame3 : MiniGameScene
 		EffectFadeOut.addToActorWithSpecificMc(camera, ui.scoreMc, 30, 16777215u);
 	}
 
-	private void onMonsterCatched(HeroMonster m)
+	private void onMonsterCatched(HeroMonster monster)
 	{
-		showGoodFeedback((int)m.px, (int)(_cannon.py + 50f));
+		showGoodFeedback((int)monster.px, (int)(_cannon.py + 50f));
 		_cannon.renderComponent.setAnim(AnimationFactory.ID_FX_MINIGAME3_FLYER_HIT);
 		_cannon.renderComponent.animView.addEndCallback(new Callback(new CallableAction(delegate ()
 		{
@@ -255,9 +255,9 @@ public class MiniGame3 : MiniGameScene
 		EffectFadeOut.addToActor(_cannon, 5, 16777215u);
 		JukeBox.playSound(SfxFactory.ID_SFX_ENEMY_DIE_3);
 		// Bounces the monster upward and pushes it 7 further right, toward the far side.
-		m.physicComponent.vy = m.physicComponent.vy * -1f;
-		m.renderLogic.setAnimRandomHit();
-		m.physicComponent.vx = m.physicComponent.vx + 7f;
+		monster.physicComponent.vy = monster.physicComponent.vy * -1f;
+		monster.renderLogic.setAnimRandomHit();
+		monster.physicComponent.vx = monster.physicComponent.vx + 7f;
 		_numSuccess++;
 		score += 100 * multiplicator;
 		JukeBox.playSound(SfxFactory.ID_SFX_ENTER_BLOB);
@@ -265,7 +265,7 @@ public class MiniGame3 : MiniGameScene
 		addDifficulty();
 	}
 
-	private void onMineCatched(Minigame3Mine m)
+	private void onMineCatched(Minigame3Mine mine)
 	{
 		if (!isGameOver)
 		{
@@ -323,14 +323,13 @@ public class MiniGame3 : MiniGameScene
 	private void showGoodFeedback(int x, int y)
 	{
 		GameEffect gameEffect = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual, AnimationFactory.ID_FX_GOOD, x, y);
-		gameEffect.renderComponent.animView.rotation = (float)Math.random() * -60f;
-		MovieClip movieClip = ((DisplayObjectContainer)gameEffect.renderComponent.animView.anim).getChildByName("wordMc") as MovieClip;
-		MovieClip movieClip2 = movieClip.getChildByName("bubbleMc") as MovieClip;
-		DisplayObject displayObject = null;
-		displayObject = ((!(movieClip2 != null)) ? (movieClip.getChildByName("bubble") as DisplayObject) : (movieClip2.getChildByName("bubble") as DisplayObject));
-		if (displayObject != null)
+		gameEffect.renderComponent.animView.rotation = Math.random() * -60f;
+		MovieClip wordMc = ((DisplayObjectContainer)gameEffect.renderComponent.animView.anim).getChildByName("wordMc") as MovieClip;
+		MovieClip bubbleMc = wordMc.getChildByName("bubbleMc") as MovieClip;
+		DisplayObject bubble = ((!(bubbleMc != null)) ? (wordMc.getChildByName("bubble") as DisplayObject) : (bubbleMc.getChildByName("bubble") as DisplayObject));
+		if (bubble != null)
 		{
-			displayObject.visible = false;
+			bubble.visible = false;
 		}
 	}
 
@@ -341,13 +340,13 @@ public class MiniGame3 : MiniGameScene
 
 	private void showPlouf(int x, int y)
 	{
-		GameEffect gameEffect = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.backFxVisual, AnimationFactory.ID_FX_SPLASH, x - 30, y - 40);
-		gameEffect.physicComponent = PhysicComponent.addToActor(gameEffect);
-		gameEffect.renderComponent.animView.scaleX = 1f;
+		GameEffect leftSplash = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.backFxVisual, AnimationFactory.ID_FX_SPLASH, x - 30, y - 40);
+		leftSplash.physicComponent = PhysicComponent.addToActor(leftSplash);
+		leftSplash.renderComponent.animView.scaleX = 1f;
 		JukeBox.playSound(SfxFactory.ID_SFX_SPLASH_WATER);
-		GameEffect gameEffect2 = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.backFxVisual, AnimationFactory.ID_FX_SPLASH, x + 30, y - 40);
-		gameEffect2.physicComponent = PhysicComponent.addToActor(gameEffect2);
-		gameEffect2.renderComponent.animView.scaleX = -1f;
+		GameEffect rightSplash = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.backFxVisual, AnimationFactory.ID_FX_SPLASH, x + 30, y - 40);
+		rightSplash.physicComponent = PhysicComponent.addToActor(rightSplash);
+		rightSplash.renderComponent.animView.scaleX = -1f;
 	}
 
 	public virtual void triggerBad(HeroMonsterMinigame3 heroMonster)
@@ -418,12 +417,12 @@ public class MiniGame3 : MiniGameScene
 	/// Unlike removeMonster this does not break, so a shifted neighbour can be skipped after a
 	/// splice.
 	/// </summary>
-	private void removeMine(Minigame3Mine monster)
+	private void removeMine(Minigame3Mine mine)
 	{
 		for (int i = 0; i < allMines.length; i++)
 		{
 			Actor actor = allMines[i];
-			if (RuntimeServices.EqualityOperator(actor, monster))
+			if (RuntimeServices.EqualityOperator(actor, mine))
 			{
 				allMines.splice(i, 1);
 			}

@@ -42,8 +42,8 @@ public class TweenNumberComponent : ActorComponent
 
     public static TweenNumberComponent addToActor(Actor actor)
     {
-        var render = new TweenNumberComponent();
-        actor.addComponent(render);
-        return render;
+        var tween = new TweenNumberComponent();
+        actor.addComponent(tween);
+        return tween;
     }
 }

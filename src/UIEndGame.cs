@@ -21,9 +21,9 @@ public class UIEndGame : UIOpenClose
 
 	public MetaGameProgress metaGameProgress; 
 	public int newScore; 
-	private CallbackWaitEffect wait1; 
-	private CallbackWaitEffect wait2; 
-	private CallbackWaitEffect wait3;
+	private CallbackWaitEffect waitShowScore; 
+	private CallbackWaitEffect waitAddGold; 
+	private CallbackWaitEffect waitAddXp;
 	private MetaUpgrade metaUpgradeXp;
 
 	private int newGold;
@@ -134,9 +134,9 @@ public class UIEndGame : UIOpenClose
 		this.refresh(); 
 
 		// Score, gold and experience start counting 60, 90 and 120 ticks in, one after the other.
-		wait1 = CallbackWaitEffect.addWaitCallFctToActor(this, new System.Action(this.showScore), 60); 
-		wait2 = CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addGold, this, new int[] { this.newGold }), 90); 
-		wait3 = CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addXp, this, new int[] { this.newXp }), 120); 
+		waitShowScore = CallbackWaitEffect.addWaitCallFctToActor(this, new System.Action(this.showScore), 60); 
+		waitAddGold = CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addGold, this, new int[] { this.newGold }), 90); 
+		waitAddXp = CallbackWaitEffect.addWaitCallbackToActor(this, new Callback(this.addXp, this, new int[] { this.newXp }), 120); 
 
 		JukeBox.fadeToMusic(SfxFactory.ID_MUSIC_UI_LOOP, 120); 
 
