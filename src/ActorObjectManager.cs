@@ -12,7 +12,6 @@ using UnityScript.Lang;
    public ActorObjectManager() {
       this.debugName = "";
       this.actorList = new VectorFlash<Actor>();
-      this.actorList = new VectorFlash<Actor>();
    }
 
    public virtual void add( Actor actor) {

@@ -28,7 +28,7 @@ public class EffectFadeIn : ActorComponent
 		relativeToGameSpeed = true;
 		// For example, a time of 30 gives a step of about 0.033 per tick at speed 1. This sets
 		// prct to 0, replacing the default of 1.
-		prctDelta = 1f / (float)pFadeOutTime;
+		prctDelta = 1f / pFadeOutTime;
 		prct = 0f;
 	}
 
@@ -36,9 +36,9 @@ public class EffectFadeIn : ActorComponent
 	{
 		base.start();
 		// Splits the 0xRRGGBB colour into channels from 0 to 255.
-		_r = (float)(color >> 16 & 0xFF) + 0f;
-		_g = (float)(color >> 8 & 0xFF) + 0f;
-		_b = (float)(color >> 0 & 0xFF) + 0f;
+		_r = color >> 16 & 0xFF;
+		_g = color >> 8 & 0xFF;
+		_b = color >> 0 & 0xFF;
 		Utils.SetColor(actor.renderComponent.animView.anim, _r * prct, _g * prct, _b * prct);
 	}
 

@@ -85,9 +85,9 @@ public class MetaTossProgress
 		everDidAPowerSmash = Convert.ToBoolean(obj["everDidAPowerSmash"]);
 		hasCompleteBossFight = Convert.ToBoolean(obj["hasCompleteBossFight"]);
 		everDidADash = Convert.ToBoolean(obj["everDidADash"]);
-		metaStage1.decode((Hashtable)((Hashtable)obj["metaStage1"]));
-		metaStage2.decode((Hashtable)((Hashtable)obj["metaStage2"]));
-		metaStage3.decode((Hashtable)((Hashtable)obj["metaStage3"]));
+		metaStage1.decode((Hashtable)obj["metaStage1"]);
+		metaStage2.decode((Hashtable)obj["metaStage2"]);
+		metaStage3.decode((Hashtable)obj["metaStage3"]);
 	}
 	
 	///////////////////////////////////////////////////////////

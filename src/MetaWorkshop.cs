@@ -65,7 +65,7 @@ public class MetaWorkshop
 		for (int i = 0; i < metaContraptions.length; i++)
 		{
 			MetaContraptionProgress meta = metaContraptions[i];
-			meta.decode((Hashtable)((Hashtable)obj[meta.modelContraption.id + string.Empty]));
+			meta.decode((Hashtable)obj[meta.modelContraption.id + string.Empty]);
 		}
 		
 		// The saved id is used directly as the list index, which holds only while index equals id.

@@ -48,7 +48,7 @@ public class SymbolManager : MonoBehaviour
 		if( metaFlasToLoad == null || metaFlasLoadedIndex >= metaFlasToLoad.Length )
 		    return isInit ? ( mainCreated ? 0.5f : 0.45f ) : 0.4f ;
 		else
-		    return metaFlasToLoad.Length > 0 ? ((float)metaFlasLoadedIndex + 0) / metaFlasToLoad.Length * 0.4f : 0.4f ;
+		    return metaFlasToLoad.Length > 0 ? (float)metaFlasLoadedIndex / metaFlasToLoad.Length * 0.4f : 0.4f ;
 	}
 
 	/// <summary>
