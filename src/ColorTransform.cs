@@ -47,7 +47,7 @@ public class ColorTransform
         concatColor.r = this.concatColorValue(colorForShader.r, parent.concatColor.r);
         concatColor.g = this.concatColorValue(colorForShader.g, parent.concatColor.g);
         concatColor.b = this.concatColorValue(colorForShader.b, parent.concatColor.b);
-        concatColor.a = (float) (colorForShader.a * (float) parent.concatColor.a);
+        concatColor.a = colorForShader.a * parent.concatColor.a;
         return concatColor;
     }
     
@@ -88,7 +88,7 @@ public class ColorTransform
     
     public virtual void Dispose()
     {
-        color.r = color.g = color.b = (float) 0;
+        color.r = color.g = color.b = 0;
         color.a = 1;
         alphaDirty = true;
     }

@@ -28,12 +28,12 @@ public class EffectGotoEaseOutUI : ActorComponent
 		base.update();
 		// The gap is cut to whole pixels, so a gap under 1 px gives no movement, and the snap
 		// below is what ends the ease.
-		int num = (int)(@goto.x - display.x);
-		int num2 = (int)(@goto.y - display.y);
-		display.x += (float)num * ease.x;
-		display.y += (float)num2 * ease.y;
+		int dx = (int)(@goto.x - display.x);
+		int dy = (int)(@goto.y - display.y);
+		display.x += dx * ease.x;
+		display.y += dy * ease.y;
 		// Squared distance under 3, meaning within about 1.7 px.
-		if (num * num + num2 * num2 < threshold)
+		if (dx * dx + dy * dy < threshold)
 		{
 			display.x = @goto.x;
 			display.y = @goto.y;

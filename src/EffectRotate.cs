@@ -36,18 +36,16 @@ public class EffectRotate : ActorComponent
 
 	public override void start()
 	{
-		EffectRotate effectRotate = this;
 		base.start();
-		effectRotate.applyChanges();
+		applyChanges();
 	}
 
 	public override void update()
 	{
-		EffectRotate effectRotate = this;
 		base.update();
-		effectRotate.cancelPreviousChanges();
-		effectRotate.applyChanges();
-		effectRotate.calculateNextChanges();
+		cancelPreviousChanges();
+		applyChanges();
+		calculateNextChanges();
 	}
 
 	/// <summary>
@@ -96,9 +94,8 @@ public class EffectRotate : ActorComponent
 	/// </summary>
 	public override void destroy()
 	{
-		EffectRotate effectRotate = this;
 		base.destroy();
-		effectRotate.cancelPreviousChanges();
+		cancelPreviousChanges();
 	}
 
 	public static EffectRotate addToActor(Actor actor)

@@ -27,11 +27,9 @@ public class EffectX2Collected : RenderComponent
 
     public override void start()
     {
-        EffectX2Collected self = this;
-
         base.start();
 
-        self.gotoUIView();
+        gotoUIView();
     }
 
     /// <summary>
@@ -49,8 +47,8 @@ public class EffectX2Collected : RenderComponent
     {
         base.update();
 
-        float dx = (float)(gotoX - xVisualOffset);
-        float dy = (float)(gotoY - yVisualOffset);
+        float dx = gotoX - xVisualOffset;
+        float dy = gotoY - yVisualOffset;
 
         xVisualOffset = (float)(xVisualOffset + dx * ease);
         yVisualOffset = (float)(yVisualOffset + dy * ease);
