@@ -30,7 +30,7 @@ public class Flyer : Enemy
         physicComponent = PhysicComponent.addToActor(this);
         physicComponent.gravY = 0;
         // Drifts at 80–90% of the hero's speed, but never slower than 10.
-        physicComponent.vx = TossGameScene.instanceToss.hero.physicComponent.vx * (0.8f + (float) Math.random() * 0.1f);
+        physicComponent.vx = TossGameScene.instanceToss.hero.physicComponent.vx * (0.8f + Math.random() * 0.1f);
         physicComponent.vx = Math.max(physicComponent.vx, 10);
 
         _frameOfAsset = 1;

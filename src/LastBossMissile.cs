@@ -95,7 +95,7 @@ public class LastBossMissile:Enemy
 	private void explode()
 	{
 		JukeBox.playSound(SfxFactory.ID_SFX_CANON_OUT);
-		GameEffect fx = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual,AnimationFactory.ID_FX_WEAPON_IMPACT_EXPLOSION,(int)px,(int)py);
+		GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual,AnimationFactory.ID_FX_WEAPON_IMPACT_EXPLOSION,(int)px,(int)py);
 		
 		this.destroy();
 	}

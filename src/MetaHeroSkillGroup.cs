@@ -27,8 +27,8 @@ public class MetaHeroSkillGroup
 	{
 		for (int i = 0; i < metaSkills.length; i ++)
 		{
-			MetaHeroSkill model = (MetaHeroSkill)metaSkills[i];
-			model.clear();
+			MetaHeroSkill metaSkill = metaSkills[i];
+			metaSkill.clear();
 		}
 	}
 	
@@ -36,10 +36,10 @@ public class MetaHeroSkillGroup
 	{
 		for (int i = 0; i < metaSkills.length; i ++)
 		{
-			MetaHeroSkill model = (MetaHeroSkill)metaSkills[i];
+			MetaHeroSkill metaSkill = metaSkills[i];
 			
 			// Keys are the skill id as a string, which decode reads back the same way.
-			objData[model.modelSkill.id + ""] = model.encode();
+			objData[metaSkill.modelSkill.id + ""] = metaSkill.encode();
 		}
 		
 		return objData;
@@ -51,9 +51,9 @@ public class MetaHeroSkillGroup
 		
 		for (int i = 0; i < metaSkills.length; i ++)
 		{
-			MetaHeroSkill model = (MetaHeroSkill)metaSkills[i];
+			MetaHeroSkill metaSkill = metaSkills[i];
 			
-			model.decode((Hashtable)obj[model.modelSkill.id + ""]);
+			metaSkill.decode((Hashtable)obj[metaSkill.modelSkill.id + ""]);
 		}
 	}
 	
@@ -61,7 +61,7 @@ public class MetaHeroSkillGroup
 	{
 		// Indexes by id directly, which relies on the fill order in the constructor; NULL with id
 		// -1 would throw.
-		return (MetaHeroSkill)metaSkills[model.id];
+		return metaSkills[model.id];
 	}
 
 	virtual public int getTotalStarsSpent()
@@ -70,7 +70,7 @@ public class MetaHeroSkillGroup
 
 		for (int i = 0; i < metaSkills.length; i ++)
 		{
-			MetaHeroSkill metaSkill = (MetaHeroSkill)metaSkills[i];
+			MetaHeroSkill metaSkill = metaSkills[i];
 			starsSpent += metaSkill.starsSpentTotal;
 		}
 		return starsSpent;
@@ -82,7 +82,7 @@ public class MetaHeroSkillGroup
 		{
 			for (int i = 0; i < metaSkills.length; i ++)
 			{
-				MetaHeroSkill metaSkill = (MetaHeroSkill)metaSkills[i];
+				MetaHeroSkill metaSkill = metaSkills[i];
 
 				if (metaSkill.isLocked) continue;
 				if (metaSkill.isMaxed) continue;
@@ -108,28 +108,28 @@ public class MetaHeroSkillGroup
 	/// </summary>
 	virtual public int getTotalStarsToDistributeOnLvl(int lvl)
 	{
-		int pTotalStars = 0;
+		int totalStars = 0;
 
 		for (int i = 2; i <= lvl; i ++)
 		{
-			pTotalStars += getStarsGainedOnLvl(i);
+			totalStars += getStarsGainedOnLvl(i);
 		}
 
-		return pTotalStars;
+		return totalStars;
 	}
 	
 	virtual public int getTotalStarsToDistribute()
 	{
-		int pLvl = MetaGameProgress.instance.metaHero.level.crntLevel;
+		int lvl = MetaGameProgress.instance.metaHero.level.crntLevel;
 
-		return getTotalStarsToDistributeOnLvl(pLvl);
+		return getTotalStarsToDistributeOnLvl(lvl);
 	}
 	
 	virtual public int getTotalStarsLeft()
 	{
-		int pLvl = MetaGameProgress.instance.metaHero.level.crntLevel;
+		int lvl = MetaGameProgress.instance.metaHero.level.crntLevel;
 
 		// Stars still free to spend; going negative is not guarded here.
-		return getTotalStarsToDistributeOnLvl(pLvl) - getTotalStarsSpent();
+		return getTotalStarsToDistributeOnLvl(lvl) - getTotalStarsSpent();
 	}
 }

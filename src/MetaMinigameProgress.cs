@@ -60,18 +60,18 @@ public class MetaMinigameProgress
 		isMedal3New = hasMedal3;
 		
 		// save the new score
-		score = (int)Math.Max(newScore, score);
+		score = Math.Max(newScore, score);
 		
 		// True only when the medal was missing before and is held now.
-		isMedal1New = (!isMedal1New && ((this.hasMedal1) ? true : false));
-		isMedal2New = (!isMedal2New && ((this.hasMedal2) ? true : false));
-		isMedal3New = (!isMedal3New && ((this.hasMedal3) ? true : false));
+		isMedal1New = !isMedal1New && this.hasMedal1;
+		isMedal2New = !isMedal2New && this.hasMedal2;
+		isMedal3New = !isMedal3New && this.hasMedal3;
 		
 		// Ors into the crossroad flag so a new medal stays signalled across later runs that earn
 		// none.
-		isMedal1NewCrossRoad = (isMedal1NewCrossRoad || ((isMedal1New) ? true : false));
-		isMedal2NewCrossRoad = (isMedal2NewCrossRoad || ((isMedal2New) ? true : false));
-		isMedal3NewCrossRoad = (isMedal3NewCrossRoad || ((isMedal3New) ? true : false));
+		isMedal1NewCrossRoad = isMedal1NewCrossRoad || isMedal1New;
+		isMedal2NewCrossRoad = isMedal2NewCrossRoad || isMedal2New;
+		isMedal3NewCrossRoad = isMedal3NewCrossRoad || isMedal3New;
 	}
 	
 	///////////////////////////////////////////////////////////
@@ -123,7 +123,7 @@ public class MetaMinigameProgress
 	
 	public virtual bool hasNewMedalCrossRoad
 	{
-		get{ return ((isMedal1NewCrossRoad || isMedal2NewCrossRoad || isMedal3NewCrossRoad) ? true : false); }
+		get{ return (isMedal1NewCrossRoad || isMedal2NewCrossRoad || isMedal3NewCrossRoad); }
 	}
 	
 	/// <summary>

@@ -20,7 +20,6 @@ public class ModelMinigame : ModelBase
 	/// </summary>
 	public ModelMinigame(int pId, string pName, int pLvlUnlocked, int pScoreMedal3, int pScoreMedal2, int pScoreMedal1, int pBonusMedal3, int pBonusMedal2, int pBonusMedal1, Type pSceneToLoad) : base(pId)
 	{
-		this.name = string.Empty;
 		this.name = pName;
 		lvlUnlocked = pLvlUnlocked;
 		scoreMedal1 = pScoreMedal1;

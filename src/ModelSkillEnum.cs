@@ -126,13 +126,13 @@ public class ModelSkillEnum
 	{
 		for (int i = 0; i < ALL.length; i++)
 		{
-			ModelSkill model = (ModelSkill) ALL[i];
+			ModelSkill model = ALL[i];
 			if (id == model.id) {
 				return model;
 			}
 		}
 
-		return (ModelSkill) NULL;
+		return NULL;
 	}
 
 	static public int getNum()
@@ -146,7 +146,7 @@ public class ModelSkillEnum
 	{
 		for (int i = 0; i < ALL.length; i++)
 		{
-			ModelSkill model = (ModelSkill) ALL[i];
+			ModelSkill model = ALL[i];
 			if (model.lvlUnlocked == lvl) {
 				return true;
 			}

@@ -309,11 +309,11 @@ public class SfxFactory
 		UnityScript.Lang.Array musicList = new UnityScript.Lang.Array(new int[]{ID_MUSIC_INGAME_1,ID_MUSIC_INGAME_2, ID_MUSIC_INGAME_3});
 		Utils.RemoveFromArray(musicList, lastIngameMusic);
 		
-		int id_music = (int) musicList[(int)Math.floor(Math.random() * musicList.length)]; 
+		int musicId = (int) musicList[(int)Math.floor(Math.random() * musicList.length)]; 
 		
-		JukeBox.fadeToMusic(id_music, 1);
+		JukeBox.fadeToMusic(musicId, 1);
 		
-		lastIngameMusic = id_music;
+		lastIngameMusic = musicId;
 			
 	}
 	
@@ -325,11 +325,11 @@ public class SfxFactory
 		UnityScript.Lang.Array musicList = new UnityScript.Lang.Array(new int[]{ID_MUSIC_INGAME_1,ID_MUSIC_INGAME_2, ID_MUSIC_INGAME_3});
 		Utils.RemoveFromArray(musicList, lastIngameMusic);
 		
-		int id_music = (int) musicList[(int)Math.floor(Math.random() * musicList.length)]; 
+		int musicId = (int) musicList[(int)Math.floor(Math.random() * musicList.length)]; 
 		
-		JukeBox.fadeToMusic(id_music, 60);
+		JukeBox.fadeToMusic(musicId, 60);
 		
-		lastIngameMusic = id_music;
+		lastIngameMusic = musicId;
 	}
 	
 	/// <summary>
@@ -346,7 +346,7 @@ public class SfxFactory
 	/// </summary>
 	public static void preloadSound(int soundId)
 	{
-		Sound sound = createSound(soundId) as Sound;
+		Sound sound = createSound(soundId);
 		sound.Preload();
 	}
 	
