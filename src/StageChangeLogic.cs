@@ -15,21 +15,21 @@ public class StageChangeLogic : ActorComponent
     /// Hero x on the previous frame, written at the end of update so justPassedStageFrontier can
     /// compare last frame with this one.
     /// </summary>
-    private int _oldPx = default(int);
+    private int _oldPx;
 
-    private HeroMonsterToss hero = default(HeroMonsterToss);
+    private HeroMonsterToss hero;
 
-    private CameraFlash camera = default(CameraFlash);
+    private CameraFlash camera;
 
-    public MetaTossStageProgress metaStage = default(MetaTossStageProgress);
+    public MetaTossStageProgress metaStage;
 
-    private MetaTossStageChestProgress nextChest = default(MetaTossStageChestProgress);
+    private MetaTossStageChestProgress nextChest;
 
-    private GameEffect backGroundChangeFx = default(GameEffect);
+    private GameEffect backGroundChangeFx;
 
-    private UICinematicBar cinematic = default(UICinematicBar);
+    private UICinematicBar cinematic;
 
-    private EffectFlashColorFadeIn fadeToLastBoss = default(EffectFlashColorFadeIn);
+    private EffectFlashColorFadeIn fadeToLastBoss;
 
     public StageChangeLogic()
     {
@@ -76,7 +76,7 @@ public class StageChangeLogic : ActorComponent
             {
                 // The null check on fadeToLastBoss keeps the fade, score and rebound change from
                 // repeating every frame while the camera stays past the boss distance.
-                if (camera.px > ModelStageEnum.STAGE_LAST_BOSS.distance && RuntimeServices.EqualityOperator(fadeToLastBoss, null))
+                if (camera.px > ModelStageEnum.STAGE_LAST_BOSS.distance && fadeToLastBoss == null)
                 {
                     fadeToLastBoss = EffectFlashColorFadeIn.create(16777215, 120, new Callback(switchToLastBossFight, this, null));
                     // Rebound forces of 1 keep the hero moving during the fade.
@@ -129,7 +129,7 @@ public class StageChangeLogic : ActorComponent
 
     private void checkToChangeBackgroundWithAnim(ModelStage modelStage)
     {
-        if (RuntimeServices.EqualityOperator(backGroundChangeFx, null))
+        if (backGroundChangeFx == null)
         {
             // Created stopped at the left of the view; spawnBoatChange plays it once the hero's
             // state allows.
@@ -153,8 +153,7 @@ public class StageChangeLogic : ActorComponent
         backGroundChangeFx.px = CameraFlash.mainCamera.boundsFOV.left;
         // Enemy spawning pauses while the cinematic is pending; onEndFx enables it again.
         TossGameScene.instanceToss.enemyCreatorLogic.enabled = false;
-        var canSpawnBoatChange = StageChangeLogic.canSpawnBoatChange(hero);
-        if (canSpawnBoatChange)
+        if (canSpawnBoatChange(hero))
         { spawnBoatChange(); }
     }
 
@@ -162,8 +161,8 @@ public class StageChangeLogic : ActorComponent
     {
         // Reaches two levels into the clip's child list by index; a change in the clip's layout
         // breaks these casts.
-        var mc = (MovieClip)(object)flashAnim.anim.getChildAt(0);
-        var mc2 = (MovieClip)(object)mc.getChildAt(0);
+        var mc = (MovieClip)flashAnim.anim.getChildAt(0);
+        var mc2 = (MovieClip)mc.getChildAt(0);
         var autoText1 = mc2.getChildByName("AUTO_0") as TextField;
         var autoText2 = mc2.getChildByName("AUTO_1") as TextField;
         // Only the first text field moves, 6 units to the right; the second is looked up but not
@@ -178,7 +177,7 @@ public class StageChangeLogic : ActorComponent
         if (GameSpeed.speed == 0.01f)
         { return; }
         GameSpeed.speed = 0.01f;
-        JukeBox.currentMusicComponent.fadeTo((double)0.5f, 60);
+        JukeBox.currentMusicComponent.fadeTo(0.5f, 60);
         backGroundChangeFx.renderComponent.animView.play();
         cinematic = new UICinematicBar();
         TossGameScene.instanceToss.cameraLogic.shakeEffect.enabled = false;
@@ -195,15 +194,15 @@ public class StageChangeLogic : ActorComponent
     /// </summary>
     private void onEndFx(ModelStage stage)
     {
-        ((Actor)backGroundChangeFx).destroy();
+        backGroundChangeFx.destroy();
         backGroundChangeFx = null;
-        ((UIOpenClose)cinematic).close();
+        cinematic.close();
         cinematic = null;
         var efx = EffectFlashColor.create(16777215, 60);
         efx.start();
         changeStage(stage);
         GameSpeed.speed = 1;
-        JukeBox.currentMusicComponent.fadeTo((double)1, 60);
+        JukeBox.currentMusicComponent.fadeTo(1, 60);
         TossGameScene.instanceToss.cameraLogic.shakeEffect.enabled = true;
         hero.dashComponent.canDash = true;
         hero.dashComponent.relatedToGameSpeed = true;
@@ -348,7 +347,7 @@ public class StageChangeLogic : ActorComponent
         var cameraY = (int)(CameraFlash.mainCamera.boundsMax.height - CameraFlash.mainCamera.boundsFOV.height - 200);
         // ratioY is kept at 0 or more, so a view within 200 of the top keeps the stage's top color;
         // a zero cameraY divides by zero.
-        var ratioY = System.Math.Max(0f, posInCamera / ((float)cameraY + 0));
+        var ratioY = System.Math.Max(0f, posInCamera / (float)cameraY);
         var colorAR1 = 0;
         var colorAR2 = 0;
         var colorAG1 = 0;
@@ -383,26 +382,25 @@ public class StageChangeLogic : ActorComponent
             colorAB1 = 31;
             colorAB2 = 117;
         }
-        var colorBR1 = colorAR2 - colorAR1;
-        var colorBG1 = colorAG2 - colorAG1;
-        var colorBB1 = colorAB2 - colorAB1;
+        var deltaR = colorAR2 - colorAR1;
+        var deltaG = colorAG2 - colorAG1;
+        var deltaB = colorAB2 - colorAB1;
 
-        var finalR = (int)(colorAR1 + System.Math.Ceiling(colorBR1 * ratioY));
-        var finalG = (int)(colorAG1 + System.Math.Ceiling(colorBG1 * ratioY));
-        var finalB = (int)(colorAB1 + System.Math.Ceiling(colorBB1 * ratioY));
-        // With C# operator precedence, & 255 + 0 is the same as & 255.
-        var lastColorR = (int)((int)(FxBackground.lastStageColor >> 16) & 255 + 0);
-        var lastColorG = (int)((int)(FxBackground.lastStageColor >> 8) & 255 + 0);
-        var lastColorB = (int)((int)(FxBackground.lastStageColor >> 0) & 255 + 0);
+        var finalR = (int)(colorAR1 + System.Math.Ceiling(deltaR * ratioY));
+        var finalG = (int)(colorAG1 + System.Math.Ceiling(deltaG * ratioY));
+        var finalB = (int)(colorAB1 + System.Math.Ceiling(deltaB * ratioY));
+        var lastColorR = (int)(FxBackground.lastStageColor >> 16) & 255;
+        var lastColorG = (int)(FxBackground.lastStageColor >> 8) & 255;
+        var lastColorB = (int)(FxBackground.lastStageColor >> 0) & 255;
         // Each frame closes 10% of the gap toward the target, rounded up, so the color eases over
         // time. Ceiling rounds a falling channel toward zero, so it may stop one short.
         var newR = (int)(lastColorR + System.Math.Ceiling((finalR - lastColorR) * 0.1f));
         var newG = (int)(lastColorG + System.Math.Ceiling((finalG - lastColorG) * 0.1f));
         var newB = (int)(lastColorB + System.Math.Ceiling((finalB - lastColorB) * 0.1f));
         var hex = 0x0000;
-        hex = (int)hex | newR << 16;
-        hex = (int)hex | newG << 8;
-        hex = (int)hex | (int)(newB << 0);
+        hex = hex | newR << 16;
+        hex = hex | newG << 8;
+        hex = hex | newB << 0;
         FxBackground.setBackGroundColor((uint)hex);
     }
 
@@ -412,12 +410,12 @@ public class StageChangeLogic : ActorComponent
     /// </summary>
     private bool justPassedStageFrontier(int distance)
     {
-        var val = _oldPx < distance;
-        if (val)
+        var passed = _oldPx < distance;
+        if (passed)
         {
-            val = !(hero.px < distance);
+            passed = !(hero.px < distance);
         }
-        return val;
+        return passed;
     }
 
     public static StageChangeLogic addToActor(Actor actor)
@@ -433,19 +431,19 @@ public class StageChangeLogic : ActorComponent
     /// </summary>
     public static bool canSpawnBoatChange(HeroMonsterToss hero)
     {
-        var val = !(hero.py < 250);
-        if (val)
+        var canSpawn = !(hero.py < 250);
+        if (canSpawn)
         {
-            val = !hero.meteorComponent.isMeteoringDown();
-            if (val)
+            canSpawn = !hero.meteorComponent.isMeteoringDown();
+            if (canSpawn)
             {
-                val = !hero.isStopped;
-                if (val)
+                canSpawn = !hero.isStopped;
+                if (canSpawn)
                 {
-                    val = !EnemyLotsOfFlyerCreator.isInsideLotsOfFlyingCurrency;
+                    canSpawn = !EnemyLotsOfFlyerCreator.isInsideLotsOfFlyingCurrency;
                 }
             }
         }
-        return val;
+        return canSpawn;
     }
 }
