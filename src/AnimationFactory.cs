@@ -947,14 +947,12 @@ public class AnimationFactory
 		// from typeof expressions.
 		if (allAnimationClass[instanceType] == null)
 		{
-			Error error = new Error("Invalid ID");
+			new Error("Invalid ID");
 		}
 
 		// The type is created by reflection, so a missing constructor shows up only at run time,
 		// not at compile time.
-		object tmpObj = System.Activator.CreateInstance(allAnimationClass[instanceType]) ;
-
-		return (FlashAnimation)tmpObj ;
+		return (FlashAnimation)System.Activator.CreateInstance(allAnimationClass[instanceType]) ;
 	}
 	
 	/// <summary>
@@ -994,11 +992,8 @@ public class AnimationFactory
 	/// </summary>
 	public static UIEffect createStaticUiFxImpact() 
 	{
-		// The 0 here is replaced right away by the random pick below. This method makes the same
-		// 50/50 choice as getRandomImpactFX.
-		int impactID = 0;
-		
-		impactID = ((Math.random() >= 0.5f) ? ID_FX_IMPACT2 : ID_FX_IMPACT1);
+		// This method makes the same 50/50 choice as getRandomImpactFX.
+		int impactID = ((Math.random() >= 0.5f) ? ID_FX_IMPACT2 : ID_FX_IMPACT1);
 		
 		// These two lines move the origin from the screen's corner to its centre. For example, on
 		// a 1920 by 1080 screen, a pointer at (1440, 270) becomes (480, -270).
@@ -1009,19 +1004,19 @@ public class AnimationFactory
 		// space by dividing by pixels per unit. For example, with a 1920-wide screen and a
 		// FLASH_WIDTH of 960, there are 2 pixels per unit, so an offset of 480 becomes 240. A
 		// screen width or height of zero would make this division undefined.
-		float xMouse2 = xMouse / (UnityEngine.Screen.width / (ResolutionManager.FLASH_WIDTH + 0));
-		float yMouse2 = yMouse / (UnityEngine.Screen.height / (ResolutionManager.FLASH_HEIGHT + 0));
+		float xMouseScaled = xMouse / (UnityEngine.Screen.width / ResolutionManager.FLASH_WIDTH);
+		float yMouseScaled = yMouse / (UnityEngine.Screen.height / ResolutionManager.FLASH_HEIGHT);
 		
 		// These two lines move the origin back from the centre to the corner, now in fixed-space
 		// units. Continuing the example, 960 * 0.5 + 240 gives an mX of 720. The vertical axis
 		// goes through the same steps with FLASH_HEIGHT.
-		float mX = (ResolutionManager.FLASH_WIDTH * 0.5f) + xMouse2;
-		float mY = (ResolutionManager.FLASH_HEIGHT * 0.5f) + yMouse2;
+		float mX = (ResolutionManager.FLASH_WIDTH * 0.5f) + xMouseScaled;
+		float mY = (ResolutionManager.FLASH_HEIGHT * 0.5f) + yMouseScaled;
 		
 
 		// The cast to int drops the fractional part of each coordinate, so positions are truncated
 		// toward zero, not rounded. For example, 720.8 becomes 720 and -0.6 becomes 0.
-		UIEffect uiFx = UIEffect.createStaticUiFx((int)impactID, (int)(mX), (int)(mY));
+		UIEffect uiFx = UIEffect.createStaticUiFx(impactID, (int)(mX), (int)(mY));
 		// Sets 30 frames per second on the new effect, overwriting whatever rate
 		// UIEffect.createStaticUiFx left on its view. It assumes renderComponent and animView are
 		// already set on the returned effect.

@@ -22,7 +22,7 @@ public class Flyer : Enemy
         while (py > 0)
             py -= 400;
 
-        circleColComponent.callbackOnCollision = new Callback((ICallable) new ActionCallable(onHit), this, null);
+        circleColComponent.callbackOnCollision = new Callback(new ActionCallable(onHit), this, null);
         circleColComponent.circleCol.radius = 1;
 
         renderComponent.animView.scaleX = -1;

@@ -70,8 +70,8 @@ using System;using System.Collections.Generic;using UnityEngine;
          this.hero.renderComponent.setAnim(- 1);
          this.hero.renderLogic.enabled = false;
       }
-      CameraFlash.mainCamera.px = CameraFlash.mainCamera.boundsFOV.width * 0.500000f;
-      CameraFlash.mainCamera.py = CameraFlash.mainCamera.boundsFOV.height * 0.500000f - HeroMonsterToss.Y_START;
+      CameraFlash.mainCamera.px = CameraFlash.mainCamera.boundsFOV.width * 0.5f;
+      CameraFlash.mainCamera.py = CameraFlash.mainCamera.boundsFOV.height * 0.5f - HeroMonsterToss.Y_START;
       CameraFlash.mainCamera.boundsMax.y = - 3520;
       CameraFlash.mainCamera.boundsMax.height = 4025;
       this.cameraLogic = FollowCameraTossLogic.addToActor(this.camera, this);
@@ -131,11 +131,11 @@ using System;using System.Collections.Generic;using UnityEngine;
       SfxFactory.playRandomMusic();
       if (useSpecialFire)
       {
-         JukeBox.currentMusicComponent.fadeTo(0.200000f, 30);
+         JukeBox.currentMusicComponent.fadeTo(0.2f, 30);
          EffectGotoEaseOut effect = EffectGotoEaseOut.addToActor(this.camera, this.camera.px - 100, this.camera.py);
          effect.duration = 60;
-         effect.ease.x = 0.100000f;
-         effect.ease.y = 0.100000f;
+         effect.ease.x = 0.1f;
+         effect.ease.y = 0.1f;
          this.contraption.fireMax();
          // The launch and the max-power feedback both run on animation frame 65, so the hero
          // leaves as the blast is shown; following starts at 130 frames.
@@ -202,13 +202,13 @@ using System;using System.Collections.Generic;using UnityEngine;
       if (KeyManager.IsKeyPressed(Keyboard.NUMPAD_SUBTRACT))
       {
          this.hero.py = PhysicReboundOnY.GROUND_Y;
-         this.hero.physicComponent.vx = (0);
-         this.hero.physicComponent.vy = (0);
+         this.hero.physicComponent.vx = 0;
+         this.hero.physicComponent.vy = 0;
          this.enemyCreatorLogic.enabled = false;
          this.hero.px = 2000000;
       }
       if (this.isGameOver && !(this.stageChangeLogic.metaStage.isWater()))
-         this.camera.boundsMax.height = this.camera.boundsMax.height + (4050 - this.camera.boundsMax.height) * 0.100000f;
+         this.camera.boundsMax.height = this.camera.boundsMax.height + (4050 - this.camera.boundsMax.height) * 0.1f;
    }
    
    /// <summary>
@@ -226,7 +226,7 @@ using System;using System.Collections.Generic;using UnityEngine;
    /// Distance travelled from the 300 start x; 2300 gives 2000.
    /// </summary>
    public virtual int  getDistance (){
-      return (int)((this.hero.px - 300));
+      return (int)(this.hero.px - 300);
    }
 }
 
