@@ -22,7 +22,7 @@ public class Flyer : Enemy
         while (py > 0)
             py -= 400;
 
-        circleColComponent.callbackOnCollision = new Callback((ICallable) new ActionCallable(onHit), this, null);
+        circleColComponent.callbackOnCollision = new Callback(new ActionCallable(onHit), this, null);
         circleColComponent.circleCol.radius = 1;
 
         renderComponent.animView.scaleX = -1;
@@ -30,7 +30,7 @@ public class Flyer : Enemy
         physicComponent = PhysicComponent.addToActor(this);
         physicComponent.gravY = 0;
         // Drifts at 80–90% of the hero's speed, but never slower than 10.
-        physicComponent.vx = TossGameScene.instanceToss.hero.physicComponent.vx * (0.8f + (float) Math.random() * 0.1f);
+        physicComponent.vx = TossGameScene.instanceToss.hero.physicComponent.vx * (0.8f + Math.random() * 0.1f);
         physicComponent.vx = Math.max(physicComponent.vx, 10);
 
         _frameOfAsset = 1;
