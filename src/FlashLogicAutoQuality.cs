@@ -32,12 +32,12 @@ public class FlashLogicAutoQuality : ActorComponent
 	public override void update()
 	{
 		base.update();
-		int num = (int)GameSpeed.getTime();
+		int now = (int)GameSpeed.getTime();
 		// getTime is treated as milliseconds; a one-second window closes at 1000.
-		if (!(num - initTime < 1000))
+		if (!(now - initTime < 1000))
 		{
 			fps = frame;
-			initTime = num;
+			initTime = now;
 			frame = 0;
 			if (fps < 30)
 			{

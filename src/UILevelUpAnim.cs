@@ -10,13 +10,12 @@ public class UILevelUpAnim : UIBase
 	{
 		Callback animEnd = new Callback(this.onEnd);
 		renderComponent.animView.addEndCallback(animEnd);
-		Callback Temp_3 = new Callback(this.onIdle);
-		renderComponent.animView.addCallbackOnFrame(Temp_3, (int)55);
+		renderComponent.animView.addCallbackOnFrame(new Callback(this.onIdle), 55);
 		this.lvl = pLvl;
 		JukeBox.playSound(SfxFactory.ID_SFX_REWARD_2);
 		JukeBox.playSound(SfxFactory.ID_SFX_CROWD);
 		this.viewLvlSpot = new ViewLvlSpotMod3(this, this.lvlSpotMc);
-		this.viewLvlSpot.setLvl((int)(this.lvl));
+		this.viewLvlSpot.setLvl(this.lvl);
 		this.refresh();
 	}
 	public virtual MovieClip panelStars { get { return (MovieClip)(visual.getChildByName("panelStars")); } }
@@ -52,7 +51,7 @@ public class UILevelUpAnim : UIBase
 	public override void refresh()
 	{
 		base.refresh();
-		int Temp_2 = MetaGameProgress.instance.metaHero.metaHeroSkills.getStarsGainedOnLvl((int)(this.lvl));
-		this.starsTxt.text = Temp_2 + "";
+		int starsGained = MetaGameProgress.instance.metaHero.metaHeroSkills.getStarsGainedOnLvl(this.lvl);
+		this.starsTxt.text = starsGained + "";
 	}
 }

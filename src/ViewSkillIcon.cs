@@ -81,10 +81,8 @@ public class ViewSkillIcon : ViewBase
 			{
 				this.lvl.visible = false;
 			}
-			MovieClip loc3 = this.noticeMc;
 			// The notice shows only when an upgrade is affordable and the skill is not maxed.
-			bool loc4 = this.metaSkill.haveEnoughStarsToUpgrade && !this.metaSkill.isMaxed;
-			loc3.visible = loc4;
+			this.noticeMc.visible = this.metaSkill.haveEnoughStarsToUpgrade && !this.metaSkill.isMaxed;
 		}
 	}
 }
