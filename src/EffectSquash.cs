@@ -35,29 +35,26 @@ public class EffectSquash : ActorComponent
 
 	public override void start()
 	{
-		EffectSquash effectSquash = this;
 		base.start();
-		effectSquash.applyChanges();
+		applyChanges();
 	}
 
 	public override void update()
 	{
-		EffectSquash effectSquash = this;
 		base.update();
-		effectSquash.cancelPreviousChanges();
-		effectSquash.applyChanges();
-		effectSquash.calculateNextChanges();
+		cancelPreviousChanges();
+		applyChanges();
+		calculateNextChanges();
 	}
 
 	private void calculateNextChanges()
 	{
-		EffectSquash effectSquash = this;
 		// At the default 30 degrees per update, one turn takes 12 updates.
 		rot += speedRot;
 		if (!(rot <= 360))
 		{
 			rot -= 360;
-			effectSquash.checkToDestroyAfterRevolution();
+			checkToDestroyAfterRevolution();
 		}
 		if (!(rot >= 0))
 		{
@@ -115,9 +112,8 @@ public class EffectSquash : ActorComponent
 
 	public override void destroy()
 	{
-		EffectSquash effectSquash = this;
 		base.destroy();
-		effectSquash.cancelPreviousChanges();
+		cancelPreviousChanges();
 	}
 
 	public static EffectSquash addToActor(Actor actor)

@@ -17,7 +17,7 @@ public class FlyingChest : Enemy
         renderComponent.setAnim(AnimationFactory.ID_FX_CHEST);
 
         hp = 15;
-        collisionComponent.callbackOnCollision = new Callback((ICallable) new ActionCallable(onHit), this, null);
+        collisionComponent.callbackOnCollision = new Callback(new ActionCallable(onHit), this, null);
 
         // The chest spawner is turned off here and only turned back on in die().
         TossGameScene.instanceToss.enemyCreatorLogic.enabled = false;
@@ -74,7 +74,7 @@ public class FlyingChest : Enemy
         // The quote and hero collision arrive 180 frames later, so hits can only land after that.
         CallbackWaitEffect.addWaitCallFctToActor(this, new ActionCallable(startBattle), 180);
 
-        cinemtic = new UICinematicBar();
+        cinematic = new UICinematicBar();
         TossGameScene.instanceToss.ui.viewPowerSmash.setVisible(false);
 
         JukeBox.fadeToMusic(SfxFactory.ID_MUSIC_FLYING_CHEST_WAIT, 60);
@@ -82,12 +82,11 @@ public class FlyingChest : Enemy
 
     void startBattle()
     {
-        FlyingChest _this = this;
         hero.collisionComponent.enabled = true;
 
         quoteRenderer = RenderComponent.addToActor(this, renderComponent.animView.visual, metaChest.modelChest.quoteIntro);
         quoteRenderer.animView.isLooping = false;
-        _this.fixTxtFieldForUnity(quoteRenderer.animView);
+        fixTxtFieldForUnity(quoteRenderer.animView);
 
     }
 
@@ -253,7 +252,6 @@ public class FlyingChest : Enemy
 
     void createExplosion()
     {
-        FlyingChest _this = this;
         GameEffect exp = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual, AnimationFactory.ID_FX_WEAPON_IMPACT_EXPLOSION, (int) (px + Math.random() * 200 - 100), (int) (py + Math.random() * 200 - 100));
         exp.physicComponent = PhysicComponent.addToActor(exp);
         exp.physicComponent.vx = (hero.physicComponent.vx - Math.random() * 10);
@@ -264,7 +262,7 @@ public class FlyingChest : Enemy
 
         int move = 0;
 
-        _this.createBloodPuff(move, move);
+        createBloodPuff(move, move);
     }
 
     void createExplosionSound()
@@ -275,7 +273,6 @@ public class FlyingChest : Enemy
 
     void onHit()
     {
-        FlyingChest _this = this;
         if (firstHit)
         {
             JukeBox.fadeToMusic(SfxFactory.ID_MUSIC_FLYING_CHEST, 1);
@@ -289,10 +286,10 @@ public class FlyingChest : Enemy
             EffectFlashColor.create(0xFFFFFFu, 60);
 
             quoteRenderer.setAnim(metaChest.modelChest.quoteOnHit);
-            _this.fixTxtFieldForUnity(quoteRenderer.animView);
+            fixTxtFieldForUnity(quoteRenderer.animView);
         }
 
-        _this.createBloodPuff(1, 0);
+        createBloodPuff(1, 0);
         EffectFadeOut.addToActor(this, 10, 16711680u);
         EffectShake.addToActor(this, 15, 15);
         EffectKickBack.addToActor(this, 30, 0);
@@ -302,7 +299,7 @@ public class FlyingChest : Enemy
         // costs exactly 1 hp.
         collisionComponent.enabled = false;
         if (hp <= 0)
-            _this.startDieAnim();
+            startDieAnim();
         else
         {
             CallbackWaitEffect.addWaitCallFctToActor(this, new ActionCallable(onHitRecover), 5);
@@ -317,10 +314,9 @@ public class FlyingChest : Enemy
 
     void startDieAnim()
     {
-        FlyingChest _this = this;
         isDying = true;
-        _this.createExplosion();
-        _this.createExplosionSound();
+        createExplosion();
+        createExplosionSound();
         JukeBox.playSound(SfxFactory.ID_SFX_DELETE);
     }
 
@@ -356,16 +352,16 @@ public class FlyingChest : Enemy
     public override void destroy()
     {
         base.destroy();
-        cinemtic.close();
+        cinematic.close();
     }
 
     void bloodAfterDeath()
     {
-        GameEffect bloodPufff = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual, AnimationFactory.ID_FX_BLOODPUFF1, (int) (CameraFlash.mainCamera.boundsFOV.right - 100), (int) (CameraFlash.mainCamera.boundsFOV.bottom - 50));
-        bloodPufff.px += Math.random() * 100 - 50;
-        bloodPufff.physicComponent = PhysicComponent.addToActor(bloodPufff);
-        bloodPufff.physicComponent.vx = TossGameScene.instanceToss.hero.physicComponent.vx + Math.random() * 20;
-        bloodPufff.physicComponent.vy = -10 + Math.random() * -10;
+        GameEffect bloodPuff = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual, AnimationFactory.ID_FX_BLOODPUFF1, (int) (CameraFlash.mainCamera.boundsFOV.right - 100), (int) (CameraFlash.mainCamera.boundsFOV.bottom - 50));
+        bloodPuff.px += Math.random() * 100 - 50;
+        bloodPuff.physicComponent = PhysicComponent.addToActor(bloodPuff);
+        bloodPuff.physicComponent.vx = TossGameScene.instanceToss.hero.physicComponent.vx + Math.random() * 20;
+        bloodPuff.physicComponent.vy = -10 + Math.random() * -10;
     }
 
     /// <summary>
@@ -374,8 +370,8 @@ public class FlyingChest : Enemy
     /// </summary>
     public static bool canSpawnChest(HeroMonsterToss hero)
     {
-        bool unit = hero.py <= -200 && (hero.py >= -3200 && (!hero.meteorComponent.isMeteoringDown() && hero.renderLogic.enabled) && hero.physicComponent.enabled && TossGameScene.instanceToss.enemyCreatorLogic.enabled) && TossGameScene.instanceToss.cameraLogic.isFollowingHero();
-        return unit;
+        bool canSpawn = hero.py <= -200 && (hero.py >= -3200 && (!hero.meteorComponent.isMeteoringDown() && hero.renderLogic.enabled) && hero.physicComponent.enabled && TossGameScene.instanceToss.enemyCreatorLogic.enabled) && TossGameScene.instanceToss.cameraLogic.isFollowingHero();
+        return canSpawn;
     }
 
     public MetaTossStageChestProgress metaChest;
@@ -394,7 +390,7 @@ public class FlyingChest : Enemy
 
     double distance;
 
-    UICinematicBar cinemtic;
+    UICinematicBar cinematic;
 
     bool firstHit;
 

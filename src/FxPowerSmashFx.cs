@@ -8,23 +8,22 @@ public class FxPowerSmashFx : GameEffect
 
     public FxPowerSmashFx(bool isWater)
     {
-        FxPowerSmashFx self = this;
         MetaContraptionProgress contraption = MetaGameProgress.instance.metaWorkShop.metaContraptionUsed;
 
         // Canon 1 is the default when the contraption id matches none listed.
-        var animId = (int)AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_1;
+        var animId = AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_1;
         var contraptionId = contraption.modelContraption.id;
 
         if(contraptionId == ModelContraptionEnum.CONT_1.id)
-            animId = (int)AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_1;
+            animId = AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_1;
         else if(contraptionId == ModelContraptionEnum.CONT_2.id)
-            animId = (int)AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_2;
+            animId = AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_2;
         else if(contraptionId == ModelContraptionEnum.CONT_3.id)
-            animId = (int)AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_3;
+            animId = AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_3;
         else if(contraptionId == ModelContraptionEnum.CONT_4.id)
-            animId = (int)AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_4;
+            animId = AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_4;
         else if(contraptionId == ModelContraptionEnum.CONT_5.id)
-            animId = (int)AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_5;
+            animId = AnimationFactory.ID_FX_WATER_CONTRAPTION_CANON_5;
 
         // Hard ground shows a rock impact and smoke behind. Water shows a splash placed 50 higher.
         if(!isWater)
@@ -51,7 +50,7 @@ public class FxPowerSmashFx : GameEffect
         // Only contraption 3 adds a tilted blast on frame 8.
         if(contraption.modelContraption.id == ModelContraptionEnum.CONT_3.id)
             renderComponent.animView.addCallbackOnFrame(new Callback(() => showBlastCanon3()), 8);
-        self.refreshVisual();
+        refreshVisual();
         SfxFactory.playRandomMegaPunch();
     }
 

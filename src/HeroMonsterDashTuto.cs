@@ -13,17 +13,16 @@ public class HeroMonsterDashTuto : ActorComponent {
 		isSlowMo = false;
 	}
 	public override void update() {
-		HeroMonsterDashTuto self = this;
 		base.update();
 
 		if (isSlowMo) {
 			// The slow motion is cancelled if the target drifts out of range, or once the player
 			// dashes, which marks the tutorial done.
-			if (!self.isCloseEnough(bagCashAimed)) {
-				self.stopSlowMo();
+			if (!isCloseEnough(bagCashAimed)) {
+				stopSlowMo();
 			}
 			if (hero.dashComponent.isDashing) {
-				self.stopSlowMo();
+				stopSlowMo();
 				MetaGameProgress.instance.metaTossGame.everDidADash = true;
 			}
 		} else if (
@@ -35,11 +34,11 @@ public class HeroMonsterDashTuto : ActorComponent {
 				UnityScript.Lang.Array bags = TossGameScene.instanceToss.enemyManager.appendAllInstanceOf(typeof(FlyingCurrency), new UnityScript.Lang.Array());
 				bags = TossGameScene.instanceToss.enemyManager.appendAllInstanceOf(typeof(Flyer), bags);
 				// Sorted by x so the nearest qualifying target ahead is picked first.
-				bags.sort((a, b) => self.sortX((Actor)a, (Actor)b));
+				bags.sort((a, b) => sortX((Actor)a, (Actor)b));
 				for (int i = 0; i < bags.length; i++) {
 					Actor bagCash = (Actor)bags[i];
-					if (self.isCloseEnough(bagCash)) {
-						self.startSlowMo(bagCash);
+					if (isCloseEnough(bagCash)) {
+						startSlowMo(bagCash);
 						break;
 					}
 				}

@@ -161,7 +161,6 @@ public class MiniGame1 : MiniGameScene
     
     public virtual void checkForDeadMonster()
     {
-        MiniGame1 miniGame = this;
         for (int i = 0; i < allMonsters.length; i++)
         {
             HeroMonster heroMonster = allMonsters[i];
@@ -169,7 +168,7 @@ public class MiniGame1 : MiniGameScene
             // per frame, because onMonsterDie changes allMonsters.
             if (heroMonster.py > camera.boundsFOV.bottom + 100)
             {
-                miniGame.onMonsterDie(heroMonster);
+                onMonsterDie(heroMonster);
                 JukeBox.playSound(SfxFactory.ID_SFX_HIT_KRAKEN);
                 break;
             }
@@ -182,27 +181,26 @@ public class MiniGame1 : MiniGameScene
     /// </summary>
     public virtual void checkForClickMouse()
     {
-        MiniGame1 miniGame = this;
         if (KeyManager.IsMousePressed())
         {
-            int num = 0;
-            float num2 = 0;
+            int numHit = 0;
+            float squaredDistance = 0;
             for (int i = 0; i < allMonsters.length; i++)
             {
                 HeroMonster heroMonster = allMonsters[i];
-                if (!miniGame.canMonsterBeClick(heroMonster))
+                if (!canMonsterBeClick(heroMonster))
                 {
                     continue;
                 }
-                num2 = (float)Utils.getSquaredDistance(heroMonster.px, heroMonster.py, camera.getMouseInWorld().x, camera.getMouseInWorld().y);
-                if (num2 < 10000)
+                squaredDistance = Utils.getSquaredDistance(heroMonster.px, heroMonster.py, camera.getMouseInWorld().x, camera.getMouseInWorld().y);
+                if (squaredDistance < 10000)
                 {
-                    miniGame.onMonsterClicked(heroMonster);
-                    num++;
+                    onMonsterClicked(heroMonster);
+                    numHit++;
                 }
             }
-            miniGame.showComboFeedback(num);
-            miniGame.addScoreBasedOnNumMonsterClicked(num);
+            showComboFeedback(numHit);
+            addScoreBasedOnNumMonsterClicked(numHit);
         }
     }
     
@@ -211,21 +209,20 @@ public class MiniGame1 : MiniGameScene
     /// </summary>
     public virtual void checkForClickTouch()
     {
-        MiniGame1 miniGame = this;
         Touch[] touches = Input.touches;
-        for (int num = 0; num < touches.Length; num++)
+        for (int t = 0; t < touches.Length; t++)
         {
-            Touch touch = touches[num];
+            Touch touch = touches[t];
             if (touch.phase != TouchPhase.Began)
             {
                 continue;
             }
-            int num2 = 0;
-            float num3 = 0;
+            int numHit = 0;
+            float squaredDistance = 0;
             for (int i = 0; i < allMonsters.length; i++)
             {
                 HeroMonster heroMonster = allMonsters[i];
-                if (!miniGame.canMonsterBeClick(heroMonster))
+                if (!canMonsterBeClick(heroMonster))
                 {
                     continue;
                 }
@@ -233,15 +230,15 @@ public class MiniGame1 : MiniGameScene
                 // within the inner loop.
                 pTemp = Utils.touchToPoint(touch, pTemp);
                 pTemp = camera.getPointInWorld(pTemp, pTemp);
-                num3 = (float)Utils.getSquaredDistance(heroMonster.px, heroMonster.py, pTemp.x, pTemp.y);
-                if (num3 < 10000)
+                squaredDistance = Utils.getSquaredDistance(heroMonster.px, heroMonster.py, pTemp.x, pTemp.y);
+                if (squaredDistance < 10000)
                 {
-                    miniGame.onMonsterClicked(heroMonster);
-                    num2++;
+                    onMonsterClicked(heroMonster);
+                    numHit++;
                 }
             }
-            miniGame.showComboFeedback(num2);
-            miniGame.addScoreBasedOnNumMonsterClicked(num2);
+            showComboFeedback(numHit);
+            addScoreBasedOnNumMonsterClicked(numHit);
         }
     }
     
@@ -307,7 +304,6 @@ public class MiniGame1 : MiniGameScene
     
     private void onMonsterDie(HeroMonster m)
     {
-        MiniGame1 miniGame = this;
         // On the last life the dying monster is not removed. Instead, the highest remaining
         // monster becomes the final faller and all the others are exploded.
         lives--;
@@ -315,7 +311,7 @@ public class MiniGame1 : MiniGameScene
         ui.viewLifeBar.flashLifeLost();
         if (lives <= 0)
         {
-            _lastMonster = miniGame.killAllMonstersExceptHighest();
+            _lastMonster = killAllMonstersExceptHighest();
             _gameOver = true;
             _lastMonster.physicComponent.vx = 0;
             _lastMonster.physicComponent.gravY = 0.5f;
@@ -325,8 +321,8 @@ public class MiniGame1 : MiniGameScene
         {
             // While lives remain, the lost monster is replaced so the monster count stays the
             // same.
-            miniGame.destroyMonster(m);
-            miniGame.createMonster();
+            destroyMonster(m);
+            createMonster();
         }
     }
     
@@ -337,7 +333,6 @@ public class MiniGame1 : MiniGameScene
     
     private void onMonsterClicked(HeroMonster m)
     {
-        MiniGame1 miniGame = this;
         // The monster is pushed away horizontally from the cursor: 10% of the offset, so 40 units
         // to the right gives vx 4. It is also kicked upward with vy -9.
         m.physicComponent.vx = (m.px - camera.getMouseInWorld().x) * 0.1f;
@@ -347,12 +342,12 @@ public class MiniGame1 : MiniGameScene
         _numMonsterHit++;
         if (_intro)
         {
-            miniGame.stopIntro(m);
+            stopIntro(m);
             // vy is set again after stopIntro, which restores gravity.
             m.physicComponent.vy = -9;
         }
         refreshUI();
-        miniGame.AddDifficultyOnNewClicks();
+        AddDifficultyOnNewClicks();
         GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual, AnimationFactory.ID_FX_EXPLOSIONMINIGAME1, (int)camera.getMouseInWorld().x, (int)camera.getMouseInWorld().y);
         EffectShake.addToActor(camera, 15, 15);
     }
@@ -363,18 +358,18 @@ public class MiniGame1 : MiniGameScene
     /// </summary>
     private HeroMonster killAllMonstersExceptHighest()
     {
-        HeroMonster heroMonster = null;
+        HeroMonster highest = null;
         allMonsters.sort(sortY);
-        heroMonster = allMonsters.pop();
+        highest = allMonsters.pop();
         for (int i = 0; i < allMonsters.length; i++)
         {
-            HeroMonster heroMonster2 = allMonsters[i];
-            GameEffectPlayOnce gameEffectPlayOnce = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual, AnimationFactory.ID_FX_EXPLOSIONMINIGAME1, (int)heroMonster2.px, (int)heroMonster2.py);
+            HeroMonster heroMonster = allMonsters[i];
+            GameEffectPlayOnce gameEffectPlayOnce = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual, AnimationFactory.ID_FX_EXPLOSIONMINIGAME1, (int)heroMonster.px, (int)heroMonster.py);
             gameEffectPlayOnce.renderComponent.animView.scaleX = 2;
             gameEffectPlayOnce.renderComponent.animView.scaleY = 2;
-            heroMonster2.destroy();
+            heroMonster.destroy();
         }
-        return heroMonster;
+        return highest;
     }
     
     private int sortY(Actor a, Actor b)
@@ -400,7 +395,6 @@ public class MiniGame1 : MiniGameScene
     
     private void AddDifficultyOnNewClicks()
     {
-        MiniGame1 miniGame = this;
         // An extra monster is added when the total hit count reaches 3, 15 and 55, so at most
         // three extra monsters join.
         switch (_numMonsterHit)
@@ -409,7 +403,7 @@ public class MiniGame1 : MiniGameScene
         case 15:
         case 55:
         {
-            miniGame.createMonster();
+            createMonster();
             break;
         }
         }
