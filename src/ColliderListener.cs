@@ -124,33 +124,33 @@ public class ColliderListener : MonoBehaviour
 
 	public static void CacheAll()
 	{
-		ColliderListener colliderListener = _firstActiveCollider;
-		ColliderListener colliderListener2 = null;
-		ColliderListener colliderListener3 = null;
-		while (colliderListener != null)
+		ColliderListener current = _firstActiveCollider;
+		ColliderListener previous = null;
+		ColliderListener next = null;
+		while (current != null)
 		{
-			colliderListener3 = colliderListener.nextCollider;
-			if (colliderListener.notUsed)
+			next = current.nextCollider;
+			if (current.notUsed)
 			{
-				if (colliderListener2 != null)
+				if (previous != null)
 				{
-					colliderListener2.nextCollider = colliderListener3;
+					previous.nextCollider = next;
 				}
-				else if (colliderListener == _firstActiveCollider)
+				else if (current == _firstActiveCollider)
 				{
-					_firstActiveCollider = colliderListener3;
+					_firstActiveCollider = next;
 				}
-				colliderListener.nextCollider = null;
-				colliderListener.displayObj.colListener = null;
-				UnityEngine.Object.Destroy(colliderListener.go);
+				current.nextCollider = null;
+				current.displayObj.colListener = null;
+				UnityEngine.Object.Destroy(current.go);
 			}
 			else
 			{
-				colliderListener.notUsed = true;
-				colliderListener.go.SetActive(false);
-				colliderListener2 = colliderListener;
+				current.notUsed = true;
+				current.go.SetActive(false);
+				previous = current;
 			}
-			colliderListener = colliderListener3;
+			current = next;
 		}
 	}
 }

@@ -41,7 +41,7 @@ using System;using System.Collections.Generic;using UnityEngine;
       // appear.
       if (this.tossGameScene.stageChangeLogic.isFurtherThanChest() && !(FlyingChest.canSpawnChest(this.tossGameScene.hero)))
       {
-         if (Math.random() > 0.500000f)
+         if (Math.random() > 0.5f)
          {
             if (isLand)
                new Vine();
@@ -51,7 +51,7 @@ using System;using System.Collections.Generic;using UnityEngine;
       }
       else if (this.tossGameScene.stageChangeLogic.heroNeedToBeUp())
       {
-         if (Math.random() > 0.500000f)
+         if (Math.random() > 0.5f)
          {
             if (isLand)
                new Vine();
@@ -72,35 +72,35 @@ using System;using System.Collections.Generic;using UnityEngine;
          if (this.metaGameProgress.metaTossGame.firstTimePlaying && !(this.tossGameScene.hero.px <= 35000))
          {
             blobProba = 0;
-            blobWithUpgrades = (- 36);
+            blobWithUpgrades = -36;
          }
          if (this.hasSeenChestOrNewBackground)
             blobProba = 0;
          // At or below vx 150 the flyer and runner chances rise; at vx 0 the factor is 2.5, so
          // flyers have 0.55.
          if (!(this.tossGameScene.hero.physicComponent.vx > 150))
-            flyerProbaBonus += 1.500000f - this.tossGameScene.hero.physicComponent.vx * 0.006f;
-         if (!(Math.random() >= (0.220000f * flyerProbaBonus)))
+            flyerProbaBonus += 1.5f - this.tossGameScene.hero.physicComponent.vx * 0.006f;
+         if (!(Math.random() >= (0.22f * flyerProbaBonus)))
             new Flyer();
-         if (Math.random() < 0.600000f)
+         if (Math.random() < 0.6f)
             new FlyingCurrency();
          // Skill levels lower the blob chance by 0.002 a level; at 20 levels it is 0 and blobs
          // stop.
-         if (isLand && Math.random() < 0.040000f - blobWithUpgrades)
+         if (isLand && Math.random() < 0.04f - blobWithUpgrades)
          {
             new Blob();
             createBlobOrCanon = true;
          }
          // Blob, cannon, vine or mine and robot are exclusive in one wave; flyers, runners, coins
          // and big flyers are not.
-         if (isLand && !(Math.random() >= 0.050000f * blobProba) && !createBlobOrCanon)
+         if (isLand && !(Math.random() >= 0.05f * blobProba) && !createBlobOrCanon)
          {
             new Cannon();
             createBlobOrCanon = true;
          }
-         if (isLand && !(Math.random() >= 0.110000f * flyerProbaBonus))
+         if (isLand && !(Math.random() >= 0.11f * flyerProbaBonus))
             new Runner();
-         if (!(Math.random() >= 0.080000f) && !createBlobOrCanon)
+         if (!(Math.random() >= 0.08f) && !createBlobOrCanon)
          {
             if (isLand)
             {
@@ -115,18 +115,18 @@ using System;using System.Collections.Generic;using UnityEngine;
          }
          if (!(createBlobOrCanon))
          {
-            if (isLand && !(Math.random() >= (0.030000f * blobProba)))
+            if (isLand && !(Math.random() >= (0.03f * blobProba)))
                new Robot();
          }
-         if (!(Math.random() >= (0.040000f + bigFlyerBonus) * blobProba))
+         if (!(Math.random() >= (0.04f + bigFlyerBonus) * blobProba))
             new BigFlyer();
       }
    }
    
    public static EnemyCreatorLogic addToActor ( Actor actor  ,  TossGameScene tossGameScene  ){
-      EnemyCreatorLogic a = new EnemyCreatorLogic();
-      a.tossGameScene = tossGameScene;
-      actor.addComponent(a);
-      return a;
+      EnemyCreatorLogic creator = new EnemyCreatorLogic();
+      creator.tossGameScene = tossGameScene;
+      actor.addComponent(creator);
+      return creator;
    }
 }

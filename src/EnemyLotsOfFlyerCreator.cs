@@ -46,7 +46,7 @@ using System;using System.Collections.Generic;using UnityEngine;
    private FlyingCurrency  createRandomEnemy (){
       FlyingCurrency currency = new FlyingCurrency();
       // Coins move at 90% of their default vx.
-      currency.physicComponent.vx = currency.physicComponent.vx * 0.900000f;
+      currency.physicComponent.vx = currency.physicComponent.vx * 0.9f;
       return currency;
    }
    
@@ -58,9 +58,9 @@ using System;using System.Collections.Generic;using UnityEngine;
    }
    
    public static EnemyLotsOfFlyerCreator addToActor ( Actor actor  ,  TossGameScene tossGameScene  ){
-      EnemyLotsOfFlyerCreator a = new EnemyLotsOfFlyerCreator();
-      a.tossGameScene = tossGameScene;
-      actor.addComponent(a);
-      return a;
+      EnemyLotsOfFlyerCreator creator = new EnemyLotsOfFlyerCreator();
+      creator.tossGameScene = tossGameScene;
+      actor.addComponent(creator);
+      return creator;
    }
 }

@@ -28,24 +28,24 @@ using System;using System.Collections.Generic;using UnityEngine;
       for (int i = 0; i < ModelContraptionEnum.GetNum(); i++)
       {
          Actor rock = GameEffect.createLoopFx(this.camera.gameVisualContainer.foreFxVisual, AnimationFactory.ID_FX_ROCKSTAND, this.DIST_BETWEEN_CONTRAPTION * i, 450);
-         MetaContraptionProgress mc = MetaGameProgress.instance.metaWorkShop.metaContraptions[(int)i];
+         MetaContraptionProgress metaContraption = MetaGameProgress.instance.metaWorkShop.metaContraptions[i];
          Actor scenario = new Actor();
-         ContraptionRenderComponent cv = ContraptionRenderComponent.addToActor(scenario, this.camera.gameVisualContainer.foreFxVisual, mc);
+         ContraptionRenderComponent contraptionView = ContraptionRenderComponent.addToActor(scenario, this.camera.gameVisualContainer.foreFxVisual, metaContraption);
          this.fxManager.add(scenario);
          ((MovieClip)rock.renderComponent.animView.anim).cacheAsBitmap = true;
          scenario.px = rock.px;
          scenario.py = rock.py - 74;
-         cv.setIdle();
-         cv.setMonsterInvisible();
-         this.contraption.push(cv);
+         contraptionView.setIdle();
+         contraptionView.setMonsterInvisible();
+         this.contraption.push(contraptionView);
          // Each contraption is darkened and paused; index i in this list matches
          // metaContraptions[i].
-         Utils.SetColor((DisplayObject)cv.animView.anim, -255, -255, -255);
-         cv.animView.isPlaying = false;
+         Utils.SetColor((DisplayObject)contraptionView.animView.anim, -255, -255, -255);
+         contraptionView.animView.isPlaying = false;
       }
       this.fxBackground = new FxBackground();
       this.camera.px = 0;
-      this.camera.py = this.camera.boundsFOV.height * 0.500000f - 30;
+      this.camera.py = this.camera.boundsFOV.height * 0.5f - 30;
       if (ResolutionManager.isIPad())
          this.camera.py = this.camera.py - 30;
    }
