@@ -73,8 +73,8 @@ public class FadeGUI : MonoBehaviour
 	{
 		// Target alpha is halved, so full opacity in the caller's colour gives 0.5 here;
 		// FadeFromTo halves its start colour the same way.
-		Color color2 = (_gotoColor = new Color(color.r, color.g, color.b, color.a * 0.5f));
-		_modColor = color2 - gui.color;
+		_gotoColor = new Color(color.r, color.g, color.b, color.a * 0.5f);
+		_modColor = _gotoColor - gui.color;
 		_callback = callback;
 		_numFrames = numFrames;
 		_finished = false;
@@ -83,7 +83,7 @@ public class FadeGUI : MonoBehaviour
 		// over 16 frames adds 0.03125 a frame.
 		if (numFrames > 0)
 		{
-			_modColor *= 1f / ((float)numFrames + 0f);
+			_modColor *= 1f / numFrames;
 		}
 		else
 		{

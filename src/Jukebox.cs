@@ -57,8 +57,7 @@ public class JukeBox : Actor
 	}
 	public static JukeboxSfxComponent playSoundLoop(int iSfx, Actor actor, bool isLooping)
 	{
-		var c =JukeboxSfxComponent.addToActor(actor, iSfx, false, isLooping);
-		return c;
+		return JukeboxSfxComponent.addToActor(actor, iSfx, false, isLooping);
 	}
 	
 	/// <summary>

@@ -156,7 +156,7 @@ public class MetaMovieClipFrame
                 return mdo;
             }
         }
-        return null as MetaDisplayObject;
+        return null;
     }
 }
 [System.Serializable]

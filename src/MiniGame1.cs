@@ -9,7 +9,7 @@ public class MiniGame1 : MiniGameScene
     public MiniGame1()
     {
         allMonsters = new VectorFlash<HeroMonster>();
-        pTemp = new Point();
+        touchPoint = new Point();
     }
     
     public override void start()
@@ -188,7 +188,7 @@ public class MiniGame1 : MiniGameScene
             for (int i = 0; i < allMonsters.length; i++)
             {
                 HeroMonster heroMonster = allMonsters[i];
-                if (!canMonsterBeClick(heroMonster))
+                if (!canMonsterBeClicked(heroMonster))
                 {
                     continue;
                 }
@@ -222,15 +222,15 @@ public class MiniGame1 : MiniGameScene
             for (int i = 0; i < allMonsters.length; i++)
             {
                 HeroMonster heroMonster = allMonsters[i];
-                if (!canMonsterBeClick(heroMonster))
+                if (!canMonsterBeClicked(heroMonster))
                 {
                     continue;
                 }
                 // The touch point is recomputed for each monster, although it does not change
                 // within the inner loop.
-                pTemp = Utils.touchToPoint(touch, pTemp);
-                pTemp = camera.getPointInWorld(pTemp, pTemp);
-                squaredDistance = Utils.getSquaredDistance(heroMonster.px, heroMonster.py, pTemp.x, pTemp.y);
+                touchPoint = Utils.touchToPoint(touch, touchPoint);
+                touchPoint = camera.getPointInWorld(touchPoint, touchPoint);
+                squaredDistance = Utils.getSquaredDistance(heroMonster.px, heroMonster.py, touchPoint.x, touchPoint.y);
                 if (squaredDistance < 10000)
                 {
                     onMonsterClicked(heroMonster);
@@ -326,7 +326,7 @@ public class MiniGame1 : MiniGameScene
         }
     }
     
-    private bool canMonsterBeClick(HeroMonster m)
+    private bool canMonsterBeClicked(HeroMonster m)
     {
         return true;
     }
@@ -449,5 +449,5 @@ public class MiniGame1 : MiniGameScene
     
     private EffectGotoEaseOut easeOut;
     
-    private Point pTemp;
+    private Point touchPoint;
 }

@@ -27,7 +27,7 @@ public class ModelMinigameEnum
 	{
 		for (int i = 0; i < ALL.length; i++)
 		{
-			ModelMinigame model = ALL[i] as ModelMinigame;
+			ModelMinigame model = ALL[i];
 			if (id == model.id)
 			{
 				return model;
