@@ -59,12 +59,11 @@ public class FlashAnimationCache
 	public virtual void ClearCache()
 	{
 		FlashAnimationArray cache = null;
-		FlashAnimation animation = null;
 		for (int i = 0; i < _activeCacheId.length; i++)
 		{
 			cache = _cache[_activeCacheId.vectorArray[i]];
 			while (cache.length > 0)
-				SymbolManager.getInstance().CacheDisplayObject(animation = cache.pop());
+				SymbolManager.getInstance().CacheDisplayObject(cache.pop());
 			cache.Clear();
 		}
 		_activeCacheId.Clear();

@@ -96,7 +96,7 @@ public class UICrossroad : UIBase
     /// </summary>
     private void onTransitionToMinigameLobby(MetaMinigameProgress metaMinigame)
     {
-      var lobby = new UIMiniLobby(metaMinigame);
+      new UIMiniLobby(metaMinigame);
     }
 
     private void onTransitionToMinigameDirect(MetaMinigameProgress metaMinigame)
