@@ -16,9 +16,9 @@ public class ModelMinigameEnum
 	public static ModelMinigame MINIGAME_4 = create(_id++, "Duck and cover!", 22, 7000, 12000, 20000, 60000, 75000, 175000, typeof(MiniGame4));
 	public static ModelMinigame MINIGAME_5 = create(_id++, "Flappy Batty", 25, 5000, 10000, 20000, 75000, 90000, 200000, typeof(MiniGame5));
 	
-	public static ModelMinigame create(int id, string pName, int lvlUnlocked, int score1, int score2, int score3, int bonus1, int bonus2, int bonus3, Type sceneToLoad)
+	public static ModelMinigame create(int id, string pName, int lvlUnlocked, int score3, int score2, int score1, int bonus3, int bonus2, int bonus1, Type sceneToLoad)
 	{
-		ModelMinigame model = new ModelMinigame(id, pName, lvlUnlocked, score1, score2, score3, bonus1, bonus2, bonus3, sceneToLoad);
+		ModelMinigame model = new ModelMinigame(id, pName, lvlUnlocked, score3, score2, score1, bonus3, bonus2, bonus1, sceneToLoad);
 		ALL.push(model);
 		return model;
 	}
