@@ -23,15 +23,14 @@ public class CameraFlashContainers
 	/// </summary>
 	public CameraFlashContainers(DisplayObjectContainer pContainer)
 	{
-		var _ = this;
 		allLayerVisual = new VectorFlash<DisplayObjectContainer>();
 		container = pContainer;
-		backgroundVisual = _.createLayerVisual();
-		backFxVisual = _.createLayerVisual();
-		ammoVisual = _.createLayerVisual();
-		heroVisual = _.createLayerVisual();
-		enemyVisual = _.createLayerVisual();
-		foreFxVisual = _.createLayerVisual();
+		backgroundVisual = createLayerVisual();
+		backFxVisual = createLayerVisual();
+		ammoVisual = createLayerVisual();
+		heroVisual = createLayerVisual();
+		enemyVisual = createLayerVisual();
+		foreFxVisual = createLayerVisual();
 		instance = this;
 	}
 	

@@ -28,7 +28,6 @@ public class Cannon : Enemy
 
     public override void update()
     {
-        Cannon _this = this;
         base.update();
 
         if (inCannon)
@@ -36,7 +35,7 @@ public class Cannon : Enemy
             // The cannon fires on a mouse press only when no power-smash input is active, so one
             // press never triggers both.
             if (!HeroMonsterPowerShotComponent.hasInputForPowerSmash() && KeyManager.IsMousePressed())
-                _this.fireCannon();
+                fireCannon();
 
             int cameraX = (int) (px + 150);
             // While loaded, the camera eases 10% of the gap per frame toward a point 150 px ahead

@@ -37,28 +37,25 @@ public class EffectSquashUI : ActorComponent
 
 	public override void start()
 	{
-		EffectSquashUI effectSquashUI = this;
 		base.start();
-		effectSquashUI.applyChanges();
+		applyChanges();
 	}
 
 	public override void update()
 	{
-		EffectSquashUI effectSquashUI = this;
 		base.update();
-		effectSquashUI.cancelPreviousChanges();
-		effectSquashUI.applyChanges();
-		effectSquashUI.calculateNextChanges();
+		cancelPreviousChanges();
+		applyChanges();
+		calculateNextChanges();
 	}
 
 	private void calculateNextChanges()
 	{
-		EffectSquashUI effectSquashUI = this;
 		rot += speedRot;
 		if (!(rot <= 360))
 		{
 			rot -= 360;
-			effectSquashUI.checkToDestroyAfterRevolution();
+			checkToDestroyAfterRevolution();
 		}
 		if (!(rot >= 0))
 		{
@@ -100,9 +97,8 @@ public class EffectSquashUI : ActorComponent
 	/// </summary>
 	public override void destroy()
 	{
-		EffectSquashUI effectSquashUI = this;
 		base.destroy();
-		effectSquashUI.cancelPreviousChanges();
+		cancelPreviousChanges();
 	}
 
 	public static EffectSquashUI addToActor(Actor actor)

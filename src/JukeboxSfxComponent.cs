@@ -33,7 +33,7 @@ public class JukeboxSfxComponent : ActorComponent
 	public virtual void fadeTo(double volume, int nFrames)
 	{
 		gotoVolume = (float) volume;
-		gotoVolumeMod = 1 / (nFrames + 0f);
+		gotoVolumeMod = 1f / nFrames;
 	}
 	
 	public virtual void play()
@@ -52,10 +52,9 @@ public class JukeboxSfxComponent : ActorComponent
 	
 	public override void update()
 	{
-		var _ = this;
 		base.update();
-		_.updateVolume();
-		_.checkIfMustDestroy();
+		updateVolume();
+		checkIfMustDestroy();
 	}
 	
 	/// <summary>

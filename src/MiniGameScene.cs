@@ -53,7 +53,7 @@ public class MiniGameScene : GameScene
 		UITransition.unloadGameAssets();
 
 		MainGame.instance.gameSceneManager.destroyScene();
-		UICrossroad ui = new UICrossroad();
+		new UICrossroad();
 	}
 
 	private void onPause()

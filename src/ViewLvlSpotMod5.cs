@@ -106,7 +106,6 @@ public class ViewLvlSpotMod5 : ViewBase
 	
 	public override void update()
 	{
-		ViewLvlSpotMod5 thiz = this;
 		base.update();
 		if ( this._playUnlockAnim )
 		{
@@ -114,9 +113,9 @@ public class ViewLvlSpotMod5 : ViewBase
 		}
 		if ( this.playNextSpotAnim )
 		{
-			MovieClip loc2 = thiz.getNextSpot();
-			loc2.nextFrame();
-			if ( loc2.currentFrame >= loc2.totalFrames )
+			MovieClip nextSpot = this.getNextSpot();
+			nextSpot.nextFrame();
+			if ( nextSpot.currentFrame >= nextSpot.totalFrames )
 			{
 				this.playNextSpotAnim = false;
 				if ( this._lvlMod5 == 5 )
