@@ -66,8 +66,8 @@ public class CameraFlash : CameraBase
 	{
 		float mousePointX = point.x - Screen.width * 0.5f;
 		float mousePointY = point.y - Screen.height * 0.5f;
-		float mousePointRelativeX = mousePointX / (Screen.width / (ResolutionManager.FLASH_WIDTH + 0));
-		float mousePointRelativeY = mousePointY / (Screen.height / (ResolutionManager.FLASH_HEIGHT + 0));
+		float mousePointRelativeX = mousePointX / (Screen.width / ResolutionManager.FLASH_WIDTH);
+		float mousePointRelativeY = mousePointY / (Screen.height / ResolutionManager.FLASH_HEIGHT);
 		output.x = this.px + mousePointRelativeX;
 		output.y = this.py + mousePointRelativeY;
 		return output;

@@ -28,7 +28,7 @@ public class EffectBlinking : ActorComponent
 		color = 16777215;
 		useGameSpeed = true;
 		_colorApplied = false;
-		_blinkingDelayWait = (double)blinkingDelay;
+		_blinkingDelayWait = blinkingDelay;
 	}
 
 	public override void update()
@@ -39,7 +39,7 @@ public class EffectBlinking : ActorComponent
 		{
 			// The delay is reset before toggling, so each tint state lasts blinkingDelay ticks
 			// scaled by game speed.
-			_blinkingDelayWait = (double)blinkingDelay;
+			_blinkingDelayWait = blinkingDelay;
 			_colorApplied = !_colorApplied;
 			if (_colorApplied)
 			{

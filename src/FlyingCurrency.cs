@@ -26,7 +26,7 @@ public class FlyingCurrency : Enemy
 
         physicComponent = PhysicComponent.addToActor(this);
         physicComponent.gravY = 0;
-        physicComponent.vx = TossGameScene.instanceToss.hero.physicComponent.vx * (0.8f + (float) Math.random() * 0.1f);
+        physicComponent.vx = TossGameScene.instanceToss.hero.physicComponent.vx * (0.8f + Math.random() * 0.1f);
         physicComponent.vx = Math.max(physicComponent.vx, 10);
 
         renderComponent.animView.fps = 30;

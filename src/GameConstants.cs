@@ -110,7 +110,7 @@ public class GameConstants
 			}
 			else
 			{
-				array.push(((float)i * ((float)i * 1.5f) - (float)i) * 20f);
+				array.push((i * (i * 1.5f) - i) * 20f);
 			}
 		}
 		return array;

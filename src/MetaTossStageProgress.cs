@@ -47,8 +47,8 @@ public class MetaTossStageProgress
 	
 	public virtual void decode(Hashtable o)
 	{
-		metaChest1.decode((Hashtable)((Hashtable)o["metaChest1"]));
-		metaChest2.decode((Hashtable)((Hashtable)o["metaChest2"]));
+		metaChest1.decode((Hashtable)o["metaChest1"]);
+		metaChest2.decode((Hashtable)o["metaChest2"]);
 		hasVisited = Convert.ToBoolean(o["hasVisited"]);
 	}
 	
