@@ -31,14 +31,14 @@ public class CollisionCircleComponent : CollisionComponent
     {
         // Distances are compared squared. Two circles overlap when the squared centre distance is
         // below the square of the sum of the radii.
-        float num = (float)radius;
+        float radiusF = (float)radius;
         CollisionInfo collisionInfo = CollisionInfo.NULL_COLLISION;
         for (int i = 0; i < circles.length; i++)
         {
             Circle circle = circles[i];
-            float num2 = (float)((circle.radius + num) * (circle.radius + num));
-            float num3 = MyMath.distSquared(x, y, actor.px + circle.x, actor.py + circle.y);
-            if (num3 < num2)
+            float radiusSumSquared = (float)((circle.radius + radiusF) * (circle.radius + radiusF));
+            float centreDistSquared = MyMath.distSquared(x, y, actor.px + circle.x, actor.py + circle.y);
+            if (centreDistSquared < radiusSumSquared)
             {
                 if (collisionInfo.isNull)
                 {
@@ -49,9 +49,9 @@ public class CollisionCircleComponent : CollisionComponent
             else if (Math.abs((float)vx) >= 0.1f || Math.abs((float)vy) >= 0.1f)
             {
                 // Both temps are shared statics; they are consumed right away on the next line.
-                Line intermediary = Line.toLineTemp(x, y, x + vx, y + vy);
-                Circle intermediary2 = Circle.toCircleTemp(actor.px + circle.x, actor.py + circle.y, circle.radius);
-                if (intermediary.intersectWithCircle(intermediary2))
+                Line moveLine = Line.toLineTemp(x, y, x + vx, y + vy);
+                Circle worldCircle = Circle.toCircleTemp(actor.px + circle.x, actor.py + circle.y, circle.radius);
+                if (moveLine.intersectWithCircle(worldCircle))
                 {
                     if (collisionInfo.isNull)
                     {
@@ -69,7 +69,7 @@ public class CollisionCircleComponent : CollisionComponent
     /// </summary>
     public static VectorFlash<CollisionInfo> hitOnCollideWithActors(Actor attacker, VectorFlash<CollisionCircleComponent> actors, double x, double y, double radius, double vx, double vy)
     {
-        VectorFlash<CollisionInfo> vectorFlash = CollisionCircleComponent.EMPTY_LIST;
+        VectorFlash<CollisionInfo> hits = CollisionCircleComponent.EMPTY_LIST;
         for (int i = 0; i < actors.length; i++)
         {
             CollisionCircleComponent collisionCircleComponent = actors[i];
@@ -85,17 +85,17 @@ public class CollisionCircleComponent : CollisionComponent
             CollisionInfo collisionInfo = collisionCircleComponent.collideWithCircle(x, y, radius, vx, vy);
             if (!collisionInfo.isNull)
             {
-                if (RuntimeServices.EqualityOperator(vectorFlash, CollisionCircleComponent.EMPTY_LIST))
+                if (RuntimeServices.EqualityOperator(hits, CollisionCircleComponent.EMPTY_LIST))
                 {
-                    vectorFlash = new VectorFlash<CollisionInfo>();
+                    hits = new VectorFlash<CollisionInfo>();
                 }
-                vectorFlash.push(collisionInfo);
+                hits.push(collisionInfo);
                 // Each component hit is notified once per call, however many of its circles were
                 // hit.
                 collisionCircleComponent.onHitByTarget(attacker);
             }
         }
-        return vectorFlash;
+        return hits;
     }
     
     public static CollisionCircleComponent addToActor(Actor actor)

@@ -82,9 +82,9 @@ public class Meta2DTransform
             if (-matrix.b == matrix.c && !FlashUtils.myIsNan(rotation))
             {
                 _isUniform = true;
-                float a = Mathf.Cos(_rotation);
-                _scaleX = matrix.a / a;
-                _scaleY = matrix.d / a;
+                float cos = Mathf.Cos(_rotation);
+                _scaleX = matrix.a / cos;
+                _scaleY = matrix.d / cos;
             }
             else
             {

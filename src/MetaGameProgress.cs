@@ -107,16 +107,16 @@ public class MetaGameProgress
 		return objData;
 	}
 
-	public virtual void decode(System.Collections.Hashtable obj)
+	public virtual void decode(System.Collections.Hashtable data)
 	{
 		// Each key must be present; a missing one passes null to that part's decode.
-		metaMinigameGroupProgress.decode((System.Collections.Hashtable)obj["metaMinigameGroupProgress"]);
-		metaWorkShop.decode((System.Collections.Hashtable)obj["metaWorkShop"]);
-		metaHero.decode((System.Collections.Hashtable)obj["metaHero"]);
-		metaTossGame.decode((System.Collections.Hashtable)obj["metaTossGame"]);
+		metaMinigameGroupProgress.decode((System.Collections.Hashtable)data["metaMinigameGroupProgress"]);
+		metaWorkShop.decode((System.Collections.Hashtable)data["metaWorkShop"]);
+		metaHero.decode((System.Collections.Hashtable)data["metaHero"]);
+		metaTossGame.decode((System.Collections.Hashtable)data["metaTossGame"]);
 		
 
-		JukeBox.getInstance().decode((System.Collections.Hashtable)obj["jukebox"]);
+		JukeBox.getInstance().decode((System.Collections.Hashtable)data["jukebox"]);
 	}
 	
 	/// <summary>

@@ -257,7 +257,7 @@ public class MiniGame2 : MiniGameScene
 			SfxFactory.playRandomMusic();
 		}
 		addComboIfQuickEnough();
-		showComboFeeback(m);
+		showComboFeedback(m);
 		addScoreRelatedToCombo();
 	}
 
@@ -315,7 +315,7 @@ public class MiniGame2 : MiniGameScene
 	/// Each branch creates an effect and combo is always 1 to 5, so gameEffect is never null past
 	/// the chain.
 	/// </summary>
-	private void showComboFeeback(HeroMonsterMinigame2 m)
+	private void showComboFeedback(HeroMonsterMinigame2 m)
 	{
 		GameEffect gameEffect = null;
 		if (combo <= 1)
@@ -358,16 +358,16 @@ public class MiniGame2 : MiniGameScene
 		}
 		// This expects the animation to contain "wordMc"; the inner "bubble" may sit directly in
 		// it or in "bubbleMc".
-		MovieClip movieClip = ((DisplayObjectContainer)gameEffect.renderComponent.animView.anim).getChildByName("wordMc") as MovieClip;
-		MovieClip movieClip2 = movieClip.getChildByName("bubbleMc") as MovieClip;
-		DisplayObject displayObject = null;
-		displayObject = ((!(movieClip2 != null)) ? (movieClip.getChildByName("bubble") as DisplayObject) : (movieClip2.getChildByName("bubble") as DisplayObject));
-		if (displayObject != null)
+		MovieClip wordMc = ((DisplayObjectContainer)gameEffect.renderComponent.animView.anim).getChildByName("wordMc") as MovieClip;
+		MovieClip bubbleMc = wordMc.getChildByName("bubbleMc") as MovieClip;
+		DisplayObject bubble = null;
+		bubble = ((!(bubbleMc != null)) ? (wordMc.getChildByName("bubble") as DisplayObject) : (bubbleMc.getChildByName("bubble") as DisplayObject));
+		if (bubble != null)
 		{
-			displayObject.visible = false;
+			bubble.visible = false;
 		}
 		SfxFactory.playRandomWoosh();
-		gameEffect.renderComponent.animView.rotation = (float)Math.random() * -60f;
+		gameEffect.renderComponent.animView.rotation = Math.random() * -60f;
 		// Keeps the feedback at least 80 units inside the visible bounds, for example px 30 with
 		// left 0 becomes 80.
 		gameEffect.px = Math.min(gameEffect.px, CameraFlash.mainCamera.boundsFOV.right - 80);
@@ -555,7 +555,7 @@ public class MiniGame2 : MiniGameScene
 		for (int i = allMonsters.length - 1; i >= 0; i--)
 		{
 			HeroMonsterMinigame2 heroMonsterMinigame = allMonsters[i];
-			float squaredDistance = (float)Utils.getSquaredDistance(heroMonsterMinigame.px, heroMonsterMinigame.py, touchPos.x, touchPos.y);
+			float squaredDistance = Utils.getSquaredDistance(heroMonsterMinigame.px, heroMonsterMinigame.py, touchPos.x, touchPos.y);
 			if (!(squaredDistance >= 10000f) && !(squaredDistance >= bestDistance))
 			{
 				result = heroMonsterMinigame;

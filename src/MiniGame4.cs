@@ -26,8 +26,8 @@ public class MiniGame4 : MiniGameScene
 
 		fxBackground = new FxBackground();
 
-		CameraFlash.mainCamera.px = ((float)(CameraFlash.mainCamera.boundsFOV.width * 0.5));
-		CameraFlash.mainCamera.py = ((float)(CameraFlash.mainCamera.boundsFOV.height * 0.5));
+		CameraFlash.mainCamera.px = CameraFlash.mainCamera.boundsFOV.width * 0.5f;
+		CameraFlash.mainCamera.py = CameraFlash.mainCamera.boundsFOV.height * 0.5f;
 
 		CameraFlash.mainCamera.boundsMax.width = 0;
 		CameraFlash.mainCamera.boundsMax.y = -3520;
@@ -238,7 +238,7 @@ public class MiniGame4 : MiniGameScene
 	{
 		base.gameOver();
 
-		this.killAllMonsters();
+		this.killAllMissiles();
 		monster4.isControlEnabled = false;
 
 		CallbackWaitEffect.addWaitCallbackToActor(camera, new Callback(showGameOverUI, this), 90);
@@ -326,7 +326,7 @@ public class MiniGame4 : MiniGameScene
 		return missile;
 	}
 
-	private void killAllMonsters()
+	private void killAllMissiles()
 	{
 		for (int i = 0; i < allMissile.length; i++)
 		{
@@ -342,12 +342,12 @@ public class MiniGame4 : MiniGameScene
 		this.allMissile = new VectorFlash<Minigame4Missile>();
 	}
 
-	private void removeMissile(Minigame4Missile monster)
+	private void removeMissile(Minigame4Missile missileToRemove)
 	{
 		for (int i = 0; i < allMissile.length; i++)
 		{
 			Actor missile = allMissile[i];
-			if (missile == monster)
+			if (missile == missileToRemove)
 			{
 				// Only the first matching entry is expected; after a splice the next item shifts
 				// to index i and is skipped, so duplicates would not all be removed.

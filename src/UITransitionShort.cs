@@ -79,15 +79,15 @@ public class UITransitionShort : UIBase
 
 	public static UITransitionShort transitionToCallback(UIBase uiToDestroy, Callback callback)
 	{
-		UITransitionShort uITransitionShort = new UITransitionShort();
-		uITransitionShort.callback = callback;
-		uITransitionShort.uiToDestroy = uiToDestroy;
+		UITransitionShort transition = new UITransitionShort();
+		transition.callback = callback;
+		transition.uiToDestroy = uiToDestroy;
 		// Clicks on the outgoing screen are disabled so it cannot start a second transition before
 		// it is destroyed.
 		if (uiToDestroy != null)
 		{
 			uiToDestroy.enableAllClicks(false);
 		}
-		return uITransitionShort;
+		return transition;
 	}
 }

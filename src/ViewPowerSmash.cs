@@ -35,8 +35,8 @@ public class ViewPowerSmash : ViewBase
 		this.isOn = true;
 		// While on, update advances one frame per tick from here.
 		this.visualMc.gotoAndPlay(22);
-		JukeboxSfxComponent loc2 = JukeBox.playSound(SfxFactory.ID_SFX_UI_REWARD_SMALL);
-		loc2.sfxView.volume = 0.5f;
+		JukeboxSfxComponent sfx = JukeBox.playSound(SfxFactory.ID_SFX_UI_REWARD_SMALL);
+		sfx.sfxView.volume = 0.5f;
 	}
 	
 	public virtual void setOf()

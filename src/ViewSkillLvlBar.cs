@@ -74,8 +74,8 @@ public class ViewSkillLvlBar : ViewBase
 	public virtual void flashLvl( int pLvl )
 	{
 		// Blinks one pip white for 30 ticks.
-		EffectBlinking loc2 = EffectBlinking.addToActor(actor,30,0xffffff);
-		loc2.visualToBlink = this.getVisualFromLvl(pLvl);
+		EffectBlinking blinking = EffectBlinking.addToActor(actor,30,0xffffff);
+		blinking.visualToBlink = this.getVisualFromLvl(pLvl);
 	}
 	
 	public virtual void flashLastLvl()
