@@ -58,9 +58,9 @@ public class DisplayObjectRenderer : MonoBehaviour
 		// Counts the nodes still on the stack; the root alone starts it at 1 and the loop ends
 		// when it reaches 0.
 		int curStackCount = 1;
-		DisplayObject cur = displayObject as DisplayObject;			
+		DisplayObject cur = displayObject;			
 		DisplayObject last = cur;
-		bool drawningTxt =  false;
+		bool drawingTxt =  false;
 		ShapeObject s = null;
 		DisplayObjectContainer d = null;
 		DisplayObject c = null;
@@ -77,11 +77,11 @@ public class DisplayObjectRenderer : MonoBehaviour
 
 				if (cur.endTextFieldBatch ){
 					DrawTextFieldBatch();
-					drawningTxt = false;
+					drawingTxt = false;
 				}
 
 				if (cur.startTextFieldBatch ){
-					drawningTxt = true;
+					drawingTxt = true;
 					// Marks the node below on the stack, so the batch is flushed when the walk
 					// reaches it.
 					if(last!=null)last.endTextFieldBatch = true;
@@ -104,7 +104,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 					txt = cur as TextField;
 					// A drop shadow is drawn only while its main text field is visible.
 					if(!txt.isADropShadow || txt.myMainTxtField.visible){
-						if(drawningTxt){
+						if(drawingTxt){
 							_txtFieldIndex ++;
 							// The buffer holds 150 fields; more queued between two flushes would
 							// overflow it.
@@ -140,7 +140,6 @@ public class DisplayObjectRenderer : MonoBehaviour
 						if(ctm.mustUpdateConcatened||hasConcatMatrix){	
 							if(ctm._isDirty)
 								ctm.CalcMatrix();
-							Matrix4x4 m = ctm._matrix;
 
 							ctm.concatenedMatrix = tm.concatenedMatrix * ctm._matrix;
 							
@@ -366,7 +365,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 			
 			
 			if(txt.centerInY)
-				txt.yOffset = (int) ((float)txt.height/2.0f - compText+(compText/2.0f)   );
+				txt.yOffset = (int) (txt.height/2.0f - compText+(compText/2.0f)   );
 			
 			go.firstDrawPerCache = false;			
 		}else {

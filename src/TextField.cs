@@ -55,8 +55,8 @@ public class TextField : DisplayObject
         base.LoadFromMeta(m);
         this.hasDropShadow = false;
         this.hasCheckedForDropShadow = false;
-        this.myDropShadow = null as TextField;
-        this.myMainTxtField = null as TextField;
+        this.myDropShadow = null;
+        this.myMainTxtField = null;
         this.isADropShadow = false;
         this.fontName = m.fontName.ToLower();
         this.fontNameUsed = fontName;
@@ -95,7 +95,7 @@ public class TextField : DisplayObject
         }
         else if (alignValue == "c")
         {
-            this.xOffset = (int) ((float) (this.width * 0.5f));
+            this.xOffset = (int) (this.width * 0.5f);
         }
         else if (alignValue == "r")
         {
@@ -168,10 +168,10 @@ public class TextField : DisplayObject
             if (!(hasCheckedForDropShadow))
             {
                 hasCheckedForDropShadow = true;
-                if ((parent as DisplayObjectContainer) != null)
+                if (parent != null)
                 {
                     myDropShadow = (TextField) (parent.getChildByName(name + "_drop"));
-                    if ((myDropShadow as TextField) != null)
+                    if (myDropShadow != null)
                     {
                         myDropShadow.isADropShadow = true;
                         // The shadow gets the same text, so it always mirrors the main field.
