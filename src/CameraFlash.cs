@@ -103,7 +103,7 @@ public class CameraFlash : CameraBase
 	/// <summary>
 	/// Offsets widen the half-view test on each axis; the comparison is strict.
 	/// </summary>
-	public virtual bool isInFieldOfVIew(Actor actor, int offsetX, int offsetY)
+	public virtual bool isInFieldOfView(Actor actor, int offsetX, int offsetY)
 	{
 		bool isInX = Math.abs(actor.px - px) < boundsFOV.width * 0.5f + offsetX;
 		bool isInY = Math.abs(actor.py - py) < boundsFOV.height * 0.5f + offsetY;

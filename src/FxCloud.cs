@@ -54,7 +54,7 @@ public class FxCloud : GameEffect
 
         // Once a cloud leaves the view by more than half its width plus 100, it respawns with a
         // new speed.
-        if(!CameraFlash.mainCamera.isInFieldOfVIew(this, (int) (renderComponent.animView.bounds.width * 0.5f + 100), 150))
+        if(!CameraFlash.mainCamera.isInFieldOfView(this, (int) (renderComponent.animView.bounds.width * 0.5f + 100), 150))
         {
             renderComponent.animView.anim.cacheAsBitmap = true;
 

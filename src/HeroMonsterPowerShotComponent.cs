@@ -183,7 +183,7 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 		closeCallFx.renderComponent.animView.rotation = -14;
 		var closeCallMc = closeCallFx.renderComponent.animView.anim.getChildByName("closeCallMc") as MovieClip;
 		// The close-call cash amount picks the movie clip frame; other amounts leave it unchanged.
-		var closeCallCash = TossGameScene.instanceToss.metaResult.closeCallbonus;
+		var closeCallCash = TossGameScene.instanceToss.metaResult.closeCallBonus;
 		if (closeCallMc != null)
 		{
 			if (closeCallCash == GameConstants.CLOSE_CALL_CASH_1)

@@ -47,7 +47,7 @@ public class Meta2DTransform
     /// Row 0 gives a, b and tx; row 1 gives c, d and ty. The matrix is built again on the next
     /// GetMatrix.
     /// </summary>
-    public virtual void LoadFromFromRows(Vector4 row0, Vector4 row1)
+    public virtual void LoadFromRows(Vector4 row0, Vector4 row1)
     {
         matrix.a = row0.x;
         matrix.b = row0.y;
@@ -61,7 +61,7 @@ public class Meta2DTransform
     }
     
     /// <summary>
-    /// Built once and cached until LoadFromFromRows loads new rows.
+    /// Built once and cached until LoadFromRows loads new rows.
     /// </summary>
     public virtual Matrix4x4 GetMatrix()
     {

@@ -279,7 +279,7 @@ public class MetaFla : ScriptableObject
 				}
 				row1.w = -FlashUtils.myParseFloat((string)obj13);
 				metaDisplayObject.transform = new Meta2DTransform();
-				metaDisplayObject.transform.LoadFromFromRows(row0, row1);
+				metaDisplayObject.transform.LoadFromRows(row0, row1);
 				uint num7 = (uint)FlashUtils.myParseFloat(colorTransformText);
 				object obj14 = colorParts[0];
 				if (!(obj14 is string))

@@ -19,5 +19,5 @@ public class MetaTossGameResult
 	public int numGoldCollect4;
 	public int numFlyerHit;
 	public int numRunnerHit;
-	public int closeCallbonus;
+	public int closeCallBonus;
 }

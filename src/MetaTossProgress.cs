@@ -117,7 +117,7 @@ public class MetaTossProgress
 		return (id == ModelStageEnum.STAGE_1.id) ? metaStage1 : ((id == ModelStageEnum.STAGE_2.id) ? metaStage2 : ((id == ModelStageEnum.STAGE_3.id) ? metaStage3 : metaStage1));
 	}
 	
-	public virtual int getCloseCallBonusAcordingToDistance()
+	public virtual int getCloseCallBonusAccordingToDistance()
 	{
 		return (metaStage2.hasVisited) ? ((metaStage3.hasVisited) ? (int)GameConstants.CLOSE_CALL_CASH_3 : (int)GameConstants.CLOSE_CALL_CASH_2) : (int)GameConstants.CLOSE_CALL_CASH_1;
 	}

@@ -88,7 +88,7 @@ using System;using System.Collections.Generic;using UnityEngine;
       // The launch panel appears after a 30-frame wait.
       CallbackWaitEffect.addWaitCallFctToActor(this.camera, new System.Action (this.showLaunchPanel), 30);
       JukeBox.fadeToMusic(SfxFactory.ID_MUSIC_UI_LOOP, 60);
-      this.metaResult.closeCallbonus = this.metaGameProgress.metaTossGame.getCloseCallBonusAcordingToDistance();
+      this.metaResult.closeCallBonus = this.metaGameProgress.metaTossGame.getCloseCallBonusAccordingToDistance();
       PrefabManager.getInstance().Preload(new UnityScript.Lang.Array(new System.String[] 
                   {
                      "MS_Contraptions_5", 

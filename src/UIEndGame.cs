@@ -104,7 +104,7 @@ public class UIEndGame : UIOpenClose
 		this.newGold += (int)(this.metaResult.numGoldCollect2 * GameConstants.FLYING_CURRENCY_CASH_2); 
 		this.newGold += (int)(this.metaResult.numGoldCollect3 * GameConstants.FLYING_CURRENCY_CASH_3); 
 		this.newGold += (int)(this.metaResult.numGoldCollect4 * GameConstants.FLYING_CURRENCY_CASH_4); 
-		this.newGold += this.metaResult.numPowerSmashCloseCall * this.metaResult.closeCallbonus; 
+		this.newGold += this.metaResult.numPowerSmashCloseCall * this.metaResult.closeCallBonus; 
 		this.newGold += (int)(this.metaResult.numRunnerHit * GameConstants.RUNNER_CASH); 
 		this.newGold += (int)(this.metaResult.numFlyerHit * GameConstants.FLYER_CASH); 
 

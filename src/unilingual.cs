@@ -912,7 +912,7 @@ public class KeyManager
     /// Stores the inverse of the rotation that takes (0,0,-1) to the current acceleration.
     /// FixAcceleration then reports tilt relative to how the device was held at calibration time.
     /// </summary>
-    public static void CalibratreAcc()
+    public static void CalibrateAcc()
     {
         Vector3 down = Input.acceleration;
         Quaternion quatMap = Quaternion.FromToRotation(new Vector3(0, 0, -1), down);

@@ -5,7 +5,7 @@ public class DisplayRuntimeTests
 {
 	static void Load(Meta2DTransform meta, float a, float b, float c, float d, float tx, float ty)
 	{
-		meta.LoadFromFromRows(new Vector4 { x = a, y = b, w = tx }, new Vector4 { x = c, y = d, w = ty });
+		meta.LoadFromRows(new Vector4 { x = a, y = b, w = tx }, new Vector4 { x = c, y = d, w = ty });
 	}
 
 	static void SameLinearPart(Matrix4x4 expected, Matrix4x4 actual)
