@@ -12,14 +12,14 @@ public class AnimationManager
 	public static FlashAnimation createAnimation(int idAnim)
 	{
 		var anim = factoryCache.GetFactoryObject(idAnim);
-		anim.iInArrayTemp = _activeFactoryObjects.length;
+		anim.iInArray = _activeFactoryObjects.length;
 		_activeFactoryObjects.push(anim);
 		return anim;
 	}
 	
 	/// <summary>
 	/// Returns the animation to its type's pool, then removes it from the active list, shifting
-	/// later entries down one slot and renumbering their iInArrayTemp so indices stay equal to
+	/// later entries down one slot and renumbering their iInArray so indices stay equal to
 	/// positions.
 	/// </summary>
 	public static void destroy(FlashAnimation animation)
@@ -29,9 +29,9 @@ public class AnimationManager
 		int cacheStart = 0;
 		// Fast path: a stored index that still points at this animation lets the shift start there
 		// instead of scanning from zero.
-		if (animation.iInArrayTemp >= 0 && animation.iInArrayTemp < _activeFactoryObjects.length && animation == _activeFactoryObjects.vectorArray[animation.iInArrayTemp])
+		if (animation.iInArray >= 0 && animation.iInArray < _activeFactoryObjects.length && animation == _activeFactoryObjects.vectorArray[animation.iInArray])
 		{
-			cacheStart = animation.iInArrayTemp;
+			cacheStart = animation.iInArray;
 			isInArray = true;
 		}
 		int i = cacheStart;
@@ -43,7 +43,7 @@ public class AnimationManager
 			{
 				_activeFactoryObjects.vectorArray[i] = _activeFactoryObjects.vectorArray[i + 1];
 				if (_activeFactoryObjects.vectorArray[i] != null)
-					_activeFactoryObjects.vectorArray[i].iInArrayTemp = i;
+					_activeFactoryObjects.vectorArray[i].iInArray = i;
 			}
 			++i;
 		}
@@ -51,7 +51,7 @@ public class AnimationManager
 		// shrinks.
 		if (isInArray)
 		{
-			animation.iInArrayTemp = -1;
+			animation.iInArray = -1;
 			_activeFactoryObjects.vectorArray[i] = null;
 			--_activeFactoryObjects.length;
 		}

@@ -106,7 +106,7 @@ public class ContraptionRenderComponent : RenderComponent {
 		} else if (metaContraption.modelContraption.id == ModelContraptionEnum.CONT_4.id) {
 			effect.px += 128;
 			effect.py += 23;
-			Utils.SetColor2(effect.renderComponent.animView.anim, 0xFEE7B3);
+			Utils.SetColor(effect.renderComponent.animView.anim, 0xFEE7B3);
 			effect.renderComponent.animView.addChildOnNewParent(CameraFlashContainers.instance.foreFxVisual);
 		} else if (metaContraption.modelContraption.id == ModelContraptionEnum.CONT_5.id) {
 			effect.px += 178;

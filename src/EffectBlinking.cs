@@ -43,7 +43,7 @@ public class EffectBlinking : ActorComponent
 			_colorApplied = !_colorApplied;
 			if (_colorApplied)
 			{
-				Utils.SetColor2(visualToBlink, (uint)color);
+				Utils.SetColor(visualToBlink, (uint)color);
 			}
 			else
 			{

@@ -3,7 +3,7 @@ using System;
 [Serializable]
 public class HeroMonsterDashComponent : ActorComponent {
 
-	public HeroMonster heroMonsterToss;
+	public HeroMonster heroMonster;
 
 	public bool isDashing;
 
@@ -27,7 +27,7 @@ public class HeroMonsterDashComponent : ActorComponent {
 
 		// A dash starts only while the mouse is held on the right half of the screen and render
 		// logic is on.
-		bool mousePressedAndRightPart = (canDash && heroMonsterToss.renderLogic.enabled &&
+		bool mousePressedAndRightPart = (canDash && heroMonster.renderLogic.enabled &&
 			KeyManager.IsMousePressed() && KeyManager.GetMousePos().x > UnityEngine.Screen.width * 0.5f);
 		if (mousePressedAndRightPart) {
 			dash();
@@ -40,21 +40,21 @@ public class HeroMonsterDashComponent : ActorComponent {
 			// 0.0625, prct125 is 0.5 and the offset is 100.
 			if (prctDash < 0.125f) {
 				prct125 = (float)(prctDash / 0.125f);
-				heroMonsterToss.renderComponent.xVisualOffset = offsetDash * (prct125 * prct125);
+				heroMonster.renderComponent.xVisualOffset = offsetDash * (prct125 * prct125);
 			} else if (prctDash < 1) {
 				prct125 = (float)((prctDash - 0.125f) / 0.875f);
-				heroMonsterToss.renderComponent.xVisualOffset = offsetDash * (1 - (prct125 * prct125));
+				heroMonster.renderComponent.xVisualOffset = offsetDash * (1 - (prct125 * prct125));
 				// Render logic comes back a little before the dash ends, at 0.8.
 				if (prctDash > 0.8f) {
-					heroMonsterToss.renderLogic.enabled = true;
+					heroMonster.renderLogic.enabled = true;
 				}
 			} else {
 				if (prctDash >= 1) {
-					heroMonsterToss.renderComponent.xVisualOffset = 0;
+					heroMonster.renderComponent.xVisualOffset = 0;
 					isDashing = false;
-					heroMonsterToss.renderLogic.enabled = true;
+					heroMonster.renderLogic.enabled = true;
 
-					heroMonsterToss.renderComponent.setAnim(AnimationFactory.ID_MONSTER_IDLE);
+					heroMonster.renderComponent.setAnim(AnimationFactory.ID_MONSTER_IDLE);
 				}
 			}
 		}
@@ -73,15 +73,15 @@ public class HeroMonsterDashComponent : ActorComponent {
 		speedDash *= 2;
 	}
 	public virtual void stopDash() {
-		heroMonsterToss.renderComponent.xVisualOffset = 0;
+		heroMonster.renderComponent.xVisualOffset = 0;
 		isDashing = false;
 		prctDash = 0;
-		heroMonsterToss.renderLogic.enabled = true;
+		heroMonster.renderLogic.enabled = true;
 	}
 
 	private void dash() {
-		heroMonsterToss.renderLogic.enabled = false;
-		heroMonsterToss.renderComponent.setAnim(AnimationFactory.ID_MONSTER_DASH);
+		heroMonster.renderLogic.enabled = false;
+		heroMonster.renderComponent.setAnim(AnimationFactory.ID_MONSTER_DASH);
 		isDashing = true;
 		prctDash = 0;
 		SfxFactory.playRandomWoosh();
@@ -98,7 +98,7 @@ public class HeroMonsterDashComponent : ActorComponent {
 	public static HeroMonsterDashComponent addToActor(HeroMonster actor) {
 		HeroMonsterDashComponent component = new HeroMonsterDashComponent();
 		actor.addComponent(component);
-		component.heroMonsterToss = actor;
+		component.heroMonster = actor;
 		return component;
 	}
 }

@@ -13,7 +13,7 @@ public class UIMinigame : UIBase
 	public UIMinigame() : base( AnimationFactory.ID_UI_MINIGAME ) {
 	
 		viewLifeBar = new ViewLifeBar(this, lifeBar);
-		viewScore = new ViewScore( this, timerTxt );
+		viewScore = new ViewScore( this, scoreTxt );
 		setMultiplicator( 1 );
 		refresh();
 		
@@ -34,7 +34,7 @@ public class UIMinigame : UIBase
 	
 	#region BOILERPLATE--------------
 	public virtual MovieClip scoreMc { get { return visual.getChildByName("scoreMc") as MovieClip; } }
-	public virtual TextField timerTxt { get { return (scoreMc.getChildByName("scoreTxt") as TextField); } }
+	public virtual TextField scoreTxt { get { return (scoreMc.getChildByName("scoreTxt") as TextField); } }
 	public virtual MovieClip lifeBar { get { return visual.getChildByName("lifeBar") as MovieClip; } }
 	public virtual TextField multiTxt { get { return (scoreMc.getChildByName("multiTxt") as TextField); } }
 	#endregion

@@ -18,7 +18,7 @@ public class Utils
 		ct.color.b = b;
 	}
 
-	public static void SetColor2(DisplayObject d, uint color)
+	public static void SetColor(DisplayObject d, uint color)
 	{
 		SetColor(d, (color >> 16) & 0xFF, (color >> 8) & 0xFF, color & 0xFF);
 	}

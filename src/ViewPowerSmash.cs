@@ -39,7 +39,7 @@ public class ViewPowerSmash : ViewBase
 		sfx.sfxView.volume = 0.5f;
 	}
 	
-	public virtual void setOf()
+	public virtual void setOff()
 	{
 		this.isOn = false;
 		this.visualMc.gotoAndStop(2);

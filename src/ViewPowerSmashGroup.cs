@@ -144,7 +144,7 @@ public class ViewPowerSmashGroup : ViewBase
 			int nbUsed = this.nbPowerSmashMax - this.nbPowerShotLeft;
 			if ( nbUsed > i )
 			{
-				icon.setOf();
+				icon.setOff();
 			}
 		}
 	}
