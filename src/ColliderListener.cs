@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -83,12 +82,7 @@ public class ColliderListener : MonoBehaviour
 	{
 		for (int i = 0; i < theArray.length; i++)
 		{
-			object obj = theArray[i];
-			if (!(obj is Callback))
-			{
-				obj = RuntimeServices.Coerce(obj, typeof(Callback));
-			}
-			Callback callback = (Callback)obj;
+			Callback callback = (Callback)theArray[i];
 			MouseEvent mouseEvent = new MouseEvent();
 			mouseEvent.target = displayObj;
 			mouseEvent.currentTarget = displayObj;
@@ -110,7 +104,7 @@ public class ColliderListener : MonoBehaviour
 		GameObject gameObject = new GameObject();
 		colliderListener = gameObject.AddComponent(typeof(ColliderListener)) as ColliderListener;
 		BoxCollider boxCollider = gameObject.AddComponent(typeof(BoxCollider)) as BoxCollider;
-		gameObject.name = RuntimeServices.op_Addition("listeners_", d.name);
+		gameObject.name = "listeners_" + d.name;
 		colliderListener.goTransform = gameObject.transform;
 		colliderListener.goTransform.position = new Vector3(0f, 0f, 0f);
 		colliderListener.boxCollider = boxCollider;

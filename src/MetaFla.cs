@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -31,12 +30,7 @@ public class MetaFla : ScriptableObject
 	{
 		XMLParser parser = new XMLParser();
 		XML doc = parser.Parse(xmlText);
-		object obj = doc.GetNodeList("All")[0];
-		if (!(obj is XML))
-		{
-			obj = RuntimeServices.Coerce(obj, typeof(XML));
-		}
-		XML allXml = (XML)obj;
+		XML allXml = (XML)doc.GetNodeList("All")[0];
 		XMLNodeList symbolNodes = allXml.GetNodeList("Symbol");
 		docName = allXml.GetValue("@docName");
 		// Counts are read through float parsing and truncated to int.
@@ -44,12 +38,7 @@ public class MetaFla : ScriptableObject
 		_allSymbol = new MetaMovieClip[symbolNodes.length];
 		for (int i = 0; i < symbolNodes.length; i++)
 		{
-			object obj2 = symbolNodes[i];
-			if (!(obj2 is XML))
-			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(XML));
-			}
-			_allSymbol[i] = (MetaMovieClip)CreateMetaDisplayObject((XML)obj2);
+			_allSymbol[i] = (MetaMovieClip)CreateMetaDisplayObject((XML)symbolNodes[i]);
 		}
 	}
 
@@ -78,18 +67,13 @@ public class MetaFla : ScriptableObject
 		metaMovieClip.metaFlaId = _id;
 		// Tracks the largest number of children in any frame, stored as maxDisplayObjects.
 		int maxChildren = 0;
-		if (!RuntimeServices.EqualityOperator(labelNodes, null))
+		if (labelNodes != null)
 		{
 			metaMovieClip.frameLabels = new string[labelNodes.length];
 			metaMovieClip.frameLabelsId = new int[labelNodes.length];
 			for (int i = 0; i < labelNodes.length; i++)
 			{
-				object obj = labelNodes[i];
-				if (!(obj is XML))
-				{
-					obj = RuntimeServices.Coerce(obj, typeof(XML));
-				}
-				XML labelXml = (XML)obj;
+				XML labelXml = (XML)labelNodes[i];
 				int labelFrame = (int)FlashUtils.myParseFloat(labelXml.GetValue("@i"));
 				string labelName = labelXml.GetValue("@name");
 				metaMovieClip.frameLabels[i] = labelName;
@@ -100,15 +84,10 @@ public class MetaFla : ScriptableObject
 		frames = new MetaMovieClipFrame[frameNodes.length];
 		for (int j = 0; j < frameNodes.length; j++)
 		{
-			object obj2 = frameNodes[j];
-			if (!(obj2 is XML))
-			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(XML));
-			}
-			XML frameXml = (XML)obj2;
+			XML frameXml = (XML)frameNodes[j];
 			XMLNodeList childNodes = frameXml.GetNodeList("DisplayObject");
 			int numChildren = 0;
-			if (!RuntimeServices.EqualityOperator(childNodes, null))
+			if (childNodes != null)
 			{
 				numChildren = childNodes.length;
 			}
@@ -122,46 +101,21 @@ public class MetaFla : ScriptableObject
 			string boundsText = frameXml.GetValue("@bounds");
 			if (boundsText == null)
 			{
-				Debug.Log(RuntimeServices.op_Addition("no bounds ", className));
+				Debug.Log("no bounds " + className);
 			}
 			else
 			{
 				// Bounds are "x,y,width,height" in that order.
 				UnityScript.Lang.Array boundsParts = (UnityScript.Lang.Array)boundsText.Split(new char[1] { "," [0] });
-				object obj3 = boundsParts[0];
-				if (!(obj3 is string))
-				{
-					obj3 = RuntimeServices.Coerce(obj3, typeof(string));
-				}
-				metaMovieClipFrame.bounds.x = FlashUtils.myParseFloat((string)obj3);
-				object obj4 = boundsParts[1];
-				if (!(obj4 is string))
-				{
-					obj4 = RuntimeServices.Coerce(obj4, typeof(string));
-				}
-				metaMovieClipFrame.bounds.y = FlashUtils.myParseFloat((string)obj4);
-				object obj5 = boundsParts[2];
-				if (!(obj5 is string))
-				{
-					obj5 = RuntimeServices.Coerce(obj5, typeof(string));
-				}
-				metaMovieClipFrame.bounds.width = FlashUtils.myParseFloat((string)obj5);
-				object obj6 = boundsParts[3];
-				if (!(obj6 is string))
-				{
-					obj6 = RuntimeServices.Coerce(obj6, typeof(string));
-				}
-				metaMovieClipFrame.bounds.height = FlashUtils.myParseFloat((string)obj6);
+				metaMovieClipFrame.bounds.x = FlashUtils.myParseFloat((string)boundsParts[0]);
+				metaMovieClipFrame.bounds.y = FlashUtils.myParseFloat((string)boundsParts[1]);
+				metaMovieClipFrame.bounds.width = FlashUtils.myParseFloat((string)boundsParts[2]);
+				metaMovieClipFrame.bounds.height = FlashUtils.myParseFloat((string)boundsParts[3]);
 			}
 			for (int k = 0; k < numChildren; k++)
 			{
 				MetaDisplayObject metaDisplayObject = null;
-				object obj7 = childNodes[k];
-				if (!(obj7 is XML))
-				{
-					obj7 = RuntimeServices.Coerce(obj7, typeof(XML));
-				}
-				XML childXml = (XML)obj7;
+				XML childXml = (XML)childNodes[k];
 				string childName = childXml.GetValue("@name");
 				string childClass = childXml.GetValue("@theClass");
 				bool isTexture = childXml.GetValue("@isTexture") == "1";
@@ -220,7 +174,7 @@ public class MetaFla : ScriptableObject
 						metaDisplayObject.prefabId = _id;
 						// Texture children refer to a prefab named after this document rather than
 						// a symbol class.
-						metaDisplayObject.prefabName = RuntimeServices.op_Addition("FlashPrefabs/", docName);
+						metaDisplayObject.prefabName = "FlashPrefabs/" + docName;
 						metaDisplayObject.packedSpriteframe = packedSpriteframe;
 						metaDisplayObject.width = width;
 						metaDisplayObject.height = height;
@@ -232,7 +186,7 @@ public class MetaFla : ScriptableObject
 						metaDisplayObject.theClassId = (int)FlashUtils.myParseFloat(childXml.GetValue("@theClassId"));
 						if (metaDisplayObject.theClassId == -1)
 						{
-							Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("WARNING unknown displayObject ignored : ", childClass), "/"), docName), "/"), className));
+							Debug.Log("WARNING unknown displayObject ignored : " + childClass + "/" + docName + "/" + className);
 							continue;
 						}
 					}
@@ -242,71 +196,21 @@ public class MetaFla : ScriptableObject
 				metaDisplayObject.metaFlaId = _id;
 				row0 = new Vector4();
 				row1 = new Vector4();
-				object obj8 = transformParts[0];
-				if (!(obj8 is string))
-				{
-					obj8 = RuntimeServices.Coerce(obj8, typeof(string));
-				}
-				row0.x = FlashUtils.myParseFloat((string)obj8);
-				object obj9 = transformParts[1];
-				if (!(obj9 is string))
-				{
-					obj9 = RuntimeServices.Coerce(obj9, typeof(string));
-				}
-				row0.y = FlashUtils.myParseFloat((string)obj9);
-				object obj10 = transformParts[2];
-				if (!(obj10 is string))
-				{
-					obj10 = RuntimeServices.Coerce(obj10, typeof(string));
-				}
-				row1.x = FlashUtils.myParseFloat((string)obj10);
-				object obj11 = transformParts[3];
-				if (!(obj11 is string))
-				{
-					obj11 = RuntimeServices.Coerce(obj11, typeof(string));
-				}
-				row1.y = FlashUtils.myParseFloat((string)obj11);
-				object obj12 = transformParts[4];
-				if (!(obj12 is string))
-				{
-					obj12 = RuntimeServices.Coerce(obj12, typeof(string));
-				}
-				row0.w = FlashUtils.myParseFloat((string)obj12);
-				object obj13 = transformParts[5];
-				if (!(obj13 is string))
-				{
-					obj13 = RuntimeServices.Coerce(obj13, typeof(string));
-				}
-				row1.w = -FlashUtils.myParseFloat((string)obj13);
+				row0.x = FlashUtils.myParseFloat((string)transformParts[0]);
+				row0.y = FlashUtils.myParseFloat((string)transformParts[1]);
+				row1.x = FlashUtils.myParseFloat((string)transformParts[2]);
+				row1.y = FlashUtils.myParseFloat((string)transformParts[3]);
+				row0.w = FlashUtils.myParseFloat((string)transformParts[4]);
+				row1.w = -FlashUtils.myParseFloat((string)transformParts[5]);
 				metaDisplayObject.transform = new Meta2DTransform();
 				metaDisplayObject.transform.LoadFromRows(row0, row1);
 				uint num7 = (uint)FlashUtils.myParseFloat(colorTransformText);
-				object obj14 = colorParts[0];
-				if (!(obj14 is string))
-				{
-					obj14 = RuntimeServices.Coerce(obj14, typeof(string));
-				}
 				// RGB multipliers are 0 to 255 and scaled to 0 to 1; the fourth value is kept
 				// unscaled.
-				metaDisplayObject.transform.colorTransform.r = FlashUtils.myParseFloat((string)obj14) / 255f;
-				object obj15 = colorParts[1];
-				if (!(obj15 is string))
-				{
-					obj15 = RuntimeServices.Coerce(obj15, typeof(string));
-				}
-				metaDisplayObject.transform.colorTransform.g = FlashUtils.myParseFloat((string)obj15) / 255f;
-				object obj16 = colorParts[2];
-				if (!(obj16 is string))
-				{
-					obj16 = RuntimeServices.Coerce(obj16, typeof(string));
-				}
-				metaDisplayObject.transform.colorTransform.b = FlashUtils.myParseFloat((string)obj16) / 255f;
-				object obj17 = colorParts[3];
-				if (!(obj17 is string))
-				{
-					obj17 = RuntimeServices.Coerce(obj17, typeof(string));
-				}
-				metaDisplayObject.transform.colorTransform.a = FlashUtils.myParseFloat((string)obj17);
+				metaDisplayObject.transform.colorTransform.r = FlashUtils.myParseFloat((string)colorParts[0]) / 255f;
+				metaDisplayObject.transform.colorTransform.g = FlashUtils.myParseFloat((string)colorParts[1]) / 255f;
+				metaDisplayObject.transform.colorTransform.b = FlashUtils.myParseFloat((string)colorParts[2]) / 255f;
+				metaDisplayObject.transform.colorTransform.a = FlashUtils.myParseFloat((string)colorParts[3]);
 				metaDisplayObject.transform.colorTransform.alpha = alpha;
 				metaMovieClipFrame.metaDisplayObjects[k] = metaDisplayObject;
 			}
@@ -334,7 +238,7 @@ public class MetaFla : ScriptableObject
 		{
 			if (metaMovieClip.GetFrame("out") - 2 >= metaMovieClip.stopOnEnter.Length)
 			{
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("CACA", className), "/"), metaMovieClip.GetFrame("out") - 2), "/"), metaMovieClip.stopOnEnter.Length));
+				Debug.Log("CACA" + className + "/" + (metaMovieClip.GetFrame("out") - 2) + "/" + metaMovieClip.stopOnEnter.Length);
 			}
 			if (metaMovieClip.HasFrameLabel("down"))
 			{

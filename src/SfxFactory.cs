@@ -257,9 +257,7 @@ public class SfxFactory
 	public static Sound createSound(int iSfx)
 	{
 		Type soundClass = allSoundClass[iSfx];
-		var instance = Activator.CreateInstance(soundClass);
-		if (!(instance is Sound)) instance = Boo.Lang.Runtime.RuntimeServices.Coerce(instance, typeof(Sound));
-		return (Sound) instance;
+		return (Sound)Activator.CreateInstance(soundClass);
 	}
 	public static void onClickSound()
 	{

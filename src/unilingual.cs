@@ -300,8 +300,7 @@ public class ButtonSelectGroup
         {
             new Error("index error : " + i);
         }
-        object item = this._btns[i];
-        return item is ButtonSelect ? (ButtonSelect)item : (ButtonSelect)RuntimeServices.Coerce(item, typeof(ButtonSelect));
+        return (ButtonSelect)this._btns[i];
     }
 
     /// <summary>
@@ -327,8 +326,7 @@ public class ButtonSelectGroup
     {
         while (this._btns.length > 0)
         {
-            object item = this._btns.shift();
-            ButtonSelect b = item is ButtonSelect ? (ButtonSelect)item : (ButtonSelect)RuntimeServices.Coerce(item, typeof(ButtonSelect));
+            ButtonSelect b = (ButtonSelect)this._btns.shift();
             b.Destroy();
         }
         this._btns = null;
@@ -366,7 +364,7 @@ public class ButtonSelectGroup
         {
             return;
         }
-        if (!RuntimeServices.EqualityOperator(this._selectedButton, null))
+        if (this._selectedButton != null)
         {
             this._selectedButton.deselect();
         }
@@ -380,7 +378,7 @@ public class ButtonSelectGroup
     /// </summary>
     public virtual void selectNext()
     {
-        if (RuntimeServices.EqualityOperator(this._selectedButton, null))
+        if (this._selectedButton == null)
         {
             return;
         }
@@ -389,7 +387,7 @@ public class ButtonSelectGroup
         {
             index = 0;
         }
-        this.selectButton((ButtonSelect)RuntimeServices.Coerce(this._btns[(this.getButtonIndex(this._selectedButton) + 1) % this._btns.length], typeof(ButtonSelect)));
+        this.selectButton((ButtonSelect)this._btns[(this.getButtonIndex(this._selectedButton) + 1) % this._btns.length]);
     }
 
     /// <summary>
@@ -397,7 +395,7 @@ public class ButtonSelectGroup
     /// </summary>
     public virtual void selectPrev()
     {
-        if (RuntimeServices.EqualityOperator(this._selectedButton, null))
+        if (this._selectedButton == null)
         {
             return;
         }
@@ -406,7 +404,7 @@ public class ButtonSelectGroup
         {
             index = (this._btns.length - 1);
         }
-        this.selectButton((ButtonSelect)RuntimeServices.Coerce(this._btns[index], typeof(ButtonSelect)));
+        this.selectButton((ButtonSelect)this._btns[index]);
     }
 
     public virtual int length
@@ -446,7 +444,7 @@ public class Callback
         this._fct = fct;
         this._scope = scope;
         this._params = @params;
-        if (!RuntimeServices.EqualityOperator(@params, null))
+        if (@params != null)
         {
             this._paramsObj = (object[])@params.ToBuiltin(typeof(object));
         }
@@ -480,7 +478,7 @@ public class Callback
     /// </summary>
     public virtual void DoCallbackWithParams(UnityScript.Lang.Array @params)
     {
-        if (!RuntimeServices.EqualityOperator(@params, null))
+        if (@params != null)
         {
             this._fct.Call((object[])@params.ToBuiltin(typeof(object)));
         }
@@ -598,7 +596,7 @@ public class KeyManager
 
     public static KeyManager GetInstance()
     {
-        if (RuntimeServices.EqualityOperator(m_Instance, null))
+        if (m_Instance == null)
         {
             m_Instance = new KeyManager();
         }
@@ -1125,8 +1123,7 @@ public class Language
         {
             for (int i = 0; i < languageAvailables.length; i++)
             {
-                object value = languageAvailables[i];
-                string available = value is string ? (string)value : (string)RuntimeServices.Coerce(value, typeof(string));
+                string available = (string)languageAvailables[i];
                 if (available.ToLower() == locale.ToLower())
                 {
                     return true;
