@@ -81,7 +81,7 @@ using Boo.Lang.Runtime;
    /// nothing.
    /// </summary>
    public virtual void removeComponent(ActorComponent component) {
-      if(RuntimeServices.EqualityOperator(component, null)) return;
+      if(component == null) return;
       for (int i =0; i< components.length; i++)
       {
          ActorComponent comp =  components[i];

@@ -26,7 +26,7 @@ public class CallbackWaitEffect : ActorComponent
 		wait -= ((!relatedToGameSpeed) ? 1f : GameSpeed.getSpeed());
 		if (!(wait > 0.0))
 		{
-			if (!RuntimeServices.EqualityOperator(callback, null))
+			if (callback != null)
 			{
 				callback.call();
 			}

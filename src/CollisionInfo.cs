@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 [Serializable]
 public class CollisionInfo
 {
@@ -10,7 +9,7 @@ public class CollisionInfo
         collidedWith = new VectorFlash<Circle>();
         actorComponent = pActorComponent;
         // Only NULL_COLLISION is built with a null component, so isNull marks the sentinel.
-        isNull = RuntimeServices.EqualityOperator(pActorComponent, null);
+        isNull = pActorComponent == null;
     }
     
     public ActorComponent actorComponent;

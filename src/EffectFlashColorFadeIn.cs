@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -26,7 +25,7 @@ public class EffectFlashColorFadeIn : ActorComponent
 		fadeOutTime -= GameSpeed.getSpeed();
 		if (!(fadeOutTime > 0f))
 		{
-			if (!RuntimeServices.EqualityOperator(callback, null))
+			if (callback != null)
 			{
 				callback.call();
 			}

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Pushes velocity toward goto each frame and counts every crossing; after each counted crossing
@@ -121,7 +120,7 @@ public class EffectGotoElastic2 : ActorComponent
 	public static EffectGotoElastic2 addToActor(Actor actor, int gotoX, int gotoY)
 	{
 		EffectGotoElastic2 effectGotoElastic = new EffectGotoElastic2();
-		if (RuntimeServices.EqualityOperator(actor.physicComponent, null))
+		if (actor.physicComponent == null)
 		{
 			new Error("Actor must have a physicComponent");
 		}

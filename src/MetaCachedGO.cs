@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -65,7 +64,7 @@ public class MetaCachedGO
 
 	public virtual void onCache()
 	{
-		if (!RuntimeServices.EqualityOperator(displayObject, null))
+		if (displayObject != null)
 		{
 			displayObject.metaGo = null;
 			displayObject.hasMetaGo = false;

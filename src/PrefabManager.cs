@@ -221,7 +221,7 @@ public class PrefabManager : SymbolManager
 		MetaCachedGO prevNotUsed = null;
 		MetaCachedGO nextActiveGO = null;
 		
-		while(!RuntimeServices.EqualityOperator(curr, null))
+		while(curr != null)
 		{
 			nextActiveGO = curr.nextActiveGO;
 
@@ -231,7 +231,7 @@ public class PrefabManager : SymbolManager
 				// Unlinks curr from the singly linked active list, through either the head or the
 				// last kept node.
 				if(RuntimeServices.EqualityOperator(curr, _firstActive)) _firstActive = nextActiveGO;
-				if(!RuntimeServices.EqualityOperator(prevNotUsed, null)) prevNotUsed.nextActiveGO = nextActiveGO;
+				if(prevNotUsed != null) prevNotUsed.nextActiveGO = nextActiveGO;
 				curr.nextActiveGO = null;
 				_numActive--;
 			} 
@@ -271,7 +271,7 @@ public class PrefabManager : SymbolManager
 
 			_cachedPrefabsById[i] = null;
 
-			while(!RuntimeServices.EqualityOperator(curr, null))
+			while(curr != null)
 			{
 				next = curr.nextCachedGO;
 				curr.Dispose();
@@ -405,7 +405,7 @@ public class PrefabManager : SymbolManager
 		if(isHD)
 			if(isShape || isLite) loadName = loadName + "_HD";
 
-		if(RuntimeServices.EqualityOperator(cachedGO, null))
+		if(cachedGO == null)
 		{
 			meta = this.InstantiatePrefab(prefabId, loadName, isLite);
 		}

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -198,7 +197,7 @@ public class TextField : DisplayObject
     {
         get
         {
-            if (RuntimeServices.EqualityOperator(base.metaDisplayObject, null))
+            if (base.metaDisplayObject == null)
             {
                 return 0;
             }
@@ -206,7 +205,7 @@ public class TextField : DisplayObject
         }
         set
         {
-            if (RuntimeServices.EqualityOperator(base.metaDisplayObject, null))
+            if (base.metaDisplayObject == null)
             {
                 return;
             }
@@ -218,7 +217,7 @@ public class TextField : DisplayObject
     {
         get
         {
-            if (RuntimeServices.EqualityOperator(base.metaDisplayObject, null))
+            if (base.metaDisplayObject == null)
             {
                 return 0;
             }
@@ -230,7 +229,7 @@ public class TextField : DisplayObject
     {
         get
         {
-            if (RuntimeServices.EqualityOperator(base.metaDisplayObject, null))
+            if (base.metaDisplayObject == null)
             {
                 return 0;
             }

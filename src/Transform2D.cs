@@ -1,4 +1,3 @@
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -287,7 +286,7 @@ public class Transform2D
     {
         get
         {
-            if (RuntimeServices.EqualityOperator(_matrix2D, null))
+            if (_matrix2D == null)
             {
                 _matrix2D = new Matrix();
             }

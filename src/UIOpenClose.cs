@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// A screen with three phases: it plays its opening frames, stops on the idle frame, then plays
@@ -43,7 +42,7 @@ public class UIOpenClose : UIBase
 	public virtual void closeWithCallbackOnEnd(Callback callback)
 	{
 		close();
-		if (!RuntimeServices.EqualityOperator(callback, null))
+		if (callback != null)
 		{
 			renderComponent.animView.addEndCallback(callback);
 		}
@@ -61,7 +60,7 @@ public class UIOpenClose : UIBase
 		// before destroy.
 		if (renderComponent.animView.loops >= 1)
 		{
-			if (!RuntimeServices.EqualityOperator(callbackOnClose, null))
+			if (callbackOnClose != null)
 			{
 				callbackOnClose.call();
 			}

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Binds one display object to a screen, keeping typed views of it; the typed fields are null when
@@ -22,7 +21,7 @@ public class ViewBase : ActorComponent
 
 	public ViewBase(UIBase pScreen, DisplayObject pVisual)
 	{
-		if (RuntimeServices.EqualityOperator(pVisual, null))
+		if (pVisual == null)
 		{
 			// The Error is only created here, so a null visual does not stop construction.
 			new Error("Visual must not be null");
