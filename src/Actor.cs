@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Game object made of components; it moves from not started to started to destroyed, and destroy()
@@ -85,7 +84,7 @@ using Boo.Lang.Runtime;
       for (int i =0; i< components.length; i++)
       {
          ActorComponent comp =  components[i];
-         if(RuntimeServices.EqualityOperator(comp,component)) {
+         if(comp == component) {
             comp.destroy();
             components.splice(i,1);
             break;

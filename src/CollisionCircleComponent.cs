@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 [Serializable]
 public class CollisionCircleComponent : CollisionComponent
 {
@@ -85,7 +84,7 @@ public class CollisionCircleComponent : CollisionComponent
             CollisionInfo collisionInfo = collisionCircleComponent.collideWithCircle(x, y, radius, vx, vy);
             if (!collisionInfo.isNull)
             {
-                if (RuntimeServices.EqualityOperator(hits, CollisionCircleComponent.EMPTY_LIST))
+                if (hits == CollisionCircleComponent.EMPTY_LIST)
                 {
                     hits = new VectorFlash<CollisionInfo>();
                 }

@@ -78,7 +78,7 @@ using System;using System.Collections.Generic;using UnityEngine;
    }
    
    public virtual bool  isFollowingHero (){
-      return Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.followHeroComponent.actorToFollow, TossGameScene.instanceToss.hero);
+      return this.followHeroComponent.actorToFollow == TossGameScene.instanceToss.hero;
    }
    
    public static FollowCameraTossLogic addToActor ( Actor actor  ,  TossGameScene tossGameScene  ){

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 [Serializable]
 public class MiniGame1 : MiniGameScene
@@ -385,7 +384,7 @@ public class MiniGame1 : MiniGameScene
             HeroMonster heroMonster = allMonsters[i];
             // No break after splice. An entry that shifts into slot i is skipped, which is
             // harmless only while each monster appears in the list once.
-            if (RuntimeServices.EqualityOperator(heroMonster, monster))
+            if (heroMonster == monster)
             {
                 heroMonster.destroy();
                 allMonsters.splice(i, 1);

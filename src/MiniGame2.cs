@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -530,7 +529,7 @@ public class MiniGame2 : MiniGameScene
 		for (int i = 0; i < allMonsters.length; i++)
 		{
 			Actor actor = allMonsters[i];
-			if (RuntimeServices.EqualityOperator(actor, monster))
+			if (actor == monster)
 			{
 				actor.destroy();
 				allMonsters.splice(i, 1);

@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -405,7 +404,7 @@ public class MiniGame3 : MiniGameScene
 		for (int i = 0; i < allMonsters.length; i++)
 		{
 			Actor actor = allMonsters[i];
-			if (RuntimeServices.EqualityOperator(actor, monster))
+			if (actor == monster)
 			{
 				allMonsters.splice(i, 1);
 				break;
@@ -422,7 +421,7 @@ public class MiniGame3 : MiniGameScene
 		for (int i = 0; i < allMines.length; i++)
 		{
 			Actor actor = allMines[i];
-			if (RuntimeServices.EqualityOperator(actor, mine))
+			if (actor == mine)
 			{
 				allMines.splice(i, 1);
 			}

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -230,7 +229,7 @@ public class PrefabManager : SymbolManager
 				this.CacheGO(curr);
 				// Unlinks curr from the singly linked active list, through either the head or the
 				// last kept node.
-				if(RuntimeServices.EqualityOperator(curr, _firstActive)) _firstActive = nextActiveGO;
+				if(curr == _firstActive) _firstActive = nextActiveGO;
 				if(prevNotUsed != null) prevNotUsed.nextActiveGO = nextActiveGO;
 				curr.nextActiveGO = null;
 				_numActive--;

@@ -142,7 +142,7 @@ public class SoundChannel
     public virtual void addEventListener(MetaFlashEvent e, Boo.Lang.ICallable fct, bool useCapture, int priority, bool weakReference)
     {
         // Only SOUND_COMPLETE is recorded; other events are ignored.
-        if (RuntimeServices.EqualityOperator(e, FlashEvent.SOUND_COMPLETE))
+        if (e == FlashEvent.SOUND_COMPLETE)
         {
             _callbacks.push(new Callback(fct, this, (UnityScript.Lang.Array) (new FlashEvent[]{new FlashEvent()})));
         }

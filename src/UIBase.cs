@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -120,7 +119,7 @@ public class UIBase : Actor
 			if (i < metaCallbacks.length)
 			{
 				metaCallbackOnClickUI = metaCallbacks[i];
-				if (RuntimeServices.EqualityOperator(metaCallbackOnClickUI.visual, d))
+				if (metaCallbackOnClickUI.visual == d)
 				{
 					result = metaCallbackOnClickUI;
 					break;

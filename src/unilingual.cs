@@ -310,7 +310,7 @@ public class ButtonSelectGroup
     {
         for (int i = 0; i < this._btns.length; i++)
         {
-            if (RuntimeServices.EqualityOperator(this._btns[i], b))
+            if (this._btns[i] == b)
             {
                 return i;
             }
