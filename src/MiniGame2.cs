@@ -25,7 +25,7 @@ public class MiniGame2 : MiniGameScene
 
 	private int indexChildOfNewBackground;
 
-	private Point pTemp = new Point();
+	private Point touchPoint = new Point();
 
 	[NonSerialized]
 	private static int Y_GROUND = PhysicReboundOnY.GROUND_Y;
@@ -170,9 +170,9 @@ public class MiniGame2 : MiniGameScene
 			{
 				continue;
 			}
-			pTemp = Utils.touchToPoint(touch, pTemp);
-			pTemp = camera.getPointInWorld(pTemp, pTemp);
-			HeroMonsterMinigame2 monsterGrabbed = getMonsterGrabbed(pTemp);
+			touchPoint = Utils.touchToPoint(touch, touchPoint);
+			touchPoint = camera.getPointInWorld(touchPoint, touchPoint);
+			HeroMonsterMinigame2 monsterGrabbed = getMonsterGrabbed(touchPoint);
 			if (monsterGrabbed != null)
 			{
 				monsterGrabbed.grabWithTouch(touch);
