@@ -127,6 +127,6 @@ public class DisplayObjectContainer : DisplayObject
 			next.prevSibling = child;
 		}
 		_numChildren++;
-		child.transform.mustUpdateConcatened = true;
+		child.transform.mustUpdateConcatenated = true;
 	}
 }

@@ -52,7 +52,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 	/// </summary>
 	public virtual void DrawRecur2 ()
 	{						
-		displayObject.transform.concatenedMatrix = _startMatrix;
+		displayObject.transform.concatenatedMatrix = _startMatrix;
 
 		int numChild = 0;
 		// Counts the nodes still on the stack; the root alone starts it at 1 and the loop ends
@@ -88,16 +88,16 @@ public class DisplayObjectRenderer : MonoBehaviour
 				}
 
 				if(cur.hasMouseEvent && cur.mouseEnabled){
-					AddMouseCollider(cur, cur.transform.concatenedMatrix);
+					AddMouseCollider(cur, cur.transform.concatenatedMatrix);
 				}
 
 				if (cur.isBitmap) {
 					Bitmap b = cur as Bitmap;
-					DrawBitmap(b, b.transform.concatenedMatrix, b.transform.colorTransform);
+					DrawBitmap(b, b.transform.concatenatedMatrix, b.transform.colorTransform);
 				} else if (cur.isShapeObject) {
 
 					s = cur as ShapeObject;
-					DrawShape(s, s.transform.concatenedMatrix, s.transform.colorTransform);
+					DrawShape(s, s.transform.concatenatedMatrix, s.transform.colorTransform);
 
 				} else if (cur.isTextField) {
 
@@ -110,7 +110,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 							// overflow it.
 							_txtField[_txtFieldIndex] = txt;
 						} else
-							DrawTextField(txt, txt.transform.concatenedMatrix, txt.transform.colorTransform);	
+							DrawTextField(txt, txt.transform.concatenatedMatrix, txt.transform.colorTransform);	
 						txt.onEnterFrame();
 					}
 				} else {
@@ -123,7 +123,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 
 					tm = cur.transform;
 
-					hasConcatMatrix = tm.mustUpdateConcatened;
+					hasConcatMatrix = tm.mustUpdateConcatenated;
 
 					c = d.lastChild;
 					while (numChild>0){						
@@ -137,14 +137,14 @@ public class DisplayObjectRenderer : MonoBehaviour
 
 						// A child's concatenated matrix is rebuilt only if it or its parent
 						// changed; the flag then carries the change down to its own children.
-						if(ctm.mustUpdateConcatened||hasConcatMatrix){	
+						if(ctm.mustUpdateConcatenated||hasConcatMatrix){	
 							if(ctm._isDirty)
 								ctm.CalcMatrix();
 
-							ctm.concatenedMatrix = tm.concatenedMatrix * ctm._matrix;
+							ctm.concatenatedMatrix = tm.concatenatedMatrix * ctm._matrix;
 							
-							ctm.concatenedRot= tm.concatenedRot +ctm.rotation;		
-							ctm.mustUpdateConcatened = true;
+							ctm.concatenatedRot= tm.concatenatedRot +ctm.rotation;		
+							ctm.mustUpdateConcatenated = true;
 						}					
 
 						// Colour transforms are concatenated for every child on every walk,
@@ -158,7 +158,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 
 					// Cleared only after all children have read it, otherwise they would miss the
 					// parent's change.
-					tm.mustUpdateConcatened = false;
+					tm.mustUpdateConcatenated = false;
 				}
 				
 			}
@@ -200,7 +200,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 					}
 					
 					if(td.fontNameUsed == name){
-						DrawTextField(td, td.transform.concatenedMatrix, td.transform.colorTransform);		
+						DrawTextField(td, td.transform.concatenatedMatrix, td.transform.colorTransform);		
 						_txtField[i] = null;
 						cpt--;
 					}
@@ -384,14 +384,14 @@ public class DisplayObjectRenderer : MonoBehaviour
 
 		// Position, rotation and scale are rewritten only when the matrix changed; z is set every
 		// frame.
-		if(txt.transform.mustUpdateConcatened) {
+		if(txt.transform.mustUpdateConcatenated) {
 
 			p.x = matrix.m03 + xOffset + txt.xOffset * txt.transform.scaleXFromMatrix;
 			
 			p.y = matrix.m13- txt.yOffset ;
 
 			// Rotation is written straight into the quaternion z component, not via Euler angles.
-			float rot = (float)(txt.transform.concatenedRot/-540.0f * Math.PI);
+			float rot = (float)(txt.transform.concatenatedRot/-540.0f * Math.PI);
 			
 			Quaternion qua = go.transform.localRotation;
 			qua.z = rot;
@@ -439,33 +439,33 @@ public class DisplayObjectRenderer : MonoBehaviour
 
 			go.firstDraw = false;
 			go.renderer.enabled = false;
-			s.transform.mustUpdateConcatened = true;
+			s.transform.mustUpdateConcatenated = true;
 			
 		}else {
 		
 			if(go.firstDrawPerCache){
 				ps.SetColor(c);
 				go.firstDrawPerCache = false;
-				s.transform.mustUpdateConcatened = true;//need update pos
+				s.transform.mustUpdateConcatenated = true;//need update pos
 			}	else {
 		
 				if(ps.color.r != c.r || ps.color.g != c.g || ps.color.b != c.b || ps.color.a != c.a)	{
 					ps.SetColor(c);		
-					s.transform.mustUpdateConcatened = true;
+					s.transform.mustUpdateConcatenated = true;
 				}
 		
 				ps.SetColor(c);
 			}
 
 			// Nothing left to do when neither position nor colour changed.
-			if(!s.transform.mustUpdateConcatened)return;
+			if(!s.transform.mustUpdateConcatenated)return;
 		
 			float textureWidth =s.textureWidth;
 			float textureHeight = -s.textureHeight;
 		
-			if(s.transform.mustUpdateConcatened){
+			if(s.transform.mustUpdateConcatenated){
 				
-				s.transform.mustUpdateConcatened = false;
+				s.transform.mustUpdateConcatenated = false;
 				
 				Vector3[] vertices = go.meshVertices;
 				

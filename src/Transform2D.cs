@@ -9,8 +9,8 @@ public class Transform2D
 {
     public ColorTransform colorTransform;
     public Matrix4x4 _matrix;
-    public Matrix4x4 concatenedMatrix;
-    public float concatenedRot;
+    public Matrix4x4 concatenatedMatrix;
+    public float concatenatedRot;
     public float _rotation;
     public float _scaleX;
     public float _scaleY;
@@ -18,20 +18,20 @@ public class Transform2D
     public float _y;
     public bool isUniform;
     public bool _isDirty;
-    public bool _isConcatenedDirty;
-    public bool mustUpdateConcatened;
+    public bool _isConcatenatedDirty;
+    public bool mustUpdateConcatenated;
     private Matrix _matrix2D;
     
     public Transform2D()
     {
         colorTransform = new ColorTransform();
         _matrix = Matrix4x4.identity;
-        concatenedMatrix = Matrix4x4.identity;
+        concatenatedMatrix = Matrix4x4.identity;
         _scaleX = 1;
         _scaleY = 1;
         isUniform = true;
-        _isConcatenedDirty = true;
-        mustUpdateConcatened = true;
+        _isConcatenatedDirty = true;
+        mustUpdateConcatenated = true;
         _matrix2D = new Matrix();
     }
     
@@ -42,14 +42,14 @@ public class Transform2D
     public virtual void LoadFromTransform(Meta2DTransform metaTransform)
     {
         _isDirty = false;
-        _isConcatenedDirty = true;
-        concatenedRot = 0;
-        concatenedMatrix.m00 = 1;
-        concatenedMatrix.m10 = 0;
-        concatenedMatrix.m01 = 0;
-        concatenedMatrix.m11 = 1;
-        concatenedMatrix.m03 = 0;
-        concatenedMatrix.m13 = 0;
+        _isConcatenatedDirty = true;
+        concatenatedRot = 0;
+        concatenatedMatrix.m00 = 1;
+        concatenatedMatrix.m10 = 0;
+        concatenatedMatrix.m01 = 0;
+        concatenatedMatrix.m11 = 1;
+        concatenatedMatrix.m03 = 0;
+        concatenatedMatrix.m13 = 0;
         if (metaTransform.isUniform)
         {
             _rotation = metaTransform.rotation;
@@ -65,7 +65,7 @@ public class Transform2D
             this.LoadFromMatrix(metaTransform.GetMatrix());
         }
         colorTransform.LoadFromColorTransform(metaTransform.colorTransform);
-        mustUpdateConcatened = true;
+        mustUpdateConcatenated = true;
     }
     
     public virtual void LoadFromMatrix(Matrix4x4 m)
@@ -109,20 +109,20 @@ public class Transform2D
     public virtual void Dispose()
     {
         isUniform = true;
-        _isConcatenedDirty = true;
+        _isConcatenatedDirty = true;
         _matrix.m00 = 1;
         _matrix.m10 = 0;
         _matrix.m01 = 0;
         _matrix.m11 = 1;
         _matrix.m03 = 0;
         _matrix.m13 = 0;
-        concatenedMatrix.m00 = 1;
-        concatenedMatrix.m10 = 0;
-        concatenedMatrix.m01 = 0;
-        concatenedMatrix.m11 = 1;
-        concatenedMatrix.m03 = 0;
-        concatenedMatrix.m13 = 0;
-        mustUpdateConcatened = true;
+        concatenatedMatrix.m00 = 1;
+        concatenatedMatrix.m10 = 0;
+        concatenatedMatrix.m01 = 0;
+        concatenatedMatrix.m11 = 1;
+        concatenatedMatrix.m03 = 0;
+        concatenatedMatrix.m13 = 0;
+        mustUpdateConcatenated = true;
         _rotation = 0;
         _scaleX = 1;
         _scaleY = 1;
@@ -185,7 +185,7 @@ public class Transform2D
             {
                 _x = value;
                 _isDirty = true;
-                mustUpdateConcatened = true;
+                mustUpdateConcatenated = true;
             }
         }
     }
@@ -202,7 +202,7 @@ public class Transform2D
             {
                 _y = value;
                 _isDirty = true;
-                mustUpdateConcatened = true;
+                mustUpdateConcatenated = true;
             }
         }
     }
@@ -219,7 +219,7 @@ public class Transform2D
             {
                 _scaleX = value;
                 _isDirty = true;
-                mustUpdateConcatened = true;
+                mustUpdateConcatenated = true;
             }
         }
     }
@@ -232,7 +232,7 @@ public class Transform2D
     {
         get
         {
-            return concatenedMatrix.m00;
+            return concatenatedMatrix.m00;
         }
     }
     
@@ -240,7 +240,7 @@ public class Transform2D
     {
         get
         {
-            return concatenedMatrix.m11;
+            return concatenatedMatrix.m11;
         }
     }
     
@@ -256,7 +256,7 @@ public class Transform2D
             {
                 _scaleY = value;
                 _isDirty = true;
-                mustUpdateConcatened = true;
+                mustUpdateConcatenated = true;
             }
         }
     }
@@ -277,7 +277,7 @@ public class Transform2D
             {
                 _rotation = newRotation;
                 _isDirty = true;
-                mustUpdateConcatened = true;
+                mustUpdateConcatenated = true;
             }
         }
     }

@@ -994,7 +994,7 @@ public class Language
 {
 
     [NonSerialized]
-    public static UnityScript.Lang.Array languageAvailables = new UnityScript.Lang.Array();
+    public static UnityScript.Lang.Array availableLanguages = new UnityScript.Lang.Array();
 
     private string _locale;
 
@@ -1115,15 +1115,15 @@ public class Language
     }
 
     /// <summary>
-    /// Compares the locale against languageAvailables without regard to case.
+    /// Compares the locale against availableLanguages without regard to case.
     /// </summary>
     public virtual bool isAvailable
     {
         get
         {
-            for (int i = 0; i < languageAvailables.length; i++)
+            for (int i = 0; i < availableLanguages.length; i++)
             {
-                string available = (string)languageAvailables[i];
+                string available = (string)availableLanguages[i];
                 if (available.ToLower() == locale.ToLower())
                 {
                     return true;
