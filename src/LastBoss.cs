@@ -269,14 +269,14 @@ public class LastBoss:Enemy
 	private void createRandomFoot()
 	{
 		FxPowerSmashFx foot = new FxPowerSmashFx(true);
-		// Random 0..99; raises the effect by that much and offsets its back layer by headWidth-30
+		// Random 0..99; raises the effect by that much and offsets its back layer by rise-30
 		// to match.
-		int headWidth = (int)(Math.random()*100);
+		int rise = (int)(Math.random()*100);
 		foot.px = px + Math.random()*300-200;
-		foot.py = py - headWidth ;
+		foot.py = py - rise ;
 		foot.setRandomFootOrHeadInWater();
 		foot.renderComponentBack.animView.addChildOnNewParent(renderComponent.animView.visual);
-		foot.renderComponentBack.yVisualOffset = headWidth-30;
+		foot.renderComponentBack.yVisualOffset = rise-30;
 		
 		foot.renderComponent.animView.addChildOnNewParent(renderComponent.animView.visual);
 		foot.renderComponent.animView.scaleX = Math.random() >=0.5f?1:-1;

@@ -59,7 +59,7 @@ public class StageChangeLogic : ActorComponent
     {
         base.update();
         updateBackground();
-        upgradeChest();
+        updateChest();
         updateBackgroundColor();
         // Must come after the other updates, or justPassedStageFrontier would see this frame's
         // position as the old one.
@@ -243,7 +243,7 @@ public class StageChangeLogic : ActorComponent
         EffectShake.addToActor(hero, 30, 30);
     }
 
-    public virtual void upgradeChest()
+    public virtual void updateChest()
     {
         // At most one chest spawns per frame, and a chest is marked taken only once it really
         // spawns, so a refused spawn retries on the next frame.
