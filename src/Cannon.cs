@@ -20,7 +20,7 @@ public class Cannon : Enemy
         // Spawns just past the right edge of the camera view, resting on the ground line.
         px = CameraFlash.mainCamera.boundsFOV.right + 100;
         py = PhysicReboundOnY.GROUND_Y;
-        circleColComponent.callbackOnCollision = new Callback((ICallable) new ActionCallable(onHit), this, null);
+        circleColComponent.callbackOnCollision = new Callback(new ActionCallable(onHit), this, null);
         circleColComponent.circleCol.radius = 50;
         inCannon = false;
         renderComponent.yVisualOffset = 50;
@@ -74,7 +74,7 @@ public class Cannon : Enemy
         inCannon = false;
         renderComponent.setAnim(AnimationFactory.ID_ENEMY_CANON_FIRE);
         // The hero is launched on frame 35 of the fire animation, not at the moment of the press.
-        renderComponent.animView.addCallbackOnFrame(new Callback((ICallable) new ActionCallable(fireHero), this, null), 35);
+        renderComponent.animView.addCallbackOnFrame(new Callback(new ActionCallable(fireHero), this, null), 35);
         renderComponent.animView.isLooping = false;        
         JukeBox.playSound(SfxFactory.ID_SFX_CANON_3_LOAD_3);
         JukeBox.playSound(SfxFactory.ID_SFX_BEEP);

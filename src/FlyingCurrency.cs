@@ -21,7 +21,7 @@ public class FlyingCurrency : Enemy
         while (py > 0)
             py -= 400;
 
-        circleColComponent.callbackOnCollision = new Callback((ICallable) new ActionCallable(onHit), this, null);
+        circleColComponent.callbackOnCollision = new Callback(new ActionCallable(onHit), this, null);
         circleColComponent.circleCol.radius = 1;
 
         physicComponent = PhysicComponent.addToActor(this);
