@@ -95,7 +95,7 @@ using System;using System.Collections.Generic;using UnityEngine;
                      "MS_Enemies", 
                      "MS_IngameAllVisuals", 
                      "MS_Interfaces_Ingame", 
-                     "MS_Levels1", 
+                     "MS_Levels_1", 
                      "MS_LastBoss"
                   }));
       SfxFactory.preloadAll();
