@@ -48,7 +48,7 @@ public class Cannon : Enemy
             fireBlastView.update();
             // Keeps the barrel clip on the same frame as the body animation while the blast is
             // playing.
-            canonMc.gotoAndStop(((MovieClip) renderComponent.animView.anim).currentFrame);
+            canonMc.gotoAndStop(renderComponent.animView.anim.currentFrame);
         }
     }
 
@@ -154,7 +154,7 @@ public class Cannon : Enemy
 
         get
         {
-            return (((DisplayObjectContainer) renderComponent.animView.anim).getChildByName("canon")) as DisplayObject;
+            return renderComponent.animView.anim.getChildByName("canon");
         }
     }
 
@@ -163,7 +163,7 @@ public class Cannon : Enemy
 
         get
         {
-            return (((DisplayObjectContainer) renderComponent.animView.anim).getChildByName("canon")) as MovieClip;
+            return renderComponent.animView.anim.getChildByName("canon") as MovieClip;
         }
     }
 

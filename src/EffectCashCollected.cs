@@ -85,13 +85,13 @@ public class EffectCashCollected : RenderComponent
     /// </summary>
     public static void createCashForAmount(int cash, int x, int y)
     {
-        var count4 = (int) Math.floor((float)(cash / 3987));
+        var count4 = (int) Math.floor(cash / 3987);
         cash -= count4 * 3987;
-        var count3 = (int) Math.floor((float)(cash / 456));
+        var count3 = (int) Math.floor(cash / 456);
         cash -= count3 * 456;
-        var count2 = (int) Math.floor((float)(cash / 17));
+        var count2 = (int) Math.floor(cash / 17);
         cash -= count2 * 17;
-        var count1 = (int) Math.floor((float)(cash / 1));
+        var count1 = (int) Math.floor(cash / 1);
         cash -= count1 * 1;
 
         createBatchOfCash(count4, AnimationFactory.ID_FX_CASH4, 3987, x, y);

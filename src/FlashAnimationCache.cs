@@ -22,7 +22,7 @@ public class FlashAnimationCache
 		FlashAnimation cacheObject = null;
 		var cache = _cache[instanceType];
 		if (cache != null && cache.length > 0)
-			cacheObject = cache.shift() as FlashAnimation;
+			cacheObject = cache.shift();
 		else
 		{
 			cacheObject = AnimationFactory.createAnimationInstance(instanceType);

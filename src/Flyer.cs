@@ -146,7 +146,7 @@ public class Flyer : Enemy
 
         get
         {
-            return (((DisplayObjectContainer) renderComponent.animView.anim).getChildByName("body")) as MovieClip;
+            return renderComponent.animView.anim.getChildByName("body") as MovieClip;
         }
     }
 
@@ -155,7 +155,7 @@ public class Flyer : Enemy
 
         get
         {
-            return (body as DisplayObjectContainer).getChildByName("body1") as MovieClip;
+            return body.getChildByName("body1") as MovieClip;
         }
     }
 
@@ -164,7 +164,7 @@ public class Flyer : Enemy
 
         get
         {
-            return (body as DisplayObjectContainer).getChildByName("body2") as MovieClip;
+            return body.getChildByName("body2") as MovieClip;
         }
     }
 
@@ -173,7 +173,7 @@ public class Flyer : Enemy
 
         get
         {
-            return (body as DisplayObjectContainer).getChildByName("body3") as MovieClip;
+            return body.getChildByName("body3") as MovieClip;
         }
     }
 

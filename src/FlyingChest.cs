@@ -96,11 +96,11 @@ public class FlyingChest : Enemy
     /// </summary>
     void fixTxtFieldForUnity(FlashAnimationView flashAnimView)
     {
-        MovieClip anim = (MovieClip) ((DisplayObjectContainer) flashAnimView.anim).getChildAt(0);
-        MovieClip anim2 = (MovieClip) ((DisplayObjectContainer) anim).getChildAt(0);
-        TextField txt0 = ((DisplayObjectContainer) anim2).getChildByName("AUTO_0") as TextField;
-        TextField txt1 = ((DisplayObjectContainer) anim2).getChildByName("AUTO_1") as TextField;
-        TextField txt2 = ((DisplayObjectContainer) anim2).getChildByName("AUTO_2") as TextField;
+        MovieClip anim = (MovieClip)flashAnimView.anim.getChildAt(0);
+        MovieClip anim2 = (MovieClip)anim.getChildAt(0);
+        TextField txt0 = anim2.getChildByName("AUTO_0") as TextField;
+        TextField txt1 = anim2.getChildByName("AUTO_1") as TextField;
+        TextField txt2 = anim2.getChildByName("AUTO_2") as TextField;
         int animId = flashAnimView.animId;
 
         if (animId == AnimationFactory.ID_FX_CHEST_QUOTE_HIT_0)
@@ -336,7 +336,7 @@ public class FlyingChest : Enemy
         JukeBox.playSound(SfxFactory.ID_SFX_CROWD);
         // The full model gold is credited here on the kill.
         MetaGameProgress.instance.metaWorkShop.gold.value += metaChest.modelChest.gold;
-        EffectCashCollected.createCashForAmount(metaChest.modelChest.gold, (int) (renderComponent.getXRelativeToScreen()), (int) ResolutionManager.getGameHeight() - 100);
+        EffectCashCollected.createCashForAmount(metaChest.modelChest.gold, (int) (renderComponent.getXRelativeToScreen()), ResolutionManager.getGameHeight() - 100);
 
         TossGameScene.instanceToss.ui.showGoldBonus(metaChest.modelChest.gold);
 

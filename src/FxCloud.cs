@@ -101,15 +101,15 @@ public class FxCloud : GameEffect
 
     private void spawnOnRight()
     {
-        px = (float)(CameraFlash.mainCamera.boundsFOV.right - 1 + renderComponent.animView.bounds.width * 0.5f + 100);
+        px = CameraFlash.mainCamera.boundsFOV.right - 1 + renderComponent.animView.bounds.width * 0.5f + 100;
         py = CameraFlash.mainCamera.getRandomYInBounds();
-        while(py > -400) py = (float)(py - CameraFlash.mainCamera.boundsFOV.height);
+        while(py > -400) py = py - CameraFlash.mainCamera.boundsFOV.height;
     }
 
     private void spawnOnBottom()
     {
         px = CameraFlash.mainCamera.getRandomXInBounds();
-        py = (float)(CameraFlash.mainCamera.boundsFOV.bottom - 1 + renderComponent.animView.bounds.height * 0.5f + 100);
+        py = CameraFlash.mainCamera.boundsFOV.bottom - 1 + renderComponent.animView.bounds.height * 0.5f + 100;
     }
 
     private int getRandomCloudId()

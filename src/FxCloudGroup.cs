@@ -40,7 +40,7 @@ public class FxCloudGroup : Actor
 
         // Clouds created below y 0 are moved up one view height.
         if(!(cloud.py <= 0))
-            cloud.py = (float)(cloud.py - CameraFlash.mainCamera.boundsFOV.height);
+            cloud.py = cloud.py - CameraFlash.mainCamera.boundsFOV.height;
         allClouds.push(cloud);
         return cloud;
     }

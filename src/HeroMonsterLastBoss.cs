@@ -104,7 +104,7 @@ public class HeroMonsterLastBoss : HeroMonster {
 			if (missiles.length <= 1) {
 				missile = missiles[0];
 			} else {
-				missiles.sort((a, b) => sortByX((Actor)a, (Actor)b));
+				missiles.sort((a, b) => sortByX(a, b));
 				missile = missiles[0];
 			}
 			if (dashingGoingForward) {

@@ -149,9 +149,9 @@ public class MetaFla : ScriptableObject
 					uint textColor = (uint)FlashUtils.myParseFloat(childXml.GetValue("@color"));
 					// Text colour is a packed 0xRRGGBB integer, e.g. 0xFF8000 gives r=1, g≈0.502,
 					// b=0.
-					metaDisplayObject.r = (float)((textColor >> 16) & 0xFF) / 255f;
-					metaDisplayObject.g = (float)((textColor >> 8) & 0xFF) / 255f;
-					metaDisplayObject.b = (float)(textColor & 0xFF) / 255f;
+					metaDisplayObject.r = ((textColor >> 16) & 0xFF) / 255f;
+					metaDisplayObject.g = ((textColor >> 8) & 0xFF) / 255f;
+					metaDisplayObject.b = (textColor & 0xFF) / 255f;
 					metaDisplayObject.theClassId = -1;
 				}
 				else

@@ -98,7 +98,7 @@ public class MetaTossProgress
 	{
 		// Distance beyond the best so far is used once the boss fight is complete, so the frontier
 		// then follows the player.
-		crntDistance = (int)Math.Max(crntDistance, bestDistance);
+		crntDistance = Math.Max(crntDistance, bestDistance);
 		// Next target is the first unvisited stage's distance, then the last boss, then the
 		// current distance after the boss.
 		return (metaStage2.hasVisited) ? 

@@ -92,7 +92,7 @@ public class MetaUpgrade
                 int xpToNextLvl = GetXpNeeded( (crntLevel + 1));
                 int xpCrntLvl = GetXpNeeded( (crntLevel));
                 int delta = (xpToNextLvl - xpCrntLvl);
-                prct = (value - xpCrntLvl) / (float)delta;	
+                prct = (value - xpCrntLvl) / delta;	
             }
             return prct;
         }

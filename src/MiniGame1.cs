@@ -270,8 +270,8 @@ public class MiniGame1 : MiniGameScene
         // gameEffect is non-null here, because every count of 1 or more created one above.
         if (numMonsterHit >= 1)
         {
-            MovieClip movieClip = ((DisplayObjectContainer)(gameEffect.renderComponent.animView.anim)).getChildByName("wordMc") as MovieClip;
-            DisplayObject displayObject = ((DisplayObjectContainer)(movieClip)).getChildByName("bubble") as DisplayObject;
+            MovieClip movieClip = gameEffect.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
+            DisplayObject displayObject = movieClip.getChildByName("bubble");
             displayObject.visible = false;
             SfxFactory.playRandomMegaPunch();
         }

@@ -55,7 +55,7 @@ public class MiniGame2 : MiniGameScene
 		GameEffect gameEffect = GameEffect.createLoopFx(CameraFlashContainers.instance.backgroundVisual, AnimationFactory.ID_FX_MINIGAME2_RIGHT, (int)CameraFlash.mainCamera.boundsFOV.right, 500);
 		// Floors made later are inserted at this index, one below the right-side loop effect, so
 		// they draw behind it.
-		indexChildOfNewBackground = gameEffect.renderComponent.animView.visual.getChildIndex((DisplayObject)gameEffect.renderComponent.animView.anim) - 1;
+		indexChildOfNewBackground = gameEffect.renderComponent.animView.visual.getChildIndex(gameEffect.renderComponent.animView.anim) - 1;
 		CallbackWaitEffect.addWaitCallFctToActor(camera, new CallableAction(delegate ()
 		{
 			this.startMinigame();
@@ -357,10 +357,10 @@ public class MiniGame2 : MiniGameScene
 		}
 		// This expects the animation to contain "wordMc"; the inner "bubble" may sit directly in
 		// it or in "bubbleMc".
-		MovieClip wordMc = ((DisplayObjectContainer)gameEffect.renderComponent.animView.anim).getChildByName("wordMc") as MovieClip;
+		MovieClip wordMc = gameEffect.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
 		MovieClip bubbleMc = wordMc.getChildByName("bubbleMc") as MovieClip;
 		DisplayObject bubble = null;
-		bubble = ((!(bubbleMc != null)) ? (wordMc.getChildByName("bubble") as DisplayObject) : (bubbleMc.getChildByName("bubble") as DisplayObject));
+		bubble = ((!(bubbleMc != null)) ? wordMc.getChildByName("bubble") : bubbleMc.getChildByName("bubble"));
 		if (bubble != null)
 		{
 			bubble.visible = false;
@@ -443,8 +443,8 @@ public class MiniGame2 : MiniGameScene
 	{
 		GameEffect gameEffect = GameEffect.createLoopFx(CameraFlashContainers.instance.backgroundVisual, AnimationFactory.ID_FX_GROUND_MINIGAME2, (int)CameraFlash.mainCamera.px, y);
 		gameEffect.renderComponent.animView.isLooping = false;
-		gameEffect.renderComponent.animView.visual.setChildIndex((DisplayObject)gameEffect.renderComponent.animView.anim, indexChildOfNewBackground);
-		((MovieClip)gameEffect.renderComponent.animView.anim).cacheAsBitmap = true;
+		gameEffect.renderComponent.animView.visual.setChildIndex(gameEffect.renderComponent.animView.anim, indexChildOfNewBackground);
+		gameEffect.renderComponent.animView.anim.cacheAsBitmap = true;
 		return gameEffect;
 	}
 
@@ -493,7 +493,7 @@ public class MiniGame2 : MiniGameScene
 		CallbackWaitEffect.addWaitCallbackToActor(camera, new Callback(new CallableAction(delegate ()
 		{
 			this.showGameOverUI();
-		}), this, (UnityScript.Lang.Array)null), 90);
+		}), this, null), 90);
 	}
 
 	private void killAllMonsters()

@@ -234,7 +234,7 @@ public class MiniGame3 : MiniGameScene
 		effectX2Collected.endCallback = new Callback(new CallableAction(delegate ()
 		{
 			this.blinkScore();
-		}), this, (UnityScript.Lang.Array)null);
+		}), this, null);
 	}
 
 	private void blinkScore()
@@ -249,7 +249,7 @@ public class MiniGame3 : MiniGameScene
 		_cannon.renderComponent.animView.addEndCallback(new Callback(new CallableAction(delegate ()
 		{
 			_cannon.renderComponent.setAnim(AnimationFactory.ID_FX_MINIGAME3_FLYER_IDLE);
-		}), _cannon.renderComponent, (UnityScript.Lang.Array)null));
+		}), _cannon.renderComponent, null));
 		EffectKickBack.addToActor(_cannon, 0, 30);
 		EffectFadeOut.addToActor(_cannon, 5, 16777215u);
 		JukeBox.playSound(SfxFactory.ID_SFX_ENEMY_DIE_3);
@@ -323,9 +323,9 @@ public class MiniGame3 : MiniGameScene
 	{
 		GameEffect gameEffect = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.foreFxVisual, AnimationFactory.ID_FX_GOOD, x, y);
 		gameEffect.renderComponent.animView.rotation = Math.random() * -60f;
-		MovieClip wordMc = ((DisplayObjectContainer)gameEffect.renderComponent.animView.anim).getChildByName("wordMc") as MovieClip;
+		MovieClip wordMc = gameEffect.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
 		MovieClip bubbleMc = wordMc.getChildByName("bubbleMc") as MovieClip;
-		DisplayObject bubble = ((!(bubbleMc != null)) ? (wordMc.getChildByName("bubble") as DisplayObject) : (bubbleMc.getChildByName("bubble") as DisplayObject));
+		DisplayObject bubble = ((!(bubbleMc != null)) ? wordMc.getChildByName("bubble") : bubbleMc.getChildByName("bubble"));
 		if (bubble != null)
 		{
 			bubble.visible = false;
@@ -386,7 +386,7 @@ public class MiniGame3 : MiniGameScene
 		CallbackWaitEffect.addWaitCallbackToActor(camera, new Callback(new CallableAction(delegate ()
 		{
 			this.showGameOverUI();
-		}), this, (UnityScript.Lang.Array)null), 160);
+		}), this, null), 160);
 		// The idle catcher is replaced by a one-shot falling copy at the same spot, which update
 		// watches until it reaches the ground.
 		_cannon.destroy();

@@ -306,11 +306,11 @@ public class MiniGame5 : MiniGameScene
 		// The bubble may sit inside bubbleMc or directly in wordMc; either one is hidden if found.
 		if (bubbleMc != null)
 		{
-			bubble = bubbleMc.getChildByName("bubble") as DisplayObject;
+			bubble = bubbleMc.getChildByName("bubble");
 		}
 		else
 		{
-			bubble = anim.getChildByName("bubble") as DisplayObject;
+			bubble = anim.getChildByName("bubble");
 		}
 		if (bubble != null)
 		{

@@ -48,13 +48,13 @@ public class ModelContraptionEnum
 	{
 		for (int i = 0; i < ALL.length; i++)
 		{
-			ModelContraption model = (ModelContraption) ALL[i];
+			ModelContraption model = ALL[i];
 			if (id == model.id) {
 				return model;
 			}
 		}
 
-		return (ModelContraption) NULL;
+		return NULL;
 	}
 
 	/// <summary>

@@ -59,13 +59,13 @@ public class ModelStageChestEnum
 	{
 		for (int i = 0; i < ALL.length; i++)
 		{
-			ModelStageChest model = (ModelStageChest) ALL[i];
+			ModelStageChest model = ALL[i];
 			if (id == model.id) {
 				return model;
 			}
 		}
 		
-		return (ModelStageChest) NULL;
+		return NULL;
 	}
 
 	static public int getNum()

@@ -43,7 +43,7 @@ public class ModelStageEnum
         int i = 0;
         while (i < ModelStageEnum.ALL.length)
         {
-            ModelStage modelStage = ModelStageEnum.ALL[i] as ModelStage;
+            ModelStage modelStage = ModelStageEnum.ALL[i];
             if (id == modelStage.id)
             {
                 return modelStage;

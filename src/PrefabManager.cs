@@ -175,7 +175,7 @@ public class PrefabManager : SymbolManager
 		{
 			// Only the prefab preload share counts here, weighted at half of the total. With one
 			// prefab to preload, finishing it adds 0.5.
-			if(_totalToPreload > 0) prct += (float)_numPreloads/(float)_totalToPreload * 0.5f;
+			if(_totalToPreload > 0) prct += _numPreloads / (float)_totalToPreload * 0.5f;
 			else prct = 1;
 		}
 		return prct;
@@ -514,7 +514,7 @@ public class PrefabManager : SymbolManager
 			s.prefabName = getInstance().GetFontPrefabFromFontName(s.fontNameUsed);
 			s.prefabId = getInstance().GetPrefabIdFromFontName(s.fontNameUsed);
 		}
-		return this.GetPrefabById(s.prefabId, s.prefabName, (DisplayObject)s, -1, false, false); 
+		return this.GetPrefabById(s.prefabId, s.prefabName, s, -1, false, false); 
 	}
 
 	public override int GetPrefabIdFromFontName(String fontName) { return _textprefab_annie; }
@@ -590,7 +590,7 @@ public class PrefabManager : SymbolManager
 
 	public override MetaCachedGO GetPrefabByShapeObject(ShapeObject s)
 	{
-		return this.GetPrefabById(s.prefabId, s.prefabName, (DisplayObject)s, s.packedSpriteframe, true, true);
+		return this.GetPrefabById(s.prefabId, s.prefabName, s, s.packedSpriteframe, true, true);
 	}
 
 	public override int numPrefabs { get { return metaFlas.Length; } }

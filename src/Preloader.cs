@@ -139,7 +139,7 @@ public class Preloader : MonoBehaviour
 		}
 
 		_prctInt = (int)(_prct*100);
-		prctTxt.Text = ((object)_prctInt) + "%";
+		prctTxt.Text = _prctInt + "%";
 		_sliderPosition.width = _prct * _widthSlider;
 		slider.pixelInset = _sliderPosition;
 

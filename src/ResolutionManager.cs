@@ -52,7 +52,7 @@ public class ResolutionManager
 		int wBis = (int)(w*br);
 		int hScreensB = (int)(wQuad - wBis);
 		
-		return 1 + (((float)hScreensB)/((float)w));
+		return 1 + (hScreensB / ((float)w));
 	}
 	
 	/// <summary>
@@ -92,8 +92,8 @@ public class ResolutionManager
 		else if(Screen.width < 500) minScale = 1f;
 		else
 		{
-			float minScaleW = ((float)Screen.width)/((float)w);
-			float minScaleH = ((float)Screen.height)/((float)h);
+			float minScaleW = Screen.width / ((float)w);
+			float minScaleH = Screen.height / ((float)h);
 			if(minScaleW < minScaleH) minScale = minScaleW;
 			else minScale = minScaleH;
 		}
@@ -107,8 +107,8 @@ public class ResolutionManager
 		else if(Screen.width < 500) maxScale = 1f;
 		else
 		{
-			float maxScaleW = ((float)Screen.width)/((float)w);
-			float maxScaleH = ((float)Screen.height)/((float)h);
+			float maxScaleW = Screen.width / ((float)w);
+			float maxScaleH = Screen.height / ((float)h);
 			if(maxScaleW > maxScaleH) maxScale = maxScaleW;
 			else maxScale = maxScaleH;
 		}
@@ -198,8 +198,8 @@ public class ResolutionManager
 		else if(Screen.width < 500) maxScale = 1f;
 		else
 		{
-			float maxScaleW = ((float)Screen.width)/ResolutionManager.FLASH_WIDTH;
-			float maxScaleH = ((float)Screen.height)/ResolutionManager.FLASH_HEIGHT;
+			float maxScaleW = Screen.width / ResolutionManager.FLASH_WIDTH;
+			float maxScaleH = Screen.height / ResolutionManager.FLASH_HEIGHT;
 			if(maxScaleW > maxScaleH) maxScale = maxScaleW;
 			else maxScale = maxScaleH;
 		}

@@ -181,7 +181,7 @@ public class SymbolManager : MonoBehaviour
 			ButtonSelect bt = null;
 			if (_cachedButtonSelect.length > 0) bt = _cachedButtonSelect.pop();
 			else bt = new ButtonSelect();
-			((Button)bt).LoadFromMeta(theMeta) ;
+			bt.LoadFromMeta(theMeta) ;
 			return bt ;
 		}
 		else {

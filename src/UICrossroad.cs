@@ -206,7 +206,7 @@ public class UICrossroad : UIBase
     {
         get
         {
-            return visual.getChildByName("lairBack") as DisplayObject;
+            return visual.getChildByName("lairBack");
         }
     }
 
@@ -214,7 +214,7 @@ public class UICrossroad : UIBase
     {
         get
         {
-            return visual.getChildByName("kickMonsterMC") as DisplayObject;
+            return visual.getChildByName("kickMonsterMC");
         }
     }
 
@@ -230,7 +230,7 @@ public class UICrossroad : UIBase
     {
         get
         {
-            return visual.getChildByName("titleMc") as DisplayObject;
+            return visual.getChildByName("titleMc");
         }
     }
 

@@ -76,7 +76,7 @@ public class UIEndGame : UIOpenClose
 
 		// Clamped at 0 so a negative stored best reads as "no best yet". A value of 0 turns off
 		// the new-best banner in update.
-		this.oldHighscore = (int)System.Math.Max(0, this.metaGameProgress.metaTossGame.bestDistance);
+		this.oldHighscore = System.Math.Max(0, this.metaGameProgress.metaTossGame.bestDistance);
 		this.metaGameProgress.metaTossGame.setNewScore(this.newScore); 
 		this.metaUpgradeXp = new MetaUpgrade(GameConstants.HERO_LVL); 
 

@@ -30,7 +30,7 @@ public class UIEndingPart1 : UIBase
 		// Escape jumps to 400 frames before the end, so the closing part still plays and the end
 		// callback still fires.
 		if (KeyManager.IsKeyPressed (Keyboard.ESCAPE))
-				this.renderComponent.animView.gotoAndPlay (((MovieClip)this.renderComponent.animView.anim).totalFrames - 400);
+				this.renderComponent.animView.gotoAndPlay (this.renderComponent.animView.anim.totalFrames - 400);
 	}
 	
 	private void onEnd()

@@ -10,8 +10,8 @@ public class UIInGame : UIBase
 	public TossGameScene tossGameScene;
 	public UIInGame(TossGameScene pTossGameScene) : base(AnimationFactory.ID_UI_INGAME)
 	{
-		this.viewMoney = new ViewScore(this, (TextField)(this.moneyTxt));
-		this.viewMoney.score = (float)(MetaGameProgress.instance.metaWorkShop.gold.value);
+		this.viewMoney = new ViewScore(this, this.moneyTxt);
+		this.viewMoney.score = MetaGameProgress.instance.metaWorkShop.gold.value;
 		this.viewMoney.scoreToShow = this.viewMoney.score;
 		if (VersionInfo.isMobile)
 		{
@@ -19,9 +19,9 @@ public class UIInGame : UIBase
 		}
 
 		this.viewPowerSmash = new ViewPowerSmashGroup(this, this.visual);
-		this.viewDistance = new ViewDistance(this, (MovieClip)(this.distance));
+		this.viewDistance = new ViewDistance(this, this.distance);
 		this.viewDistance.initWithStage(MetaGameProgress.instance.metaTossGame.metaStage1);
-		this.viewPowerSmash.nbPowerSmashMax = (int)(MetaGameProgress.instance.metaWorkShop.metaContraptionUsed.metaStatsSmash.getCrntPts());
+		this.viewPowerSmash.nbPowerSmashMax = MetaGameProgress.instance.metaWorkShop.metaContraptionUsed.metaStatsSmash.getCrntPts();
 		this.viewPowerSmash.nbPowerShotLeft = this.viewPowerSmash.nbPowerSmashMax;
 		this.viewPowerSmash.refresh();
 		this.viewPowerSmash.doIntro();
@@ -59,11 +59,11 @@ public class UIInGame : UIBase
 	}
 	private void onPause()
 	{
-		((GameScene)this.tossGameScene).pause(true);
+		this.tossGameScene.pause(true);
 	}
 	private void onResume()
 	{
-		CallbackWaitEffect.addWaitCallbackToActor(MainGame.dummyActor, new Callback(() => ((GameScene)this.tossGameScene).pause(false)), 15);
+		CallbackWaitEffect.addWaitCallbackToActor(MainGame.dummyActor, new Callback(() => this.tossGameScene.pause(false)), 15);
 	}
 	public virtual MovieClip tuto { get { return (MovieClip)(visual.getChildByName("tuto")); } }
 	public virtual MovieClip dashTuto { get { return (MovieClip)(visual.getChildByName("dashTuto")); } }

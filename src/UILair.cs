@@ -9,7 +9,7 @@ public class UILair : UIBase
 	public UIOptions options;
 	public UILair() : base(AnimationFactory.ID_UI_LAIR)
 	{
-		this.viewLevel = new ViewLevelBar(this, (MovieClip)(this.level));
+		this.viewLevel = new ViewLevelBar(this, this.level);
 		this.viewSkills = new ViewSkillGroup(this, this.visual);
 		this.options = new UIOptions();
 		registerClick(this.exitBtn, this.onExit);
@@ -42,7 +42,7 @@ public class UILair : UIBase
 	public virtual MovieClip reset { get { return (MovieClip)(visual.getChildByName("reset")); } }
 	public virtual MovieClip exitBtn { get { return (MovieClip)(visual.getChildByName("exitBtn")); } }
 	public virtual MovieClip tooltip { get { return (MovieClip)(visual.getChildByName("tooltip")); } }
-	public virtual DisplayObject titleMc { get { return (DisplayObject)(visual.getChildByName("titleMc")); } }
+	public virtual DisplayObject titleMc { get { return visual.getChildByName("titleMc"); } }
 	public virtual MovieClip monsterMc { get { return (MovieClip)(visual.getChildByName("monsterMc")); } }
 	public virtual MovieClip backMc { get { return (MovieClip)(visual.getChildByName("back")); } }
 	public virtual MovieClip backLeft { get { return (MovieClip)(backMc.getChildByName("left")); } }
@@ -65,7 +65,7 @@ public class UILair : UIBase
 			EffectBlinking.addToActorWithSpecificMc(this, this.monsterMc, 15, 16777215u);
 			if (!this.viewSkills.skillDetails.upgradeBtn.isSelected)
 			{
-				((Button)this.viewSkills.skillDetails.upgradeBtn).gotoDown();
+				this.viewSkills.skillDetails.upgradeBtn.gotoDown();
 			}
 
 		}

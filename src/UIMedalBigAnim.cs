@@ -29,9 +29,9 @@ public class UIMedalBigAnim : UIBase
 		JukeBox.playSound(SfxFactory.ID_SFX_CROWD);
 	}
 	public virtual MovieClip medals { get { return (MovieClip)(visual.getChildByName("medals")); } }
-	public virtual DisplayObject medal1Big { get { return (DisplayObject)(medals.getChildByName("medal1")); } }
-	public virtual DisplayObject medal2Big { get { return (DisplayObject)(medals.getChildByName("medal2")); } }
-	public virtual DisplayObject medal3Big { get { return (DisplayObject)(medals.getChildByName("medal3")); } }
+	public virtual DisplayObject medal1Big { get { return medals.getChildByName("medal1"); } }
+	public virtual DisplayObject medal2Big { get { return medals.getChildByName("medal2"); } }
+	public virtual DisplayObject medal3Big { get { return medals.getChildByName("medal3"); } }
 	private void onEnd()
 	{
 		if (this.callbackOnEnd != null)

@@ -8,7 +8,7 @@ public class UITutoMinigame2 : UIOpenClose
 	{
 		get
 		{
-			return ((DisplayObjectContainer)visual).getChildByName("panel") as MovieClip;
+			return visual.getChildByName("panel") as MovieClip;
 		}
 	}
 

@@ -34,7 +34,7 @@ public class UIWorkshop : UIBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)moneyPanel).getChildByName("money") as MovieClip;
+			return moneyPanel.getChildByName("money") as MovieClip;
 		}
 	}
 
@@ -42,7 +42,7 @@ public class UIWorkshop : UIBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)moneyPanel).getChildByName("plusBtn") as MovieClip;
+			return moneyPanel.getChildByName("plusBtn") as MovieClip;
 		}
 	}
 
@@ -50,7 +50,7 @@ public class UIWorkshop : UIBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)panel).getChildByName("exitBtn") as MovieClip;
+			return panel.getChildByName("exitBtn") as MovieClip;
 		}
 	}
 
@@ -58,7 +58,7 @@ public class UIWorkshop : UIBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)panel).getChildByName("skipBtn") as MovieClip;
+			return panel.getChildByName("skipBtn") as MovieClip;
 		}
 	}
 
@@ -66,7 +66,7 @@ public class UIWorkshop : UIBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)panel).getChildByName("titleMc") as DisplayObject;
+			return panel.getChildByName("titleMc");
 		}
 	}
 
@@ -74,7 +74,7 @@ public class UIWorkshop : UIBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)panel).getChildByName("moneyPanel") as MovieClip;
+			return panel.getChildByName("moneyPanel") as MovieClip;
 		}
 	}
 
@@ -82,7 +82,7 @@ public class UIWorkshop : UIBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)visual).getChildByName("panel") as MovieClip;
+			return visual.getChildByName("panel") as MovieClip;
 		}
 	}
 
@@ -90,7 +90,7 @@ public class UIWorkshop : UIBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)panel).getChildByName("moreGamesBtn") as MovieClip;
+			return panel.getChildByName("moreGamesBtn") as MovieClip;
 		}
 	}
 
@@ -106,7 +106,7 @@ public class UIWorkshop : UIBase
 		viewWorkShop.metaWorkshop = MetaGameProgress.instance.metaWorkShop;
 		viewWorkShop.indexContraption = viewWorkShop.metaWorkshop.getMetaContraptionIndex();
 		viewWorkShop.moveCamInstant();
-		((DisplayObject)plusBtn).visible = VersionInfo.hasMTX;
+		plusBtn.visible = VersionInfo.hasMTX;
 		// Frame 1 of the money panel has the purchase button and frame 2 has none; it follows the
 		// plus button's visibility.
 		moneyPanel.gotoAndStop((!VersionInfo.hasMTX) ? 2 : 1);
@@ -117,33 +117,33 @@ public class UIWorkshop : UIBase
 		// The skip button keeps its own click handle, so it can be turned on while every other
 		// click is disabled during an upgrade.
 		_metaSkipCall = registerClick(skipBtn, new CallableAction(onSkip));
-		((DisplayObject)skipBtn).visible = false;
+		skipBtn.visible = false;
 		renderComponent.animView.stop();
 		JukeBox.fadeToMusic(SfxFactory.ID_MUSIC_UI_LOOP, 60);
 		_upgradeMode = false;
 		PrefabManager.getInstance().PreloadSingle("MS_UpgradeWorkshop");
 		panel.gotoAndStop(1);
-		((DisplayObject)exitBtn).resolutionOffsetX = ResolutionManager.GetXOffsetRight();
-		((DisplayObject)exitBtn).resolutionOffsetY = ResolutionManager.GetYOffsetDown();
-		((DisplayObject)moneyPanel).resolutionOffsetX = ResolutionManager.GetXOffsetRight();
-		((DisplayObject)moneyPanel).resolutionOffsetY = ResolutionManager.GetYOffsetUp();
-		((DisplayObject)moreGamesBtn).resolutionOffsetX = ResolutionManager.GetXOffsetRight();
-		((DisplayObject)moreGamesBtn).resolutionOffsetY = ResolutionManager.GetYOffsetUp();
-		((DisplayObject)viewWorkShop.prev).x = ((DisplayObject)viewWorkShop.prev).x + ResolutionManager.GetXOffsetLeft();
-		((DisplayObject)viewWorkShop.next).x = ((DisplayObject)viewWorkShop.next).x + ResolutionManager.GetXOffsetRight();
+		exitBtn.resolutionOffsetX = ResolutionManager.GetXOffsetRight();
+		exitBtn.resolutionOffsetY = ResolutionManager.GetYOffsetDown();
+		moneyPanel.resolutionOffsetX = ResolutionManager.GetXOffsetRight();
+		moneyPanel.resolutionOffsetY = ResolutionManager.GetYOffsetUp();
+		moreGamesBtn.resolutionOffsetX = ResolutionManager.GetXOffsetRight();
+		moreGamesBtn.resolutionOffsetY = ResolutionManager.GetYOffsetUp();
+		viewWorkShop.prev.x = viewWorkShop.prev.x + ResolutionManager.GetXOffsetLeft();
+		viewWorkShop.next.x = viewWorkShop.next.x + ResolutionManager.GetXOffsetRight();
 		titleMc.resolutionOffsetX = ResolutionManager.GetXOffsetLeft();
 		titleMc.resolutionOffsetY = ResolutionManager.GetYOffsetUp();
-		((DisplayObject)exitBtn).x = ((DisplayObject)exitBtn).x + ResolutionManager.GetXOffsetRight();
-		((DisplayObject)exitBtn).y = ((DisplayObject)exitBtn).y + ResolutionManager.GetYOffsetDown();
-		((DisplayObject)moneyPanel).x = ((DisplayObject)moneyPanel).x + ResolutionManager.GetXOffsetRight();
-		((DisplayObject)moneyPanel).y = ((DisplayObject)moneyPanel).y + ResolutionManager.GetYOffsetUp();
-		((DisplayObject)moreGamesBtn).x = ((DisplayObject)moreGamesBtn).x + ResolutionManager.GetXOffsetRight();
-		((DisplayObject)moreGamesBtn).y = ((DisplayObject)moreGamesBtn).y + ResolutionManager.GetYOffsetUp();
+		exitBtn.x = exitBtn.x + ResolutionManager.GetXOffsetRight();
+		exitBtn.y = exitBtn.y + ResolutionManager.GetYOffsetDown();
+		moneyPanel.x = moneyPanel.x + ResolutionManager.GetXOffsetRight();
+		moneyPanel.y = moneyPanel.y + ResolutionManager.GetYOffsetUp();
+		moreGamesBtn.x = moreGamesBtn.x + ResolutionManager.GetXOffsetRight();
+		moreGamesBtn.y = moreGamesBtn.y + ResolutionManager.GetYOffsetUp();
 		// Offsets are applied twice: once as resolution offsets and once added straight onto the
 		// position.
 		titleMc.x = titleMc.x + ResolutionManager.GetXOffsetLeft();
 		titleMc.y = titleMc.y + ResolutionManager.GetYOffsetUp();
-		((Actor)this).refresh();
+		this.refresh();
 	}
 
 	/// <summary>
@@ -164,10 +164,10 @@ public class UIWorkshop : UIBase
 	public virtual void startUpgradeMode(bool b)
 	{
 		_upgradeMode = b;
-		((DisplayObject)options.visual).visible = !b;
+		options.visual.visible = !b;
 		enableAllClicks(!b);
 		_metaSkipCall.enable(true);
-		((DisplayObject)skipBtn).visible = b;
+		skipBtn.visible = b;
 		if (b)
 		{
 			panel.gotoAndStop(1);

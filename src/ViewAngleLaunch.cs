@@ -81,6 +81,6 @@ public class ViewAngleLaunch : ViewBase
 	public override void refresh()
 	{
 		base.refresh();
-		((DisplayObject)visual).rotation = prct * 90;
+		visual.rotation = prct * 90;
 	}
 }

@@ -50,7 +50,7 @@ public class ViewCrossRoadMinigame : ViewBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)minigameBtn).getChildByName("minigameNameMc") as MovieClip;
+			return minigameBtn.getChildByName("minigameNameMc") as MovieClip;
 		}
 	}
 
@@ -58,7 +58,7 @@ public class ViewCrossRoadMinigame : ViewBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)minigameNameMc).getChildByName("minigameTxt") as TextField;
+			return minigameNameMc.getChildByName("minigameTxt") as TextField;
 		}
 	}
 
@@ -72,17 +72,17 @@ public class ViewCrossRoadMinigame : ViewBase
 		medal3.stop();
 		if (VersionInfo.isMobile)
 		{
-			((DisplayObject)minigameTxt).y = ((DisplayObject)minigameTxt).y - 2F;
+			minigameTxt.y = minigameTxt.y - 2F;
 		}
 	}
 
 	public override void refresh()
 	{
 		base.refresh();
-		((DisplayObject)lvlTxt).visible = false;
-		((DisplayObject)medal1).visible = false;
-		((DisplayObject)medal2).visible = false;
-		((DisplayObject)medal3).visible = false;
+		lvlTxt.visible = false;
+		medal1.visible = false;
+		medal2.visible = false;
+		medal3.visible = false;
 		// With no progress attached, every label and medal stays hidden.
 		if (!object.ReferenceEquals(metaMinigame, null))
 		{
@@ -91,14 +91,14 @@ public class ViewCrossRoadMinigame : ViewBase
 			if (metaMinigame.isLocked)
 			{
 				lvlTxt.text = "LVL " + metaMinigame.modelMinigame.lvlUnlocked;
-				((DisplayObject)lvlTxt).visible = true;
+				lvlTxt.visible = true;
 				minigameBtn.select();
 			}
 			else
 			{
-				((DisplayObject)medal1).visible = true;
-				((DisplayObject)medal2).visible = true;
-				((DisplayObject)medal3).visible = true;
+				medal1.visible = true;
+				medal2.visible = true;
+				medal3.visible = true;
 				minigameBtn.deselect();
 				// A medal not yet shown on this screen is held back here, so showNextMedal can
 				// play its reveal animation.

@@ -22,7 +22,7 @@ public class ViewDistance : ViewBase
 	{
 		get
 		{
-			return visual.getChildByName("chest1Mc") as DisplayObject;
+			return visual.getChildByName("chest1Mc");
 		}
 	}
 
@@ -30,7 +30,7 @@ public class ViewDistance : ViewBase
 	{
 		get
 		{
-			return visual.getChildByName("chest2Mc") as DisplayObject;
+			return visual.getChildByName("chest2Mc");
 		}
 	}
 
@@ -38,7 +38,7 @@ public class ViewDistance : ViewBase
 	{
 		get
 		{
-			return visual.getChildByName("monsterMc") as DisplayObject;
+			return visual.getChildByName("monsterMc");
 		}
 	}
 
@@ -46,7 +46,7 @@ public class ViewDistance : ViewBase
 	{
 		get
 		{
-			return visual.getChildByName("arrowMc") as DisplayObject;
+			return visual.getChildByName("arrowMc");
 		}
 	}
 
@@ -54,7 +54,7 @@ public class ViewDistance : ViewBase
 	{
 		get
 		{
-			return visual.getChildByName("boatMc") as DisplayObject;
+			return visual.getChildByName("boatMc");
 		}
 	}
 
@@ -78,7 +78,7 @@ public class ViewDistance : ViewBase
 	{
 		get
 		{
-			return visual.getChildByName("scoreBackMc") as DisplayObject;
+			return visual.getChildByName("scoreBackMc");
 		}
 	}
 
@@ -88,7 +88,7 @@ public class ViewDistance : ViewBase
 		distanceBar.gotoAndStop(1);
 		if (VersionInfo.isMobile)
 		{
-			((DisplayObject)distanceTxt).y = ((DisplayObject)distanceTxt).y - 2F;
+			distanceTxt.y = distanceTxt.y - 2F;
 		}
 	}
 

@@ -49,10 +49,10 @@ public class ViewLevelBar : ViewBase
 		progressBar.prct = metaUpgrade.lvlProgressPrct;
 		if (VersionInfo.isMobile)
 		{
-			((DisplayObject)lvlTxt).y = ((DisplayObject)lvlTxt).y + 2;
-			((DisplayObject)lvlTxt1).y = ((DisplayObject)lvlTxt1).y + 2;
-			((DisplayObject)lvlTxt2).y = ((DisplayObject)lvlTxt2).y + 2;
-			((DisplayObject)xpTxt).y = ((DisplayObject)xpTxt).y - 2F;
+			lvlTxt.y = lvlTxt.y + 2;
+			lvlTxt1.y = lvlTxt1.y + 2;
+			lvlTxt2.y = lvlTxt2.y + 2;
+			xpTxt.y = xpTxt.y - 2F;
 		}
 	}
 

@@ -22,7 +22,7 @@ public class ViewMoney : ViewBase
 		viewScore.score = MetaGameProgress.instance.metaWorkShop.gold.value;
 		if (VersionInfo.isMobile)
 		{
-			((DisplayObject)moneyTxt).y = -25f;
+			moneyTxt.y = -25f;
 		}
 	}
 

@@ -33,11 +33,11 @@ public class ViewMusicOptions : ViewBase
 		JukeBox.MUSIC_MUTED = !JukeBox.MUSIC_MUTED;
 		refresh();
 		JukeBox.playSound(SfxFactory.ID_SFX_UI_BTN_PRESS);
-		if (((DisplayObject)onBtn).visible)
+		if (onBtn.visible)
 		{
 			onBtn.gotoDown();
 		}
-		if (((DisplayObject)offBtn).visible)
+		if (offBtn.visible)
 		{
 			offBtn.gotoDown();
 		}
@@ -46,7 +46,7 @@ public class ViewMusicOptions : ViewBase
 	public override void refresh()
 	{
 		base.refresh();
-		((DisplayObject)offBtn).visible = JukeBox.MUSIC_MUTED;
-		((DisplayObject)onBtn).visible = !JukeBox.MUSIC_MUTED;
+		offBtn.visible = JukeBox.MUSIC_MUTED;
+		onBtn.visible = !JukeBox.MUSIC_MUTED;
 	}
 }

@@ -14,7 +14,7 @@ public class ViewProgressBar : ViewBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)visualMc).getChildByName("bar") as DisplayObject;
+			return visualMc.getChildByName("bar");
 		}
 	}
 

@@ -59,7 +59,7 @@ public class ViewSkillDetails : ViewBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer) this.upgradeBtn).getChildByName("digits") as MovieClip;
+			return this.upgradeBtn.getChildByName("digits") as MovieClip;
 		}
 	}
 	
@@ -67,7 +67,7 @@ public class ViewSkillDetails : ViewBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer) this.upgradeBtn).getChildByName("maxedMc") as DisplayObject;
+			return this.upgradeBtn.getChildByName("maxedMc");
 		}
 	}
 	
@@ -75,7 +75,7 @@ public class ViewSkillDetails : ViewBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer) this.upgradeBtn).getChildByName("starsMc") as DisplayObject;
+			return this.upgradeBtn.getChildByName("starsMc");
 		}
 	}
 	
@@ -107,7 +107,7 @@ public class ViewSkillDetails : ViewBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer) this.lockMsg).getChildByName("lvlTxt") as TextField;
+			return this.lockMsg.getChildByName("lvlTxt") as TextField;
 		}
 	}
 	

@@ -65,7 +65,7 @@ public class ViewSkillIcon : ViewBase
 			this.lvlTxt.text = "Lvl " + this.metaSkill.modelSkill.lvlUnlocked;
 			// The locked look is the selected button state moved to its "locked" frame label.
 			this.visualBtn.select();
-			((MovieClip)this.visualBtn).gotoAndStop("locked");
+			this.visualBtn.gotoAndStop("locked");
 			this.icon.gotoAndStop(ModelSkillEnum.SKILL_LOCKED.frame);
 		}
 		else

@@ -19,7 +19,7 @@ public class ViewSkillLvlBar : ViewBase
 	{
 		get
 		{
-			return this.visual.getChildByName("skillLvl1") as DisplayObject;
+			return this.visual.getChildByName("skillLvl1");
 		}
 	}
 	
@@ -27,7 +27,7 @@ public class ViewSkillLvlBar : ViewBase
 	{
 		get
 		{
-			return this.visual.getChildByName("skillLvl2") as DisplayObject;
+			return this.visual.getChildByName("skillLvl2");
 		}
 	}
 	
@@ -35,7 +35,7 @@ public class ViewSkillLvlBar : ViewBase
 	{
 		get
 		{
-			return this.visual.getChildByName("skillLvl3") as DisplayObject;
+			return this.visual.getChildByName("skillLvl3");
 		}
 	}
 	
@@ -43,7 +43,7 @@ public class ViewSkillLvlBar : ViewBase
 	{
 		get
 		{
-			return this.visual.getChildByName("skillLvl4") as DisplayObject;
+			return this.visual.getChildByName("skillLvl4");
 		}
 	}
 	
@@ -51,7 +51,7 @@ public class ViewSkillLvlBar : ViewBase
 	{
 		get
 		{
-			return this.visual.getChildByName("skillLvl5") as DisplayObject;
+			return this.visual.getChildByName("skillLvl5");
 		}
 	}
 	
@@ -59,7 +59,7 @@ public class ViewSkillLvlBar : ViewBase
 	{
 		get
 		{
-			return this.visual.getChildByName("skillLvl6") as DisplayObject;
+			return this.visual.getChildByName("skillLvl6");
 		}
 	}
 	
@@ -67,7 +67,7 @@ public class ViewSkillLvlBar : ViewBase
 	{
 		get
 		{
-			return this.visual.getChildByName("skillLvl7") as DisplayObject;
+			return this.visual.getChildByName("skillLvl7");
 		}
 	}
 	

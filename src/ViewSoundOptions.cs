@@ -31,11 +31,11 @@ public class ViewSoundOptions : ViewBase
 		JukeBox.SFX_MUTED = !JukeBox.SFX_MUTED;
 		refresh();
 		JukeBox.playSound(SfxFactory.ID_SFX_UI_BTN_PRESS);
-		if (((DisplayObject)onBtn).visible)
+		if (onBtn.visible)
 		{
 			onBtn.gotoDown();
 		}
-		if (((DisplayObject)offBtn).visible)
+		if (offBtn.visible)
 		{
 			offBtn.gotoDown();
 		}
@@ -44,7 +44,7 @@ public class ViewSoundOptions : ViewBase
 	public override void refresh()
 	{
 		base.refresh();
-		((DisplayObject)offBtn).visible = JukeBox.SFX_MUTED;
-		((DisplayObject)onBtn).visible = !JukeBox.SFX_MUTED;
+		offBtn.visible = JukeBox.SFX_MUTED;
+		onBtn.visible = !JukeBox.SFX_MUTED;
 	}
 }

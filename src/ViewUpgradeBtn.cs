@@ -18,7 +18,7 @@ public class ViewUpgradeBtn : ViewBase
 	{
 		get
 		{
-			return ((DisplayObjectContainer)costMc).getChildByName("costTxt") as TextField;
+			return costMc.getChildByName("costTxt") as TextField;
 		}
 	}
 

@@ -479,7 +479,7 @@ public class ViewWorkshop : ViewBase
 
 	public virtual DisplayObject upgradeLabel
 	{
-		get{ return visual.getChildByName("upgradeLabel") as DisplayObject; }
+		get{ return visual.getChildByName("upgradeLabel"); }
 	}
 
 	public virtual MovieClip useBtn
@@ -519,7 +519,7 @@ public class ViewWorkshop : ViewBase
 
 	public virtual DisplayObject inUseLabel
 	{
-		get{ return visual.getChildByName("inUseLabel") as DisplayObject; }
+		get{ return visual.getChildByName("inUseLabel"); }
 	}
 
 	public virtual MovieClip panel

@@ -32,7 +32,7 @@ using System;using System.Collections.Generic;using UnityEngine;
          Actor scenario = new Actor();
          ContraptionRenderComponent contraptionView = ContraptionRenderComponent.addToActor(scenario, this.camera.gameVisualContainer.foreFxVisual, metaContraption);
          this.fxManager.add(scenario);
-         ((MovieClip)rock.renderComponent.animView.anim).cacheAsBitmap = true;
+         rock.renderComponent.animView.anim.cacheAsBitmap = true;
          scenario.px = rock.px;
          scenario.py = rock.py - 74;
          contraptionView.setIdle();
@@ -40,7 +40,7 @@ using System;using System.Collections.Generic;using UnityEngine;
          this.contraption.push(contraptionView);
          // Each contraption is darkened and paused; index i in this list matches
          // metaContraptions[i].
-         Utils.SetColor((DisplayObject)contraptionView.animView.anim, -255, -255, -255);
+         Utils.SetColor(contraptionView.animView.anim, -255, -255, -255);
          contraptionView.animView.isPlaying = false;
       }
       this.fxBackground = new FxBackground();
@@ -62,8 +62,8 @@ using System;using System.Collections.Generic;using UnityEngine;
       this.upgradeAnim.renderComponent.animView.addCallbackOnFrame(new Callback(new DelegateCallable(new System.Action (this.upgradeAnim.renderComponent.animView.stop)), 
             this.upgradeAnim.renderComponent.animView, 
             null), UIWorkshop.PANEL_IDLE_FRAME);
-      ((DisplayObjectContainer)this.upgradeAnim.renderComponent.animView.anim).getChildByName("right").resolutionOffsetX = ResolutionManager.GetXOffsetRight() * 2;
-      ((DisplayObjectContainer)this.upgradeAnim.renderComponent.animView.anim).getChildByName("right").x = ((DisplayObjectContainer)this.upgradeAnim.renderComponent.animView.anim).getChildByName("right").x + ResolutionManager.GetXOffsetRight() * 2;
+      this.upgradeAnim.renderComponent.animView.anim.getChildByName("right").resolutionOffsetX = ResolutionManager.GetXOffsetRight() * 2;
+      this.upgradeAnim.renderComponent.animView.anim.getChildByName("right").x = this.upgradeAnim.renderComponent.animView.anim.getChildByName("right").x + ResolutionManager.GetXOffsetRight() * 2;
    }
    
    public virtual  void  removeBackShopGears (){

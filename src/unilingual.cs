@@ -580,16 +580,16 @@ public class KeyManager
     private static bool _hasTouch;
 
     [NonSerialized]
-    public static UnityScript.Lang.Array UP_AND_W = (UnityScript.Lang.Array)(System.Array)new KeyCode[] {KeyCode.UpArrow, KeyCode.W};
+    public static UnityScript.Lang.Array UP_AND_W = (UnityScript.Lang.Array)new KeyCode[] {KeyCode.UpArrow, KeyCode.W};
 
     [NonSerialized]
-    public static UnityScript.Lang.Array LEFT_AND_A = (UnityScript.Lang.Array)(System.Array)new KeyCode[] {KeyCode.LeftArrow, KeyCode.A};
+    public static UnityScript.Lang.Array LEFT_AND_A = (UnityScript.Lang.Array)new KeyCode[] {KeyCode.LeftArrow, KeyCode.A};
 
     [NonSerialized]
-    public static UnityScript.Lang.Array DOWN_AND_S = (UnityScript.Lang.Array)(System.Array)new KeyCode[] {KeyCode.DownArrow, KeyCode.S};
+    public static UnityScript.Lang.Array DOWN_AND_S = (UnityScript.Lang.Array)new KeyCode[] {KeyCode.DownArrow, KeyCode.S};
 
     [NonSerialized]
-    public static UnityScript.Lang.Array RIGHT_AND_D = (UnityScript.Lang.Array)(System.Array)new KeyCode[] {KeyCode.RightArrow, KeyCode.D};
+    public static UnityScript.Lang.Array RIGHT_AND_D = (UnityScript.Lang.Array)new KeyCode[] {KeyCode.RightArrow, KeyCode.D};
 
     [NonSerialized]
     public static Matrix4x4 calibMatrix;
