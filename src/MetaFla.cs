@@ -106,7 +106,7 @@ public class MetaFla : ScriptableObject
 			else
 			{
 				// Bounds are "x,y,width,height" in that order.
-				UnityScript.Lang.Array boundsParts = (UnityScript.Lang.Array)boundsText.Split(new char[1] { "," [0] });
+				UnityScript.Lang.Array boundsParts = (UnityScript.Lang.Array)boundsText.Split(new char[] { ',' });
 				metaMovieClipFrame.bounds.x = FlashUtils.myParseFloat((string)boundsParts[0]);
 				metaMovieClipFrame.bounds.y = FlashUtils.myParseFloat((string)boundsParts[1]);
 				metaMovieClipFrame.bounds.width = FlashUtils.myParseFloat((string)boundsParts[2]);
@@ -123,9 +123,9 @@ public class MetaFla : ScriptableObject
 				string colorTransformText = childXml.GetValue("@colorTransform");
 				// The transform is six comma-separated numbers read as a, b, c, d, tx, ty; b and
 				// ty are split across the two rows, and ty is negated.
-				UnityScript.Lang.Array transformParts = (UnityScript.Lang.Array)transformText.Split(new char[1] { "," [0] });
+				UnityScript.Lang.Array transformParts = (UnityScript.Lang.Array)transformText.Split(new char[] { ',' });
 				float alpha = FlashUtils.myParseFloat(childXml.GetValue("@alpha"));
-				UnityScript.Lang.Array colorParts = (UnityScript.Lang.Array)colorTransformText.Split(new char[1] { "," [0] });
+				UnityScript.Lang.Array colorParts = (UnityScript.Lang.Array)colorTransformText.Split(new char[] { ',' });
 				Vector4 row0 = default(Vector4);
 				Vector4 row1 = default(Vector4);
 				metaDisplayObject = new MetaDisplayObject();
@@ -204,7 +204,6 @@ public class MetaFla : ScriptableObject
 				row1.w = -FlashUtils.myParseFloat((string)transformParts[5]);
 				metaDisplayObject.transform = new Meta2DTransform();
 				metaDisplayObject.transform.LoadFromRows(row0, row1);
-				uint num7 = (uint)FlashUtils.myParseFloat(colorTransformText);
 				// RGB multipliers are 0 to 255 and scaled to 0 to 1; the fourth value is kept
 				// unscaled.
 				metaDisplayObject.transform.colorTransform.r = FlashUtils.myParseFloat((string)colorParts[0]) / 255f;
@@ -217,7 +216,7 @@ public class MetaFla : ScriptableObject
 			// A frame's "@i" lists every timeline frame it covers, e.g. "3,4,5" maps three
 			// timeline frames to this one stored frame.
 			string frameIndices = frameXml.GetValue("@i");
-			int numTimelineFrames = frameIndices.Split(new char[1] { "," [0] }).Length;
+			int numTimelineFrames = frameIndices.Split(new char[] { ',' }).Length;
 			frames[j] = metaMovieClipFrame;
 			for (int l = 0; l < numTimelineFrames; l++)
 			{
