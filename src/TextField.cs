@@ -87,16 +87,15 @@ public class TextField : DisplayObject
         this.textDirty = true;
         // xOffset is the anchor for the alignment: 0 for "l", half the width for "c" (200 wide
         // gives 100), the full width for "r". Any other value leaves the previous offset.
-        string alignValue = this.align;
-        if (alignValue == "l")
+        if (this.align == "l")
         {
             this.xOffset = 0;
         }
-        else if (alignValue == "c")
+        else if (this.align == "c")
         {
             this.xOffset = (int) (this.width * 0.5f);
         }
-        else if (alignValue == "r")
+        else if (this.align == "r")
         {
             this.xOffset = (int) this.width;
         }
