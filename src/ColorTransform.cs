@@ -40,9 +40,9 @@ public class ColorTransform
     /// </summary>
     public virtual Color Concat(ColorTransform parent)
     {
-        colorForShader.r = convertToShaderAlpha(color.r);
-        colorForShader.g = convertToShaderAlpha(color.g);
-        colorForShader.b = convertToShaderAlpha(color.b);
+        colorForShader.r = convertToShaderChannel(color.r);
+        colorForShader.g = convertToShaderChannel(color.g);
+        colorForShader.b = convertToShaderChannel(color.b);
         colorForShader.a = color.a;
         concatColor.r = this.concatColorValue(colorForShader.r, parent.concatColor.r);
         concatColor.g = this.concatColorValue(colorForShader.g, parent.concatColor.g);
@@ -71,7 +71,7 @@ public class ColorTransform
         alphaDirty = true;
     }
     
-    public static float convertToShaderAlpha(float n)
+    public static float convertToShaderChannel(float n)
     {
         // Maps a 0..255 offset onto the shader scale: 0 gives 0.5 and 255 gives 1.5.
         return n / 255f + 0.5f;
