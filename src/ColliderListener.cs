@@ -88,7 +88,7 @@ public class ColliderListener : MonoBehaviour
 			mouseEvent.currentTarget = displayObj;
 			// Each handler gets a fresh event whose target and currentTarget are both this display
 			// object.
-			callback.DoCallbackWithParams((UnityScript.Lang.Array)new MouseEvent[1] { mouseEvent });
+			callback.DoCallbackWithParams((UnityScript.Lang.Array)new MouseEvent[] { mouseEvent });
 		}
 	}
 
