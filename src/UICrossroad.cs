@@ -132,7 +132,7 @@ public class UICrossroad : UIBase
 
     private void onPlus()
     {
-        var totalmsmex = new UIMXScreen();
+        new UIMXScreen();
         SfxFactory.onClickSound();
     }
 
