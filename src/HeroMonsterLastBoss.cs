@@ -126,7 +126,7 @@ public class HeroMonsterLastBoss : HeroMonster {
 		hp--;
 
 		EffectShake.addToActor(CameraFlash.mainCamera, 30, 30);
-		EffectFlashColor flash = EffectFlashColor.create(0xFF0000, 15);
+		EffectFlashColor.create(0xFF0000, 15);
 
 		if (isDead) {
 			collisionComponent.enabled = false;
