@@ -71,8 +71,7 @@ public class StageChangeLogic : ActorComponent
         var stageId = metaStage.modelStage.id;
         if (stageId == ModelStageEnum.STAGE_3.id)
         {
-            var hasCompleteBossFight = MetaGameProgress.instance.metaTossGame.hasCompleteBossFight;
-            if (!hasCompleteBossFight)
+            if (!MetaGameProgress.instance.metaTossGame.hasCompleteBossFight)
             {
                 // The null check on fadeToLastBoss keeps the fade, score and rebound change from
                 // repeating every frame while the camera stays past the boss distance.
@@ -91,11 +90,9 @@ public class StageChangeLogic : ActorComponent
         {
             if (camera.px > ModelStageEnum.STAGE_3.distance)
             {
-                var isFollowingHero = TossGameScene.instanceToss.cameraLogic.isFollowingHero();
-                if (isFollowingHero)
+                if (TossGameScene.instanceToss.cameraLogic.isFollowingHero())
                 {
-                    var hasVisited = MetaGameProgress.instance.metaTossGame.metaStage3.hasVisited;
-                    if (hasVisited)
+                    if (MetaGameProgress.instance.metaTossGame.metaStage3.hasVisited)
                     {
                         // On a stage already visited, the switch waits until the hero is above y =
                         // -200, so the background swaps without the boat cinematic.
@@ -111,11 +108,9 @@ public class StageChangeLogic : ActorComponent
         {
             if (camera.px > ModelStageEnum.STAGE_2.distance)
             {
-                var isFollowingHero = TossGameScene.instanceToss.cameraLogic.isFollowingHero();
-                if (isFollowingHero)
+                if (TossGameScene.instanceToss.cameraLogic.isFollowingHero())
                 {
-                    var hasVisited = MetaGameProgress.instance.metaTossGame.metaStage2.hasVisited;
-                    if (hasVisited)
+                    if (MetaGameProgress.instance.metaTossGame.metaStage2.hasVisited)
                     {
                         if (hero.py < -200)
                         { changeStage(ModelStageEnum.STAGE_2); }
