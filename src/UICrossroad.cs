@@ -5,13 +5,13 @@ using UnityScript.Lang;
 [Serializable]
 public class UICrossroad : UIBase
 {
-    public ViewLevelBar levelBar = default(ViewLevelBar);
+    public ViewLevelBar levelBar;
 
-    public ViewMoney money = default(ViewMoney);
+    public ViewMoney money;
 
-    public ViewCrossRoadMinigameGroup minigames = default(ViewCrossRoadMinigameGroup);
+    public ViewCrossRoadMinigameGroup minigames;
 
-    public UIOptions options = default(UIOptions);
+    public UIOptions options;
 
     /// <summary>
     /// The hub menu. Building it also loads a title scene behind it and adjusts its layout for the
