@@ -251,8 +251,8 @@ public class SfxFactory
 	}
 	
 	/// <summary>
-	/// iSfx must be an index from pushClassLink. Each call builds a new instance; classes not
-	/// directly Sound are coerced through the Boo runtime.
+	/// iSfx must be an index from pushClassLink. Each call builds a new instance; a registered class
+	/// that does not derive from Sound throws InvalidCastException.
 	/// </summary>
 	public static Sound createSound(int iSfx)
 	{
