@@ -270,9 +270,9 @@ public class MiniGame1 : MiniGameScene
         // gameEffect is non-null here, because every count of 1 or more created one above.
         if (numMonsterHit >= 1)
         {
-            MovieClip movieClip = gameEffect.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
-            DisplayObject displayObject = movieClip.getChildByName("bubble");
-            displayObject.visible = false;
+            MovieClip wordMc = gameEffect.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
+            DisplayObject bubble = wordMc.getChildByName("bubble");
+            bubble.visible = false;
             SfxFactory.playRandomMegaPunch();
         }
     }

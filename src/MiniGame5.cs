@@ -299,9 +299,9 @@ public class MiniGame5 : MiniGameScene
 		fx.renderComponent.xVisualOffset = -camera.boundsFOV.width * 0.5f + 100;
 		fx.renderComponent.yVisualOffset = missile.py-camera.py;
 
-		MovieClip anim = fx.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
+		MovieClip wordMc = fx.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
 
-		MovieClip bubbleMc = anim.getChildByName("bubbleMc") as MovieClip;
+		MovieClip bubbleMc = wordMc.getChildByName("bubbleMc") as MovieClip;
 		DisplayObject bubble = null;
 		// The bubble may sit inside bubbleMc or directly in wordMc; either one is hidden if found.
 		if (bubbleMc != null)
@@ -310,7 +310,7 @@ public class MiniGame5 : MiniGameScene
 		}
 		else
 		{
-			bubble = anim.getChildByName("bubble");
+			bubble = wordMc.getChildByName("bubble");
 		}
 		if (bubble != null)
 		{
