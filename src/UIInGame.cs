@@ -74,9 +74,8 @@ public class UIInGame : UIBase
 	public override void update()
 	{
 		base.update();
-		MetaTossProgress metaTossGame = MetaGameProgress.instance.metaTossGame;
 		this.viewDistance.setStage(this.tossGameScene.stageChangeLogic.metaStage);
-		viewDistance.arrowDistanceInWorld = metaTossGame.bestDistance;
+		viewDistance.arrowDistanceInWorld = MetaGameProgress.instance.metaTossGame.bestDistance;
 		viewDistance.monsterDistanceInWorld = tossGameScene.getDistance();
 		viewDistance.refresh();
 	}
