@@ -16,8 +16,8 @@ public class DataManager
 	/// <summary>
 	/// Replaces the whole stored string and flushes it at once.
 	/// </summary>
-	static public void save (String @string) {
-		_sharedObject.data=@string;
+	static public void save (String data) {
+		_sharedObject.data=data;
 		_sharedObject.flush();
 	}
 	
