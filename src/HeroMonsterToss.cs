@@ -397,10 +397,10 @@ public class HeroMonsterToss : HeroMonster
 			backEffect.renderComponent.animView.scaleX = 1;
 			JukeBox.playSound(SfxFactory.ID_SFX_SPLASH_WATER);
 
-			GameEffect fore2Effect = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.backFxVisual, AnimationFactory.ID_FX_SPLASH, (int)(px + renderComponent.xVisualOffset - 75), (int)(py + renderComponent.yVisualOffset - 30));
-			fore2Effect.physicComponent = PhysicComponent.addToActor(fore2Effect);
+			GameEffect backEffect2 = GameEffectPlayOnce.createStaticFx(CameraFlashContainers.instance.backFxVisual, AnimationFactory.ID_FX_SPLASH, (int)(px + renderComponent.xVisualOffset - 75), (int)(py + renderComponent.yVisualOffset - 30));
+			backEffect2.physicComponent = PhysicComponent.addToActor(backEffect2);
 			// The second splash is mirrored so the two face away from each other.
-			fore2Effect.renderComponent.animView.scaleX = -1;
+			backEffect2.renderComponent.animView.scaleX = -1;
 
 
 			CallbackWaitEffect.addWaitCallbackToActor(CameraFlash.mainCamera, new Callback(tossGameScene.gameOver), 60);
