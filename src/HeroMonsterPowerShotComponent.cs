@@ -279,11 +279,7 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 	public virtual bool isCloseCall()
 	{
 		// Predicts the position 10 frames ahead; must land within 300 of ground while falling.
-		var result = actor.py + actor.physicComponent.vy * 10 > PhysicReboundOnY.GROUND_Y - 300;
-		if (result)
-		{
-			result = actor.physicComponent.vy > 0;
-		}
+		var result = actor.py + actor.physicComponent.vy * 10 > PhysicReboundOnY.GROUND_Y - 300 && actor.physicComponent.vy > 0;
 		return result;
 	}
 	
@@ -301,21 +297,9 @@ public class HeroMonsterPowerShotComponent : ActorComponent
 	{
 		// Press must be in the left 40% of the screen and at least 100 pixels from the top and
 		// bottom edges.
-		var isOnLeftSide = KeyManager.IsMousePressed();
-		if (isOnLeftSide)
-		{
-			isOnLeftSide = KeyManager.GetMousePos().x < UnityEngine.Screen.width * 0.4f;
-		}
-		var isBelowTopMargin = KeyManager.IsMousePressed();
-		if (isBelowTopMargin)
-		{
-			isBelowTopMargin = KeyManager.GetMousePos().y > 100;
-		}
-		var isAboveBottomMargin = KeyManager.IsMousePressed();
-		if (isAboveBottomMargin)
-		{
-			isAboveBottomMargin = KeyManager.GetMousePos().y < UnityEngine.Screen.height - 100;
-		}
+		var isOnLeftSide = KeyManager.IsMousePressed() && KeyManager.GetMousePos().x < UnityEngine.Screen.width * 0.4f;
+		var isBelowTopMargin = KeyManager.IsMousePressed() && KeyManager.GetMousePos().y > 100;
+		var isAboveBottomMargin = KeyManager.IsMousePressed() && KeyManager.GetMousePos().y < UnityEngine.Screen.height - 100;
 		var isInVerticalZone = isAboveBottomMargin && isBelowTopMargin;
 		var hasInput = isOnLeftSide && isInVerticalZone;
 		return hasInput;
