@@ -487,8 +487,7 @@ public class PrefabManager : SymbolManager
 		{
 			if(_loadedSprite[i])
 			{
-				GameObject masterPackedSprite = _masterPackedSprite[i];
-				DestroyImmediate(masterPackedSprite);
+				DestroyImmediate(_masterPackedSprite[i]);
 			
 				this.UnloadMetaFla(i);
 				
@@ -569,8 +568,7 @@ public class PrefabManager : SymbolManager
 			else if(!_loadedSprite[prefabId]) Debug.Log(docName + "/ Not Loaded, skip");
 			else
 			{
-				GameObject masterPackedSprite = _masterPackedSprite[prefabId];
-				DestroyImmediate(masterPackedSprite);
+				DestroyImmediate(_masterPackedSprite[prefabId]);
 			
 				this.UnloadMetaFla(prefabId);
 				
