@@ -235,6 +235,6 @@ public class UIWorkshop : UIBase
 		MainGame.instance.gameSceneManager.destroyScene();
 		// These prefab bundles are unloaded with the screen, so whichever screen opens next must
 		// load any of them it needs again.
-		PrefabManager.getInstance().Unload(new string[7] { "MS_Interfaces_Workshop", "MS_UpgradeWorkshop", "MS_Contraptions_1", "MS_Contraptions_2", "MS_Contraptions_3", "MS_Contraptions_4", "MS_Contraptions_5" });
+		PrefabManager.getInstance().Unload(new string[] { "MS_Interfaces_Workshop", "MS_UpgradeWorkshop", "MS_Contraptions_1", "MS_Contraptions_2", "MS_Contraptions_3", "MS_Contraptions_4", "MS_Contraptions_5" });
 	}
 }
