@@ -20,9 +20,6 @@ public class DisplayObjectRenderer : MonoBehaviour
 	static private ShapeObjectArray _allShapesToStopDepth = new ShapeObjectArray();
 	static private bool _hasShapeToDrawOnTexture;
 
-	//
-	// Function definitions
-	//
 	public virtual void Start ()
 	{
 		_startMatrix = Matrix4x4.identity;

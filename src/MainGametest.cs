@@ -6,9 +6,6 @@ public class MainGametest : EmptyMainGame
 {
 	public MainGametest(){}
 
-	//
-	// Function definitions
-	//
 	public override void init ()
 	{
 
