@@ -9,7 +9,7 @@ public class MainGametest : EmptyMainGame
 	public override void init ()
 	{
 
-		MovieClip mcrecur = new MovieClip();
+		new MovieClip();
 
 		MovieClip m = null;
 
