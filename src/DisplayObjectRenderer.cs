@@ -302,7 +302,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 			spriteSp.Text = txt.GetText();	
 			int textX = 0;
 			int maxSize = 30;
-			int yOffset = 10;
+			int minSize = 10;
 			xOffset=0;
 			txt.yOffset = 0;
 			
@@ -349,8 +349,8 @@ public class DisplayObjectRenderer : MonoBehaviour
 			bool firstTime = true;
 			int compText = 0;
 			// Shrinks the character size by 1 until the rendered height fits txt.height or the
-			// size reaches yOffset; the loop always runs at least once.
-			while((txt.height < compText && charSize > yOffset) || firstTime){
+			// size reaches minSize; the loop always runs at least once.
+			while((txt.height < compText && charSize > minSize) || firstTime){
 				firstTime =false;
 				spriteSp.SetCharacterSize(charSize);
 				spriteSp.SetColor (txt.color);	
