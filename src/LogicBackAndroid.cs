@@ -31,11 +31,10 @@ public class LogicBackAndroid : ActorComponent
 	/// </summary>
 	void checkUIForBackAction()
 	{
-		var manager = UIBase.manager;
 		MetaCallbackOnClickUI callback = null;
-		for (int i = manager.actorList.length - 1; i >= 0; i--)
+		for (int i = UIBase.manager.actorList.length - 1; i >= 0; i--)
 		{
-			var ui = manager.actorList[i] as UIBase;
+			var ui = UIBase.manager.actorList[i] as UIBase;
 			if (ui == null)
 				continue;
 			if (!ui.hasAllClicksEnabled)
