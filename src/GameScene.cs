@@ -80,8 +80,7 @@ public class GameScene
     {
         for (int i = 0; i < allManagers.length; i++)
         {
-            ActorObjectManager actorObjectManager = allManagers[i];
-            actorObjectManager.refresh();
+            allManagers[i].refresh();
         }
     }
     

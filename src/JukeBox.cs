@@ -87,8 +87,7 @@ public class JukeBox : Actor
 	{
 		int len = allMusic.length;
 		for (int i = 0; i < len; i++) {
-			JukeboxSfxComponent comp = allMusic[i];
-			comp.fadeToDestroy(numFrame);
+			allMusic[i].fadeToDestroy(numFrame);
 		}
 		currentMusicComponent = null;
 	}

@@ -403,8 +403,7 @@ public class MiniGame3 : MiniGameScene
 	{
 		for (int i = 0; i < allMonsters.length; i++)
 		{
-			Actor actor = allMonsters[i];
-			if (actor == monster)
+			if (allMonsters[i] == monster)
 			{
 				allMonsters.splice(i, 1);
 				break;
@@ -420,8 +419,7 @@ public class MiniGame3 : MiniGameScene
 	{
 		for (int i = 0; i < allMines.length; i++)
 		{
-			Actor actor = allMines[i];
-			if (actor == mine)
+			if (allMines[i] == mine)
 			{
 				allMines.splice(i, 1);
 			}
