@@ -388,7 +388,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 			p.y = matrix.m13- txt.yOffset ;
 
 			// Rotation is written straight into the quaternion z component, not via Euler angles.
-			float rot = (float)(txt.transform.concatenatedRot/-540.0f * Math.PI);
+			float rot = txt.transform.concatenatedRot/-540.0f * Math.PI;
 			
 			Quaternion qua = go.transform.localRotation;
 			qua.z = rot;

@@ -74,7 +74,7 @@ using Boo.Lang;
  	  get
 	  {
 		if(!_goCreated) return 0;
- 		float count= (float)Math.floor(_timerBehavior.timePassed*1000/_delay);
+ 		float count= Math.floor(_timerBehavior.timePassed*1000/_delay);
 		return (int) count;
 	  }
    }
