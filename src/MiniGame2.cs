@@ -360,7 +360,7 @@ public class MiniGame2 : MiniGameScene
 		MovieClip wordMc = gameEffect.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
 		MovieClip bubbleMc = wordMc.getChildByName("bubbleMc") as MovieClip;
 		DisplayObject bubble = null;
-		bubble = ((!(bubbleMc != null)) ? wordMc.getChildByName("bubble") : bubbleMc.getChildByName("bubble"));
+		bubble = ((bubbleMc == null) ? wordMc.getChildByName("bubble") : bubbleMc.getChildByName("bubble"));
 		if (bubble != null)
 		{
 			bubble.visible = false;

@@ -325,7 +325,7 @@ public class MiniGame3 : MiniGameScene
 		gameEffect.renderComponent.animView.rotation = Math.random() * -60f;
 		MovieClip wordMc = gameEffect.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
 		MovieClip bubbleMc = wordMc.getChildByName("bubbleMc") as MovieClip;
-		DisplayObject bubble = ((!(bubbleMc != null)) ? wordMc.getChildByName("bubble") : bubbleMc.getChildByName("bubble"));
+		DisplayObject bubble = ((bubbleMc == null) ? wordMc.getChildByName("bubble") : bubbleMc.getChildByName("bubble"));
 		if (bubble != null)
 		{
 			bubble.visible = false;

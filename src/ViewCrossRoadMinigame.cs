@@ -84,7 +84,7 @@ public class ViewCrossRoadMinigame : ViewBase
 		medal2.visible = false;
 		medal3.visible = false;
 		// With no progress attached, every label and medal stays hidden.
-		if (!object.ReferenceEquals(metaMinigame, null))
+		if (metaMinigame != null)
 		{
 			minigameTxt.text = metaMinigame.modelMinigame.name;
 			lvlTxt.text = string.Empty;

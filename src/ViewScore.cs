@@ -12,7 +12,7 @@ public class ViewScore : ViewBase
 
 	public float numZeros;
 
-	public virtual bool isAnimating => !(scoreToShow == score);
+	public virtual bool isAnimating => scoreToShow != score;
 
 	public ViewScore(UIBase pScreen, DisplayObject pVisual) : base(pScreen, pVisual)
 	{
