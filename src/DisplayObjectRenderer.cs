@@ -20,9 +20,6 @@ public class DisplayObjectRenderer : MonoBehaviour
 	static private ShapeObjectArray _allShapesToStopDepth = new ShapeObjectArray();
 	static private bool _hasShapeToDrawOnTexture;
 
-	//
-	// Function definitions
-	//
 	public virtual void Start ()
 	{
 		_startMatrix = Matrix4x4.identity;
@@ -305,7 +302,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 			spriteSp.Text = txt.GetText();	
 			int textX = 0;
 			int maxSize = 30;
-			int yOffset = 10;
+			int minSize = 10;
 			xOffset=0;
 			txt.yOffset = 0;
 			
@@ -352,8 +349,8 @@ public class DisplayObjectRenderer : MonoBehaviour
 			bool firstTime = true;
 			int compText = 0;
 			// Shrinks the character size by 1 until the rendered height fits txt.height or the
-			// size reaches yOffset; the loop always runs at least once.
-			while((txt.height < compText && charSize > yOffset) || firstTime){
+			// size reaches minSize; the loop always runs at least once.
+			while((txt.height < compText && charSize > minSize) || firstTime){
 				firstTime =false;
 				spriteSp.SetCharacterSize(charSize);
 				spriteSp.SetColor (txt.color);	
@@ -391,7 +388,7 @@ public class DisplayObjectRenderer : MonoBehaviour
 			p.y = matrix.m13- txt.yOffset ;
 
 			// Rotation is written straight into the quaternion z component, not via Euler angles.
-			float rot = (float)(txt.transform.concatenatedRot/-540.0f * Math.PI);
+			float rot = txt.transform.concatenatedRot/-540.0f * Math.PI;
 			
 			Quaternion qua = go.transform.localRotation;
 			qua.z = rot;

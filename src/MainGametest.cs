@@ -6,13 +6,10 @@ public class MainGametest : EmptyMainGame
 {
 	public MainGametest(){}
 
-	//
-	// Function definitions
-	//
 	public override void init ()
 	{
 
-		MovieClip mcrecur = new MovieClip();
+		new MovieClip();
 
 		MovieClip m = null;
 

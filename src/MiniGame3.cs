@@ -325,7 +325,7 @@ public class MiniGame3 : MiniGameScene
 		gameEffect.renderComponent.animView.rotation = Math.random() * -60f;
 		MovieClip wordMc = gameEffect.renderComponent.animView.anim.getChildByName("wordMc") as MovieClip;
 		MovieClip bubbleMc = wordMc.getChildByName("bubbleMc") as MovieClip;
-		DisplayObject bubble = ((!(bubbleMc != null)) ? wordMc.getChildByName("bubble") : bubbleMc.getChildByName("bubble"));
+		DisplayObject bubble = ((bubbleMc == null) ? wordMc.getChildByName("bubble") : bubbleMc.getChildByName("bubble"));
 		if (bubble != null)
 		{
 			bubble.visible = false;
@@ -403,8 +403,7 @@ public class MiniGame3 : MiniGameScene
 	{
 		for (int i = 0; i < allMonsters.length; i++)
 		{
-			Actor actor = allMonsters[i];
-			if (actor == monster)
+			if (allMonsters[i] == monster)
 			{
 				allMonsters.splice(i, 1);
 				break;
@@ -420,8 +419,7 @@ public class MiniGame3 : MiniGameScene
 	{
 		for (int i = 0; i < allMines.length; i++)
 		{
-			Actor actor = allMines[i];
-			if (actor == mine)
+			if (allMines[i] == mine)
 			{
 				allMines.splice(i, 1);
 			}
