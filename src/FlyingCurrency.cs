@@ -43,14 +43,13 @@ public class FlyingCurrency : Enemy
         else if (stage2)
             _type = (int) Math.ceil(Math.random() * 2);
 
-        int type = _type;
-        if (type == 1)
+        if (_type == 1)
             renderComponent.setAnim(AnimationFactory.ID_ENEMY_CASHBAG_IDLE_1);
-        else if (type == 2)
+        else if (_type == 2)
             renderComponent.setAnim(AnimationFactory.ID_ENEMY_CASHBAG_IDLE_2);
-        else if (type == 3)
+        else if (_type == 3)
             renderComponent.setAnim(AnimationFactory.ID_ENEMY_CASHBAG_IDLE_3);
-        else if (type == 4)
+        else if (_type == 4)
             renderComponent.setAnim(AnimationFactory.ID_ENEMY_CASHBAG_IDLE_4);
     }
 
@@ -79,25 +78,24 @@ public class FlyingCurrency : Enemy
         int cashToShowX = (int) renderComponent.getXRelativeToScreen();
         int cashToShowY = (int) renderComponent.getYRelativeToScreen();
 
-        int type = _type;
-        if (type == 1)
+        if (_type == 1)
         {
             TossGameScene.instanceToss.metaResult.numGoldCollect1 = TossGameScene.instanceToss.metaResult.numGoldCollect1 + 1;
             // The bag's value is paid as 5 cash pieces, each worth a fifth of the constant,
             // truncated.
             EffectCashCollected.createBatchOfCash(5, AnimationFactory.ID_FX_CASH1, (int) (GameConstants.FLYING_CURRENCY_CASH_1 / 5f), cashToShowX, cashToShowY);
         }
-        else if (type == 2)
+        else if (_type == 2)
         {
             TossGameScene.instanceToss.metaResult.numGoldCollect2 = TossGameScene.instanceToss.metaResult.numGoldCollect2 + 1;
             EffectCashCollected.createBatchOfCash(5, AnimationFactory.ID_FX_CASH2, (int) (GameConstants.FLYING_CURRENCY_CASH_2 / 5f), cashToShowX, cashToShowY);
         }
-        else if (type == 3)
+        else if (_type == 3)
         {
             TossGameScene.instanceToss.metaResult.numGoldCollect3 = TossGameScene.instanceToss.metaResult.numGoldCollect3 + 1;
             EffectCashCollected.createBatchOfCash(5, AnimationFactory.ID_FX_CASH3, (int) (GameConstants.FLYING_CURRENCY_CASH_3 / 5f), cashToShowX, cashToShowY);
         }
-        else if (type == 4)
+        else if (_type == 4)
         {
             TossGameScene.instanceToss.metaResult.numGoldCollect4 = TossGameScene.instanceToss.metaResult.numGoldCollect4 + 1;
             EffectCashCollected.createBatchOfCash(5, AnimationFactory.ID_FX_CASH4, (int) (GameConstants.FLYING_CURRENCY_CASH_4 / 5f), cashToShowX, cashToShowY);
