@@ -260,9 +260,7 @@ public class FlyingChest : Enemy
         EffectFadeOut.addToActor(this, 10, 16711680u);
         EffectShake.addToActor(this, 15, 15);
 
-        int move = 0;
-
-        createBloodPuff(move, move);
+        createBloodPuff(0, 0);
     }
 
     void createExplosionSound()
