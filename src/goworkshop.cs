@@ -5,9 +5,6 @@ public class goworkshop : MonoBehaviour
 {
 	public goworkshop(){}
 
-	//
-	// Function definitions
-	//
 	public virtual void Start ()
 	{
 		// Each Start credits 250000 gold, and the save follows it so the credit persists before
