@@ -41,18 +41,18 @@ public class ResolutionManager
 
 	/// <summary>
 	/// Horizontal stretch needed when the stage height fills the screen. With w=720, h=480 on
-	/// 1136x640, br is 1.333, wBis is 960, and the result is 1 + 176/720 ≈ 1.244.
+	/// 1136x640, screenRatio is 1.333, wBis is 960, and the result is 1 + 176/720 ≈ 1.244.
 	/// </summary>
 	public static float GetScaleX(int w, int h) 
 	{
 		float wQuad = Screen.width;
 		float hQuad = Screen.height;
 
-		float br = hQuad/h;
-		int wBis = (int)(w*br);
-		int hScreensB = (int)(wQuad - wBis);
+		float screenRatio = hQuad/h;
+		int wBis = (int)(w*screenRatio);
+		int spareWidth = (int)(wQuad - wBis);
 		
-		return 1 + (hScreensB / ((float)w));
+		return 1 + (spareWidth / ((float)w));
 	}
 	
 	/// <summary>
@@ -64,20 +64,20 @@ public class ResolutionManager
 		float wQuad = Screen.width;
 		float hQuad = Screen.height;
 
-		float br = hQuad/h;
-		float xOff = (wQuad - w*br)*(0.5f/br);
+		float screenRatio = hQuad/h;
+		float xOff = (wQuad - w*screenRatio)*(0.5f/screenRatio);
 		
 		return (int)xOff;
 	}
 
 	/// <summary>
-	/// Scaling is by height, so h*br equals the screen height and this always returns 0.
+	/// Scaling is by height, so h*screenRatio equals the screen height and this always returns 0.
 	/// </summary>
 	public static int GetYOffset(int w, int h) {
 		float hQuad = Screen.height;
 
-		float br = hQuad/h;
-		float yOff = (hQuad - h*br)*(0.5f/br);
+		float screenRatio = hQuad/h;
+		float yOff = (hQuad - h*screenRatio)*(0.5f/screenRatio);
 		
 		return (int)yOff;
 	}
