@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Ramps the tint factor from 0 to 1 over pFadeOutTime ticks, scaling the colour channels up.
+/// Ramps the tint factor from 0 to 1 over pFadeInTime ticks, scaling the colour channels up.
 /// </summary>
 [Serializable]
 public class EffectFadeIn : ActorComponent
@@ -20,7 +20,7 @@ public class EffectFadeIn : ActorComponent
 
 	public bool relativeToGameSpeed;
 
-	public EffectFadeIn(int pFadeOutTime)
+	public EffectFadeIn(int pFadeInTime)
 	{
 		prctDelta = 0.1f;
 		color = 16777215;
@@ -28,7 +28,7 @@ public class EffectFadeIn : ActorComponent
 		relativeToGameSpeed = true;
 		// For example, a time of 30 gives a step of about 0.033 per tick at speed 1. This sets
 		// prct to 0, replacing the default of 1.
-		prctDelta = 1f / pFadeOutTime;
+		prctDelta = 1f / pFadeInTime;
 		prct = 0f;
 	}
 
@@ -55,13 +55,13 @@ public class EffectFadeIn : ActorComponent
 		}
 	}
 
-	public static EffectFadeIn addToActor(Actor actor, int fadeOutTime, uint color)
+	public static EffectFadeIn addToActor(Actor actor, int fadeInTime, uint color)
 	{
-		if (fadeOutTime <= 0)
+		if (fadeInTime <= 0)
 		{
 			new Error("FadeoutTime Cannot be negative");
 		}
-		EffectFadeIn effectFadeIn = new EffectFadeIn(fadeOutTime);
+		EffectFadeIn effectFadeIn = new EffectFadeIn(fadeInTime);
 		effectFadeIn.color = (int)color;
 		actor.addComponent(effectFadeIn);
 		return effectFadeIn;
