@@ -9,8 +9,6 @@ public class MainGametest : EmptyMainGame
 	public override void init ()
 	{
 
-		new MovieClip();
-
 		MovieClip m = null;
 
 		m = new FX_BOAT_BACKGROUNDCHANGE();
